@@ -1,0 +1,573 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using SimHub.Plugins;
+using GameReaderCommon;
+using Licensing;
+using Resources;
+
+namespace SydeVio
+{
+    public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2, IWPFSettings
+    {
+        private sealed class FrameContext
+        {
+            public HashSet<double> ExcludedValues;
+            public Func<double, bool> ExcludedFilter;
+            public Func<double, bool> IncludedFilter;
+
+            internal bool IsOutsideSetFirst(double value)
+            {
+                return !ExcludedValues.Contains(value);
+            }
+
+            internal bool IsOutsideSetSecond(double value)
+            {
+                return !ExcludedValues.Contains(value);
+            }
+        }
+
+        private sealed class FeatureGate<T>
+        {
+            public Func<T> Factory;
+            public T Fallback;
+
+            internal T GetValue2()
+            {
+                if (!LicenseValidator.HasFeature(DalsaLor.Features.Primary))
+                    return Fallback;
+                return Factory();
+            }
+        }
+
+        private sealed class LineNameLookup
+        {
+            public int Index;
+            public SydeVio Owner;
+
+            internal string GetName()
+            {
+                return Owner.dashboard.SectorTexts[Index];
+            }
+        }
+
+        private sealed class SlotBinder3
+        {
+            public int Index;
+            public SydeVio Owner;
+
+            internal string GetSourceName()
+            {
+                return Owner.dashboard.LineTexts[Index];
+            }
+
+            internal string GetSourceCode()
+            {
+                return Owner.dashboard.ColumnTexts[Index];
+            }
+
+            internal string GetSourceTag()
+            {
+                return Owner.dashboard.DefaultSectorTexts[Index];
+            }
+
+            internal bool IsSourceEnabled()
+            {
+                return Owner.dashboard.ActiveFlags[Index];
+            }
+        }
+
+        private sealed class EntryDetailLookup
+        {
+            public int Index;
+            public SydeVio Owner;
+
+            internal bool IsFlagged()
+            {
+                return Owner.dashboard.Slots[Index].IsFlagged;
+            }
+
+            internal string GetHeader()
+            {
+                return Owner.dashboard.Slots[Index].Header;
+            }
+
+            internal string GetSubtitle()
+            {
+                return Owner.dashboard.Slots[Index].Subtitle;
+            }
+
+            internal string GetDescription()
+            {
+                return Owner.dashboard.Slots[Index].Description;
+            }
+
+            internal string GetFootnote()
+            {
+                return Owner.dashboard.Slots[Index].Footnote;
+            }
+
+            internal string GetCaption()
+            {
+                return Owner.dashboard.Slots[Index].Caption;
+            }
+
+            internal string GetHint()
+            {
+                return Owner.dashboard.Slots[Index].Hint;
+            }
+
+            internal bool IsActive()
+            {
+                return Owner.dashboard.Slots[Index].IsActive;
+            }
+        }
+
+        private sealed class EntryTextLookup
+        {
+            public int Index;
+            public SydeVio Owner;
+
+            internal string GetEntryName()
+            {
+                return Owner.dashboard.RowLabels[Index];
+            }
+
+            internal string GetEntryCode()
+            {
+                return Owner.dashboard.RowValues[Index];
+            }
+
+            internal string GetEntryTag()
+            {
+                return Owner.dashboard.RowDefaults[Index];
+            }
+
+            internal string GetEntryExtra()
+            {
+                return Owner.dashboard.RowUnits[Index];
+            }
+        }
+
+        private sealed class RangeLookup
+        {
+            public int Index;
+            public SydeVio Owner;
+
+            internal bool IsReady()
+            {
+                return Owner.dashboard.Samples[Index].IsReady;
+            }
+
+            internal double GetMinValue()
+            {
+                return Owner.dashboard.Samples[Index].MinValue;
+            }
+
+            internal double GetMaxValue()
+            {
+                return Owner.dashboard.Samples[Index].MaxValue;
+            }
+
+            internal string GetUnitLabel()
+            {
+                return Owner.dashboard.Samples[Index].UnitLabel;
+            }
+        }
+
+        private sealed class CountPairLookup
+        {
+            public int Index;
+            public SydeVio Owner;
+
+            internal int GetLeftValue()
+            {
+                return Owner.carPositions[Index];
+            }
+
+            internal int GetRightValue()
+            {
+                return Owner.brakeHistory[Index];
+            }
+
+            internal string GetTitleText()
+            {
+                if (!Owner.absHistory[Index])
+                    return StringCache.GetString974();
+                return StringCache.GetString1017();
+            }
+        }
+
+        private sealed class OpponentAdjacencyFilter
+        {
+            public int Position;
+
+            internal bool IsDirectlyBehind(Opponent opponent)
+            {
+                return opponent.Position == Position - 1;
+            }
+
+            internal bool IsDirectlyAhead(Opponent opponent)
+            {
+                return opponent.Position == Position + 1;
+            }
+        }
+
+        private sealed class OpponentPositionFilter
+        {
+            public int Position;
+
+            internal bool IsAtPosition(Opponent opponent)
+            {
+                return opponent.Position == Position;
+            }
+        }
+
+        private sealed class FeatureGateSecondary<T>
+        {
+            public Func<T> Factory;
+            public T Fallback;
+
+            internal T GetValue3()
+            {
+                if (!LicenseValidator.HasFeature(DalsaLor.Features.Secondary))
+                    return Fallback;
+                return Factory();
+            }
+        }
+
+        private sealed class SlotBinder
+        {
+            public int Index;
+            public SydeVio Owner;
+
+            internal string GetSourceTagText()
+            {
+                return Owner.dashboard.DefaultSectorTexts[Index];
+            }
+
+            internal bool IsSourceTagEnabled()
+            {
+                return Owner.dashboard.ActiveFlags[Index];
+            }
+        }
+
+        private sealed class CornerBinder
+        {
+            public int Index;
+            public SydeVio Owner;
+
+            internal string GetRecordName()
+            {
+                return Owner.dashboard.RowLabels[Index];
+            }
+
+            internal string GetRecordCode()
+            {
+                return Owner.dashboard.RowValues[Index];
+            }
+
+            internal string GetRecordTag()
+            {
+                return Owner.dashboard.RowDefaults[Index];
+            }
+
+            internal string GetRecordExtra()
+            {
+                return Owner.dashboard.RowUnits[Index];
+            }
+        }
+
+        private sealed class CountLookup
+        {
+            public int Index;
+            public SydeVio Owner;
+
+            internal int GetLeftCount()
+            {
+                return Owner.carPositions[Index];
+            }
+
+            internal int GetRightCount()
+            {
+                return Owner.brakeHistory[Index];
+            }
+
+            internal string GetTitleOrDefault()
+            {
+                if (!Owner.absHistory[Index])
+                    return StringCache.GetString974();
+                return StringCache.GetString1017();
+            }
+        }
+
+        private sealed class DetailTextLookup
+        {
+            public int Index;
+            public SydeVio Owner;
+
+            internal bool IsDetailActive()
+            {
+                return Owner.dashboard2.Slots[Index].IsEnabled;
+            }
+
+            internal string GetFirstText()
+            {
+                return Owner.dashboard2.Slots[Index].Label;
+            }
+
+            internal string GetSecondText()
+            {
+                return Owner.dashboard2.Slots[Index].Value;
+            }
+
+            internal string GetThirdText()
+            {
+                return Owner.dashboard2.Slots[Index].Unit;
+            }
+
+            internal string GetFourthText()
+            {
+                return Owner.dashboard2.Slots[Index].Format;
+            }
+
+            internal string GetFifthText()
+            {
+                return Owner.dashboard2.Slots[Index].DefaultText;
+            }
+        }
+
+        private sealed class RangeDetailLookup
+        {
+            public int Index;
+            public SydeVio Owner;
+
+            internal bool IsReadyDetail()
+            {
+                return Owner.dashboard2.Samples[Index].IsReady;
+            }
+
+            internal double GetDetailMinValue()
+            {
+                return Owner.dashboard2.Samples[Index].MinValue;
+            }
+
+            internal double GetDetailMaxValue()
+            {
+                return Owner.dashboard2.Samples[Index].MaxValue;
+            }
+
+            internal string GetDetailUnitLabel()
+            {
+                return Owner.dashboard2.Samples[Index].UnitLabel;
+            }
+        }
+
+        private sealed class VolumeConverter
+        {
+            public bool UseUsGallons;
+
+            internal double ConvertToGallons(double litres)
+            {
+                if (!UseUsGallons)
+                    return litres;
+                return litres * 0.264172;
+            }
+        }
+
+        private sealed class ProfileInfoAccessor
+        {
+            public ProfileInfo Profile;
+
+            internal bool IsEnabled()
+            {
+                return Profile.IsVisible;
+            }
+
+            internal string GetTitle()
+            {
+                return Profile.TitleText;
+            }
+
+            internal string GetAuthor()
+            {
+                return Profile.SubtitleText;
+            }
+
+            internal string GetVersion()
+            {
+                return Profile.VersionText;
+            }
+
+            internal string GetUrl()
+            {
+                return Profile.NoteText;
+            }
+
+            internal string GetDescription()
+            {
+                return Profile.HintText;
+            }
+
+            internal string GetImagePath()
+            {
+                return Profile.WarningTitle;
+            }
+
+            internal string GetBuildName()
+            {
+                return Profile.WarningBody;
+            }
+
+            internal string GetChangeLog()
+            {
+                return Profile.ErrorText;
+            }
+
+            internal string GetNotes()
+            {
+                return Profile.ErrorTitle;
+            }
+
+            internal string GetCategory()
+            {
+                return Profile.ExtraText;
+            }
+
+            internal string GetChecksum()
+            {
+                return Profile.InfoText;
+            }
+
+            internal string GetSource()
+            {
+                return Profile.StatusText;
+            }
+
+            internal string GetOwnerName()
+            {
+                return Profile.PanelHeaderText;
+            }
+
+            internal string GetTag()
+            {
+                return Profile.TagText;
+            }
+
+            internal string GetLabel()
+            {
+                return Profile.LabelText;
+            }
+
+            internal string GetFooter()
+            {
+                return Profile.ValueText;
+            }
+
+            internal string GetSummary()
+            {
+                return Profile.UnitText;
+            }
+        }
+
+        private sealed class ProfileItemIndex
+        {
+            public int Index;
+            public ProfileInfoAccessor Profile;
+
+            internal string GetNameItem()
+            {
+                return Profile.Profile.Lines[Index];
+            }
+
+            internal string GetCodeItem()
+            {
+                return Profile.Profile.Colors[Index];
+            }
+        }
+
+        private sealed class ProfileDownloadJob
+        {
+            public SydeVio Owner;
+            public string ProfileName;
+            public string ProfileKey;
+            public Action OnDone;
+
+            internal void RunPostDownload()
+            {
+                while (Owner.gameRunning)
+                {
+                    Thread.Sleep(5000);
+                }
+                Owner.currentSpotterStyle = ProfileName;
+                Interlocked.Exchange(ref Owner.spotterStyle, 0);
+                log.Info(StringCache.GetProfileReadyLogPrefix() + ProfileName + StringCache.GetProfileReadyLogSuffix());
+                RunOnUiThread(OnDone ?? (OnDone = ShowUpdateDialog));
+            }
+
+            internal void ShowUpdateDialog()
+            {
+                DialogFactory.ShowUpdateDialog(ProfileName, ProfileKey, Owner.StartUpdate);
+            }
+        }
+
+        private sealed class ConfigChangeHandler
+        {
+            public SydeVio Owner;
+            public int ExpectedRevision;
+
+            internal void OnStateCheck(object state)
+            {
+                lock (Owner.stateLock)
+                {
+                    if (Owner.commandSequence != ExpectedRevision)
+                        return;
+                }
+                Owner.ResetCache();
+                Owner.ClearPluginProperties(Owner.PluginManager);
+            }
+        }
+
+        private struct KeyboardInputData
+        {
+            public ushort Columns;
+            public ushort Rows;
+            public uint Flags;
+            public uint Length;
+            public IntPtr Handle;
+        }
+
+        private struct InputEvent
+        {
+            public uint Id;
+            public KeyboardInputData Header;
+            public int Left;
+            public int Top;
+        }
+
+        private struct GearProfile
+        {
+            public string[] Names;
+            public string Primary;
+            public string[] Extras;
+        }
+
+        private struct SettingsHolder
+        {
+            public DalsaLorSettings Settings2;
+        }
+
+        private struct DisplayContext
+        {
+            public int Count;
+            public int Width;
+            public int Limit;
+            public Dictionary<char, string[]> Lookup;
+        }
+
+        private struct ItemList
+        {
+            public string[] Items;
+        }
+    }
+}

@@ -1,0 +1,636 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using GameReaderCommon;
+using Licensing;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Resources;
+using SimHub.Plugins;
+
+namespace SydeVio
+{
+    public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2, IWPFSettings
+    {
+        private static object GetPropertyValue(object data, string key)
+        {
+            try
+            {
+                object root = ReadNestedValue(data);
+                if (root == null) return null;
+                object propVal = root.GetType().GetProperty(key, BindingFlags.Public | BindingFlags.Instance)?.GetValue(root);
+                if (propVal == null && root is IDictionary dict)
+                    if (dict.Contains(key)) propVal = dict[key];
+                return propVal;
+            }
+            catch { return null; }
+        }
+
+        private static double? GetNullableDouble(object data, string key)
+        {
+            try
+            {
+                object value = GetPropertyValue(data, key);
+                return value != null ? (double?)Convert.ToDouble(value) : null;
+            }
+            catch { return null; }
+        }
+
+        private static uint? GetNullableUInt(object data)
+        {
+            try
+            {
+                object root = ReadNestedValue(data);
+                if (root == null) return null;
+                object val = root.GetType().GetProperty(StringCache.GetString826(), BindingFlags.Public | BindingFlags.Instance)?.GetValue(root);
+                if (val == null && root is IDictionary dict)
+                    if (dict.Contains(StringCache.GetString826())) val = dict[StringCache.GetString826()];
+                return val != null ? (uint?)Convert.ToUInt32(val) : null;
+            }
+            catch { return null; }
+        }
+
+        private static string GetStringProperty(object data, string key)
+        {
+            try { return data.GetType().GetProperty(key, BindingFlags.Public | BindingFlags.Instance)?.GetValue(data) as string; }
+            catch { return null; }
+        }
+
+        private static int? GetNullableInt(object data, string key)
+        {
+            try
+            {
+                PropertyInfo prop = data.GetType().GetProperty(key, BindingFlags.Public | BindingFlags.Instance);
+                if (prop == null) return null;
+                object v = prop.GetValue(data);
+                if (v is int i) return i;
+                if (v is long l) return (int)l;
+                if (v is uint ui) return (int)ui;
+                if (v is short s) return s;
+                return null;
+            }
+            catch { return null; }
+        }
+
+        private static bool? GetNullableBool(object data, string key)
+        {
+            try
+            {
+                PropertyInfo prop = data.GetType().GetProperty(key, BindingFlags.Public | BindingFlags.Instance);
+                if (prop == null) return null;
+                object v = prop.GetValue(data);
+                if (v is bool b) return b;
+                if (v is int i) return i != 0;
+                if (v is long l) return l != 0L;
+                if (v is short sh) return sh != 0;
+                if (v is byte by) return by != 0;
+                if (v is float f) return f != 0f;
+                if (v is double d) return d != 0d;
+                return null;
+            }
+            catch { return null; }
+        }
+
+        private static int ReadPageIndex(object data)
+        {
+            int parking = GetIntProperty(data, StringCache.GetString792());
+            if (parking != 0)
+            {
+                return parking;
+            }
+
+            try
+            {
+                string gear = data.GetType().GetProperty(StringCache.GetString811(), BindingFlags.Public | BindingFlags.Instance)?.GetValue(data) as string;
+                if (gear != null)
+                {
+                    if (gear == StringCache.GetText238()) return -1;
+                    if (gear == StringCache.GetText237() || string.IsNullOrEmpty(gear)) return 0;
+
+                    int parsed;
+                    if (int.TryParse(gear, out parsed)) return parsed;
+                }
+            }
+            catch { }
+
+            return GetIntProperty(data, StringCache.GetString829());
+        }
+
+        private static bool IsSpeedNearLimit(object data)
+        {
+            if (GetNullableBool(data, StringCache.GetString830()) ?? false)
+            {
+                return true;
+            }
+
+            double max = GetDoubleProperty(data, StringCache.GetString831());
+            double min = GetDoubleProperty(data, StringCache.GetString832());
+            if (min <= 0)
+            {
+                min = GetDoubleProperty(data, StringCache.GetString833());
+            }
+
+            if (min <= 0)
+            {
+                min = GetDoubleProperty(data, StringCache.GetString834());
+            }
+
+            return max > 0 && min > 0 && max >= min * 0.99;
+        }
+
+        private static double GetDoubleProperty(object data, string key)
+        {
+            try
+            {
+                object val = data.GetType().GetProperty(key, BindingFlags.Public | BindingFlags.Instance)?.GetValue(data);
+                if (val != null) 
+                {
+                    if (val is double d) return d;
+                    if (val is float f) return f;
+                    if (val is int i) return i;
+                }
+            }
+            catch { }
+            return 0.0;
+        }
+
+        private static bool GetBoolProperty(object data, string key)
+        {
+            return GetNullableBool(data, key) ?? false;
+        }
+
+        private (bool, bool) GetFlagStates(object data)
+        {
+            bool leftIn = false;
+            bool rightIn = false;
+            try
+            {
+                if (!entriesResolved)
+                {
+                    cachedRpmProperty = data.GetType().GetProperty(StringCache.GetString835(), BindingFlags.Public | BindingFlags.Instance);
+                    entriesResolved = true;
+                }
+
+                IEnumerable posList = cachedRpmProperty?.GetValue(data) as IEnumerable;
+                if (posList == null) return (false, false);
+
+                foreach (object posObj in posList)
+                {
+                    if (posObj == null) continue;
+
+                    Type posType = posObj.GetType();
+                    if (cachedSpeedProperty == null)
+                    {
+                        cachedSpeedProperty = posType.GetProperty(StringCache.GetString836(), BindingFlags.Public | BindingFlags.Instance);
+                        cachedGearProperty = posType.GetProperty(StringCache.GetString837(), BindingFlags.Public | BindingFlags.Instance);
+                        cachedLapProperty = posType.GetProperty(StringCache.GetString838(), BindingFlags.Public | BindingFlags.Instance);
+                    }
+
+                    object gridVal = cachedGearProperty?.GetValue(posObj);
+                    if (gridVal is bool && (bool)gridVal) continue;
+                    object trackSurfaceVal = cachedLapProperty?.GetValue(posObj);
+                    if (trackSurfaceVal is bool && (bool)trackSurfaceVal) continue;
+
+                    object dynPosObj = cachedSpeedProperty?.GetValue(posObj);
+                    if (dynPosObj == null) continue;
+
+                    if (cachedPositionProperty == null)
+                    {
+                        Type dynType = dynPosObj.GetType();
+                        cachedPositionProperty = dynType.GetProperty(StringCache.GetString839(), BindingFlags.Public | BindingFlags.Instance);
+                        cachedFuelProperty = dynType.GetProperty(StringCache.GetString840(), BindingFlags.Public | BindingFlags.Instance);
+                    }
+
+                    double pos = Convert.ToDouble(cachedPositionProperty?.GetValue(dynPosObj));
+                    double cpos = Convert.ToDouble(cachedFuelProperty?.GetValue(dynPosObj));
+                    double diff = Math.Abs(Convert.ToDouble(cpos));
+                    if (diff < 12)
+                    {
+                        if (pos < -0.5) leftIn = true;
+                        if (pos > 0.5) rightIn = true;
+                    }
+                }
+            }
+            catch { }
+
+            return (leftIn, rightIn);
+        }
+
+        private static int GetIntProperty(object data, string key)
+        {
+            try
+            {
+                object val = data.GetType().GetProperty(key, BindingFlags.Public | BindingFlags.Instance)?.GetValue(data);
+                if (val != null)
+                {
+                    if (val is int i) return i;
+                    if (val is short s) return s;
+                    if (val is long l) return (int)l;
+                    if (val is byte b) return b;
+                    if (val is float f) return (int)f;
+                    if (val is double d) return (int)d;
+                }
+            }
+            catch { }
+            return 0;
+        }
+
+        public System.Windows.Controls.Control GetWPFSettingsControl(PluginManager pluginManager)
+        {
+            return new SettingsControl(this);
+        }
+
+        public string LeftMenuTitle => StringCache.GetText98();
+
+        public ImageSource PictureIcon
+        {
+            get
+            {
+                try
+                {
+                    BitmapImage bmp = new BitmapImage(new Uri(StringCache.GetString841()));
+                    bmp.Freeze();
+                    return bmp;
+                }
+                catch { return null; }
+            }
+        }
+
+        private static Bitmap TrimTransparentBorders(Bitmap src)
+        {
+            int minX = src.Width, maxX = 0, minY = src.Height, maxY = 0;
+
+            BitmapData data = src.LockBits(
+                new Rectangle(0, 0, src.Width, src.Height),
+                ImageLockMode.ReadOnly,
+                System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+
+            int stride = data.Stride;
+            byte[] bytes = new byte[Math.Abs(stride) * src.Height];
+            Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
+            src.UnlockBits(data);
+
+            for (int y = 0; y < src.Height; y++)
+            {
+                for (int x = 0; x < src.Width; x++)
+                {
+                    if (bytes[y * stride + x * 4 + 3] > 10)
+                    {
+                        if (x < minX) minX = x;
+                        if (x > maxX) maxX = x;
+                        if (y < minY) minY = y;
+                        if (y > maxY) maxY = y;
+                    }
+                }
+            }
+
+            if (maxX < minX || maxY < minY) return src;
+
+            minX = Math.Max(0, minX - 60);
+            minY = Math.Max(0, minY - 60);
+            maxX = Math.Min(src.Width - 1, maxX + 60);
+            maxY = Math.Min(src.Height - 1, maxY + 60);
+
+            return src.Clone(new Rectangle(minX, minY, maxX - minX + 1, maxY - minY + 1), src.PixelFormat);
+        }
+
+        public (bool ok, string result) BuildFlagPackage(ICollection<string> framePages)
+        {
+            return BuildPackage(
+                StringCache.GetString842(),
+                StringCache.GetString843(),
+                DalsaLor.Features.STREAMDECK_MATRIX,
+                StringCache.GetText69(),
+                framePages);
+        }
+
+        public (bool ok, string result) BuildGearPackage(ICollection<string> faceplates)
+        {
+            return BuildPackage(
+                StringCache.GetString568(),
+                StringCache.GetString844(),
+                DalsaLor.Features.ROTARY_MATRIX_RGB,
+                StringCache.GetText138(),
+                faceplates);
+        }
+
+        private (bool ok, string result) BuildPackage(
+            string manifestResource,
+            string outputName,
+            DalsaLor.Features feature,
+            string notLicensedKey,
+            ICollection<string> keepNames)
+        {
+            if (!LicenseValidator.HasFeature(feature))
+            {
+                return (false, notLicensedKey);
+            }
+
+            if (keepNames == null || keepNames.Count == 0)
+            {
+                return (false, StringCache.GetString845());
+            }
+
+            try
+            {
+                byte[] sourceBytes;
+                using (Stream src = Assembly.GetExecutingAssembly().GetManifestResourceStream(manifestResource))
+                {
+                    if (src == null)
+                    {
+                        return (false, StringCache.GetString846());
+                    }
+
+                    using (MemoryStream memory = new MemoryStream())
+                    {
+                        src.CopyTo(memory);
+                        sourceBytes = memory.ToArray();
+                    }
+                }
+
+                MemoryStream output = new MemoryStream();
+                using (ZipArchive inputArchive = new ZipArchive(new MemoryStream(sourceBytes), ZipArchiveMode.Read))
+                using (ZipArchive outputArchive = new ZipArchive(output, ZipArchiveMode.Create, true))
+                {
+                    ArchiveFilter state = new ArchiveFilter();
+                    ZipArchiveEntry mainconfigEntry = inputArchive.Entries.First(DelegateCache.Instance.IsTargetArchiveEntry);
+                    JObject mainconfig = ReadJsonEntry(mainconfigEntry);
+                    List<int> inputIndixes = FilterProfileEntries(mainconfig, keepNames);
+                    if (!LicenseValidator.HasFeature(feature))
+                    {
+                        return (false, notLicensedKey);
+                    }
+
+                    Dictionary<int, int> mapping = new Dictionary<int, int>();
+                    for (int i = 0; i < inputIndixes.Count; i++)
+                    {
+                        mapping[inputIndixes[i]] = i;
+                    }
+
+                    state.Index = inputIndixes[0];
+
+                    foreach (ZipArchiveEntry entry in inputArchive.Entries)
+                    {
+                        string fullName = entry.FullName;
+
+                        if (entry == mainconfigEntry)
+                        {
+                            WriteJsonEntry(outputArchive, fullName, mainconfig, Formatting.None);
+                            continue;
+                        }
+
+                        if (fullName.EndsWith(StringCache.GetString847(), StringComparison.OrdinalIgnoreCase))
+                        {
+                            JObject page = ReadJsonEntry(entry);
+                            CopySettingValues((JObject)mainconfig[StringCache.GetString848()], page);
+                            WriteJsonEntry(outputArchive, fullName, page, Formatting.Indented);
+                            continue;
+                        }
+
+                        Match m = numberedEntryPattern.Match(fullName);
+                        if (m.Success)
+                        {
+                            int oldIdx = int.Parse(m.Groups[1].Value);
+                            int newIdx;
+                            if (mapping.TryGetValue(oldIdx, out newIdx))
+                            {
+                                CopyZipEntry(entry, outputArchive, fullName.Substring(0, m.Index) + StringCache.GetString849() + newIdx.ToString(StringCache.GetString850()) + StringCache.GetString851());
+                            }
+                            continue;
+                        }
+
+                        if (fullName.EndsWith(StringCache.GetString852(), StringComparison.OrdinalIgnoreCase)
+                            && state.Index != 0)
+                        {
+                            ZipArchiveEntry baseTransparent = inputArchive.Entries.FirstOrDefault(state.IsMatchingEntry)
+                                ?? entry;
+                            CopyZipEntry(baseTransparent, outputArchive, fullName);
+                            continue;
+                        }
+
+                        CopyZipEntry(entry, outputArchive, fullName);
+                    }
+                }
+
+                string filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), outputName);
+                File.WriteAllBytes(filePath, output.ToArray());
+
+                ExportLog.Info(StringCache.GetString853() + keepNames.Count + StringCache.GetString854() + filePath);
+                return (true, filePath);
+            }
+            catch (Exception e)
+            {
+                ExportLog.Error(StringCache.GetString855() + e);
+                return (false, StringCache.GetText297() + e.Message);
+            }
+        }
+
+        internal static List<int> FilterProfileEntries(JObject mainconfig, ICollection<string> keepNames)
+        {
+            IndexedEntries state = new IndexedEntries();
+            HashSet<string> keep = new HashSet<string>(keepNames, StringComparer.OrdinalIgnoreCase);
+            JArray pages = (JArray)mainconfig[StringCache.GetString578()];
+            state.Entries = new List<ValueTuple<int, JObject>>();
+
+            for (int i = 0; i < pages.Count; i++)
+            {
+                JObject page = (JObject)pages[i];
+                if (((bool?)page[StringCache.GetString579()]).GetValueOrDefault() && !((bool?)page[StringCache.GetString582()]).GetValueOrDefault())
+                {
+                    string title = (string)page[StringCache.GetText304()] ?? StringCache.GetText62();
+                    if (!keep.Contains(title))
+                    {
+                        continue;
+                    }
+                }
+
+                state.Entries.Add(new ValueTuple<int, JObject>(i, page));
+            }
+
+            List<ValueTuple<int, JObject>> surviving = state.Entries.Where(DelegateCache.Instance.IsEnabledEntry).ToList();
+            if (surviving.Count == 0)
+            {
+                throw new InvalidOperationException(StringCache.GetString856());
+            }
+
+            int n = surviving.Count;
+            for (int k = 0; k < n; k++)
+            {
+                string prevTitle = (string)surviving[(k - 1 + n) % n].Item2[StringCache.GetString857()];
+                string nextTitle = (string)surviving[(k + 1) % n].Item2[StringCache.GetString857()];
+                foreach (JObject pageCtrl in ((JArray)surviving[k].Item2[StringCache.GetString586()]).OfType<JObject>())
+                {
+                    string type = (string)pageCtrl[StringCache.GetText304()];
+                    JObject onAction = pageCtrl[StringCache.GetString858()]?[StringCache.GetText321()] as JObject;
+                    if (onAction == null)
+                    {
+                        continue;
+                    }
+
+                    if (type == StringCache.GetString859())
+                    {
+                        onAction[StringCache.GetString857()] = prevTitle;
+                    }
+                    else if (type == StringCache.GetString860())
+                    {
+                        onAction[StringCache.GetString857()] = nextTitle;
+                    }
+                }
+            }
+
+            if (!keep.Contains(StringCache.GetString861()))
+            {
+                foreach (ValueTuple<int, JObject> kept in state.Entries)
+                {
+                    foreach (JObject layer in ((JArray)kept.Item2[StringCache.GetString586()]).OfType<JObject>().Where(DelegateCache.Instance.IsTypeEntry).ToList())
+                    {
+                        layer.Remove();
+                    }
+                }
+            }
+
+            mainconfig[StringCache.GetString578()] = new JArray(state.Entries.Select(DelegateCache.Instance.SelectEntryObject));
+
+            JObject historyData = (JObject)mainconfig[StringCache.GetString848()];
+            if (historyData != null)
+            {
+                historyData[StringCache.GetString574()] = (double)state.Entries.Count;
+                historyData[StringCache.GetString575()] = new JArray(Enumerable.Range(0, state.Entries.Count).Where(state.IsEntryFlagged));
+                historyData[StringCache.GetString862()] = new JArray(Enumerable.Range(0, state.Entries.Count).Where(state.IsEntryCompleted));
+                historyData[StringCache.GetString863()] = 0;
+            }
+
+            return state.Entries.Select(DelegateCache.Instance.SelectEntryIndex).ToList();
+        }
+
+        private static void CopySettingValues(JObject fromMainconfig, JObject toPage)
+        {
+            if (fromMainconfig == null) return;
+            foreach (string key in new string[] { StringCache.GetString574(), StringCache.GetString575(), StringCache.GetString862(), StringCache.GetString863() })
+            {
+                if (fromMainconfig[key] != null) toPage[key] = fromMainconfig[key].DeepClone();
+            }
+        }
+
+        private static JObject ReadJsonEntry(ZipArchiveEntry entry)
+        {
+            using (StreamReader reader = new StreamReader(entry.Open(), Encoding.UTF8))
+            using (JsonTextReader textReader = new JsonTextReader(reader) { DateParseHandling = DateParseHandling.None, FloatParseHandling = FloatParseHandling.Double })
+            {
+                return JObject.Load(textReader);
+            }
+        }
+
+        private static void WriteJsonEntry(ZipArchive zip, string name, JObject value, Formatting formatting)
+        {
+            using (StreamWriter writer = new StreamWriter(zip.CreateEntry(name, CompressionLevel.Optimal).Open(), new UTF8Encoding(false)))
+            using (JsonTextWriter jsonWriter = new JsonTextWriter(writer) { Formatting = formatting })
+            {
+                value.WriteTo(jsonWriter);
+            }
+        }
+
+        private static void CopyZipEntry(ZipArchiveEntry from, ZipArchive zip, string newName)
+        {
+            ZipArchiveEntry into = zip.CreateEntry(newName, CompressionLevel.Optimal);
+            using (Stream src = from.Open())
+            using (Stream dest = into.Open())
+            {
+                src.CopyTo(dest);
+            }
+        }
+
+        [DllImport("user32.dll", EntryPoint = "SendInput")]
+        private static extern uint SendInput(uint nInputs, InputEvent[] pInputs, int cbSize);
+
+        [DllImport("user32.dll", EntryPoint = "MapVirtualKey")]
+        private static extern uint MapVirtualKey(uint ucode, uint uMapType);
+
+        private void RegisterActions(PluginManager pluginManager)
+        {
+            try
+            {
+                if (Settings.IFlagProPage < 0 || Settings.IFlagProPage >= FlagProNames.Length)
+                {
+                    Settings.IFlagProPage = 0;
+                }
+                dashboard.SessionCount = Settings.IFlagProPage;
+                RegisterSettings();
+                RegisterProperties2();
+                pluginManager.AddAction(StringCache.GetString864(), GetType(), new Action<PluginManager, string>(this.StepUp), new Action<PluginManager, string>(DelegateCache.Instance.OnPluginStart));
+                pluginManager.AddAction(StringCache.GetString865(), GetType(), new Action<PluginManager, string>(this.StepDown), new Action<PluginManager, string>(DelegateCache.Instance.OnPluginStop));
+                pluginManager.InputPressed += this.HandleInputPressed;
+            }
+            catch (Exception e)
+            {
+                ExportLog.Error(StringCache.GetString866() + e);
+            }
+        }
+
+        private bool HandleInputPressed(string inputName)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(inputName))
+                {
+                    return false;
+                }
+
+                bool prevInput = inputName.EndsWith(StringCache.GetString867(), StringComparison.OrdinalIgnoreCase);
+                bool nextInput = inputName.EndsWith(StringCache.GetString868(), StringComparison.OrdinalIgnoreCase);
+                if (infoLogCount < 5)
+                {
+                    if (prevInput || nextInput || inputName.IndexOf(StringCache.GetString869(), StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        infoLogCount++;
+                        ExportLog.Info(StringCache.GetString870() + inputName + StringCache.GetString871());
+                    }
+                }
+
+                if (!prevInput && !nextInput)
+                {
+                    return false;
+                }
+
+                pendingFlagTrigger = true;
+                this.ChangePage(prevInput ? 1 : -1, StringCache.GetString872() + inputName);
+            }
+            catch (Exception e)
+            {
+                ExportLog.Error(StringCache.GetString873() + e);
+            }
+
+            return false;
+        }
+
+        private void ChangePage(int delta, string source = "")
+        {
+            if (actionLogCount < 10)
+            {
+                actionLogCount++;
+                ExportLog.Info(StringCache.GetString874() + (delta > 0 ? StringCache.GetString876() : StringCache.GetString875()) + StringCache.GetString877() + source
+                    + StringCache.GetString878() + (LicenseValidator.HasFeature(DalsaLor.Features.STREAMDECK_MATRIX) ? StringCache.GetText62() : StringCache.GetString879()));
+            }
+
+            if (!LicenseValidator.HasFeature(DalsaLor.Features.STREAMDECK_MATRIX))
+            {
+                return;
+            }
+
+            int count = FlagProNames.Length;
+            dashboard.SessionCount = ((dashboard.SessionCount + delta) % count + count) % count;
+            Settings.IFlagProPage = dashboard.SessionCount;
+        }
+    }
+}

@@ -1,0 +1,822 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows;
+using System.Windows.Controls;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Resources;
+using SimHub.Plugins;
+
+namespace SydeVio
+{
+    // --- RGB matrix profile templates ------------------------------------
+    // Pixels are "row,col,color"; ';' separates pixels. 8x8 matrix.
+    public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2
+    {
+        [DllImport("user32.dll", EntryPoint = "SendInput")]
+        private static extern uint SendInput(uint inputCount, InputEvent[] inputs, int inputSize);
+
+        [DllImport("user32.dll", EntryPoint = "MapVirtualKey")]
+        private static extern uint MapVirtualKey(uint code, uint mapType);
+
+        private static string BuildPatternCells(string[] rows, string colour)
+        {
+            StringBuilder builder = new StringBuilder(512);
+            for (int row = 0; row < 8 && row < rows.Length; row++)
+            {
+                for (int col = 0; col < 8 && col < rows[row].Length; col++)
+                {
+                    if (rows[row][col] == '1')
+                    {
+                        if (builder.Length > 0)
+                        {
+                            builder.Append(';');
+                        }
+                        builder.Append(row).Append(',').Append(col).Append(',')
+                         .Append(colour);
+                    }
+                }
+            }
+            return builder.ToString();
+        }
+
+        private static string BuildFullGrid(string colour)
+        {
+            StringBuilder builder = new StringBuilder(256);
+            for (int row = 0; row < 8; row++)
+            {
+                for (int col = 0; col < 8; col++)
+                {
+                    if (builder.Length > 0)
+                    {
+                        builder.Append(';');
+                    }
+                    builder.Append(row).Append(',').Append(col).Append(',')
+                     .Append(colour);
+                }
+            }
+            return builder.ToString();
+        }
+
+        private static string BuildCheckerboard(bool evenCells, string colour)
+        {
+            StringBuilder builder = new StringBuilder(256);
+            for (int row = 0; row < 8; row++)
+            {
+                for (int col = 0; col < 8; col++)
+                {
+                    if (((row + col) % 2 == 0) == evenCells)
+                    {
+                        if (builder.Length > 0)
+                        {
+                            builder.Append(';');
+                        }
+                        builder.Append(row).Append(',').Append(col).Append(',')
+                         .Append(colour);
+                    }
+                }
+            }
+            return builder.ToString();
+        }
+
+        /// <summary>One half of the matrix (columns 0-3 or 4-7).</summary>
+        private static string BuildHalfBoard(string colour, bool leftHalf)
+        {
+            StringBuilder builder = new StringBuilder(256);
+            for (int row = 0; row < 8; row++)
+            {
+                int start = leftHalf ? 0 : 4;
+                int end = leftHalf ? 4 : 8;
+                int col;
+                for (col = start; col < end; col++)
+                {
+                    if (builder.Length > 0)
+                    {
+                        builder.Append(';');
+                    }
+                    builder.Append(row).Append(',').Append(col).Append(',')
+                     .Append(colour);
+                }
+            }
+            return builder.ToString();
+        }
+
+        /// <summary>
+        /// Rotates logical (row, col) by 0/90/180/270 degrees clockwise.
+        /// </summary>
+        private static (int, int) RotateCoordinate(int row, int col, int quarterTurns)
+        {
+            switch (quarterTurns & 3)
+            {
+                case 1:
+                    return (col, 7 - row);
+                case 2:
+                    return (7 - row, 7 - col);
+                case 3:
+                    return (7 - col, row);
+                default:
+                    return (row, col);
+            }
+        }
+
+        private static string RotateLedPositions(string positions, int quarterTurns)
+        {
+            if (quarterTurns == 0 || string.IsNullOrEmpty(positions))
+            {
+                return positions;
+            }
+            StringBuilder builder = new StringBuilder();
+            string[] entries = positions.Split(';');
+            foreach (string entry in entries)
+            {
+                string[] parts = entry.Split(',');
+                int row;
+                int col;
+                if (parts.Length >= 3
+                    && int.TryParse(parts[0], out row)
+                    && int.TryParse(parts[1], out col))
+                {
+                    (int, int) rotated = RotateCoordinate(row, col, quarterTurns);
+                    int newRow = rotated.Item1;
+                    int newCol = rotated.Item2;
+                    if (builder.Length > 0)
+                    {
+                        builder.Append(';');
+                    }
+                    builder.Append(newRow).Append(',').Append(newCol).Append(',')
+                     .Append(parts[2]);
+                }
+            }
+            return builder.ToString();
+        }
+
+        private static GearProfile CreateGearProfile(string colour)
+        {
+            GearProfile profile = default(GearProfile);
+            profile.Names = Enumerable.ToArray(Enumerable.Repeat(colour, 11));
+            profile.Primary = colour;
+            profile.Extras = Enumerable.ToArray(Enumerable.Repeat(colour, 8));
+            return profile;
+        }
+
+        public void SetGearTheme(string theme)
+        {
+            Settings.GearTheme = theme;
+        }
+
+        // --- Profile builder -----------------------------------------------
+        private static JObject BuildProfileJson(int width, int limit, double brightness = 100.0)
+        {
+            DisplayContext context = default(DisplayContext);
+            context.Width = width;
+            context.Limit = limit;
+            context.Count = 0;
+            (string, string, bool, bool)[] flagEffects = new (string, string, bool, bool)[]
+            {
+                (StringCache.GetText181(), StringCache.GetString675(), false, false),
+                (StringCache.GetText183(), StringCache.GetString676(), false, false),
+                (StringCache.GetText185(), StringCache.GetString676(), true, false),
+                (StringCache.GetText187(), StringCache.GetString677(), false, false),
+                (StringCache.GetText189(), StringCache.GetString600(), false, false),
+                (StringCache.GetText191(), StringCache.GetString678(), false, false),
+                (StringCache.GetText122(), StringCache.GetString614(), false, true),
+                (StringCache.GetText126(), StringCache.GetString679(), false, false),
+                (StringCache.GetText127(), StringCache.GetString680(), false, false),
+                (StringCache.GetText196(), StringCache.GetString681(), false, false),
+                (StringCache.GetText198(), StringCache.GetString682(), true, false),
+                (StringCache.GetText200(), StringCache.GetString683(), false, false),
+                (StringCache.GetText202(), StringCache.GetString684(), false, false),
+                (StringCache.GetText123(), StringCache.GetString676(), false, false)
+            };
+            JArray flagEntries = new JArray();
+            for (int i = 0; i < flagEffects.Length; i++)
+            {
+                (string, string, bool, bool) effect = flagEffects[i];
+                string name = effect.Item1;
+                string colour = effect.Item2;
+                bool isAlternate = effect.Item3;
+                bool isSpecial = effect.Item4;
+                JArray anims = BuildEffectByName(name, colour, isAlternate, isSpecial);
+                string propertyPath = StringCache.GetString685() + name + StringCache.GetString686();
+                flagEntries.Add(BuildFlagGroup(StringCache.GetString687() + name + StringCache.GetString688(), StringCache.GetString689() + propertyPath + StringCache.GetString690(), 1, anims, ref context));
+                flagEntries.Add(BuildFlagGroup(StringCache.GetString687() + name + StringCache.GetString691(), StringCache.GetString692() + propertyPath + StringCache.GetString690(), 1, anims, ref context));
+                flagEntries.Add(BuildFlagGroup(StringCache.GetString687() + name + StringCache.GetString693(), StringCache.GetString694() + propertyPath + StringCache.GetString690(), 2, anims, ref context));
+            }
+            string[][] maskBlue = new string[4][]
+            {
+                new string[8]
+                {
+                    StringCache.GetString695(),
+                    StringCache.GetString696(),
+                    StringCache.GetString697(),
+                    StringCache.GetString698(),
+                    StringCache.GetString698(),
+                    StringCache.GetString697(),
+                    StringCache.GetString696(),
+                    StringCache.GetString695()
+                },
+                new string[8]
+                {
+                    StringCache.GetString696(),
+                    StringCache.GetString697(),
+                    StringCache.GetString698(),
+                    StringCache.GetString699(),
+                    StringCache.GetString699(),
+                    StringCache.GetString698(),
+                    StringCache.GetString697(),
+                    StringCache.GetString696()
+                },
+                new string[8]
+                {
+                    StringCache.GetString697(),
+                    StringCache.GetString698(),
+                    StringCache.GetString699(),
+                    StringCache.GetString700(),
+                    StringCache.GetString700(),
+                    StringCache.GetString699(),
+                    StringCache.GetString698(),
+                    StringCache.GetString697()
+                },
+                new string[8]
+                {
+                    StringCache.GetString698(),
+                    StringCache.GetString699(),
+                    StringCache.GetString700(),
+                    StringCache.GetString701(),
+                    StringCache.GetString701(),
+                    StringCache.GetString700(),
+                    StringCache.GetString699(),
+                    StringCache.GetString698()
+                }
+            };
+            string[][] maskPurple = new string[4][]
+            {
+                new string[8]
+                {
+                    StringCache.GetString702(),
+                    StringCache.GetString703(),
+                    StringCache.GetString704(),
+                    StringCache.GetString701(),
+                    StringCache.GetString701(),
+                    StringCache.GetString704(),
+                    StringCache.GetString703(),
+                    StringCache.GetString702()
+                },
+                new string[8]
+                {
+                    StringCache.GetString703(),
+                    StringCache.GetString704(),
+                    StringCache.GetString701(),
+                    StringCache.GetString700(),
+                    StringCache.GetString700(),
+                    StringCache.GetString701(),
+                    StringCache.GetString704(),
+                    StringCache.GetString703()
+                },
+                new string[8]
+                {
+                    StringCache.GetString704(),
+                    StringCache.GetString701(),
+                    StringCache.GetString700(),
+                    StringCache.GetString699(),
+                    StringCache.GetString699(),
+                    StringCache.GetString700(),
+                    StringCache.GetString701(),
+                    StringCache.GetString704()
+                },
+                new string[8]
+                {
+                    StringCache.GetString701(),
+                    StringCache.GetString700(),
+                    StringCache.GetString699(),
+                    StringCache.GetString698(),
+                    StringCache.GetString698(),
+                    StringCache.GetString699(),
+                    StringCache.GetString700(),
+                    StringCache.GetString701()
+                }
+            };
+            string[][] maskRed = new string[5][]
+            {
+                new string[8]
+                {
+                    StringCache.GetString705(),
+                    StringCache.GetString705(),
+                    StringCache.GetString705(),
+                    StringCache.GetString704(),
+                    StringCache.GetString704(),
+                    StringCache.GetString705(),
+                    StringCache.GetString705(),
+                    StringCache.GetString705()
+                },
+                new string[8]
+                {
+                    StringCache.GetString705(),
+                    StringCache.GetString705(),
+                    StringCache.GetString704(),
+                    StringCache.GetString703(),
+                    StringCache.GetString703(),
+                    StringCache.GetString704(),
+                    StringCache.GetString705(),
+                    StringCache.GetString705()
+                },
+                new string[8]
+                {
+                    StringCache.GetString705(),
+                    StringCache.GetString704(),
+                    StringCache.GetString703(),
+                    StringCache.GetString702(),
+                    StringCache.GetString702(),
+                    StringCache.GetString703(),
+                    StringCache.GetString704(),
+                    StringCache.GetString705()
+                },
+                new string[8]
+                {
+                    StringCache.GetString704(),
+                    StringCache.GetString703(),
+                    StringCache.GetString702(),
+                    StringCache.GetString706(),
+                    StringCache.GetString706(),
+                    StringCache.GetString702(),
+                    StringCache.GetString703(),
+                    StringCache.GetString704()
+                },
+                new string[8]
+                {
+                    StringCache.GetString703(),
+                    StringCache.GetString702(),
+                    StringCache.GetString706(),
+                    StringCache.GetString704(),
+                    StringCache.GetString704(),
+                    StringCache.GetString706(),
+                    StringCache.GetString702(),
+                    StringCache.GetString703()
+                }
+            };
+            string[][] maskYellow = new string[5][]
+            {
+                new string[8]
+                {
+                    StringCache.GetString705(),
+                    StringCache.GetString705(),
+                    StringCache.GetString705(),
+                    StringCache.GetString697(),
+                    StringCache.GetString697(),
+                    StringCache.GetString705(),
+                    StringCache.GetString705(),
+                    StringCache.GetString705()
+                },
+                new string[8]
+                {
+                    StringCache.GetString705(),
+                    StringCache.GetString705(),
+                    StringCache.GetString697(),
+                    StringCache.GetString696(),
+                    StringCache.GetString696(),
+                    StringCache.GetString697(),
+                    StringCache.GetString705(),
+                    StringCache.GetString705()
+                },
+                new string[8]
+                {
+                    StringCache.GetString705(),
+                    StringCache.GetString697(),
+                    StringCache.GetString696(),
+                    StringCache.GetString695(),
+                    StringCache.GetString695(),
+                    StringCache.GetString696(),
+                    StringCache.GetString697(),
+                    StringCache.GetString705()
+                },
+                new string[8]
+                {
+                    StringCache.GetString697(),
+                    StringCache.GetString696(),
+                    StringCache.GetString695(),
+                    StringCache.GetString707(),
+                    StringCache.GetString707(),
+                    StringCache.GetString695(),
+                    StringCache.GetString696(),
+                    StringCache.GetString697()
+                },
+                new string[8]
+                {
+                    StringCache.GetString696(),
+                    StringCache.GetString695(),
+                    StringCache.GetString707(),
+                    StringCache.GetString697(),
+                    StringCache.GetString697(),
+                    StringCache.GetString707(),
+                    StringCache.GetString695(),
+                    StringCache.GetString696()
+                }
+            };
+            JArray maskEntries = new JArray
+            {
+                BuildFlagGroup(StringCache.GetString708(), StringCache.GetString709(), 1, BuildRowsFromMatrix(maskRed, StringCache.GetString600()), ref context),
+                BuildFlagGroup(StringCache.GetString710(), StringCache.GetString711(), 1, BuildRowsFromMatrix(maskYellow, StringCache.GetString600()), ref context),
+                BuildFlagGroup(StringCache.GetString712(), StringCache.GetString713(), 1, BuildRowsFromMatrix(maskBlue, StringCache.GetString600()), ref context),
+                BuildFlagGroup(StringCache.GetString714(), StringCache.GetString715(), 2, BuildRowsFromMatrix(maskPurple, StringCache.GetString600()), ref context)
+            };
+            JArray gearEntries = new JArray();
+            (string, string)[] fontOptions = GearFontOptions;
+            for (int i = 0; i < fontOptions.Length; i++)
+            {
+                var (orientation, _) = fontOptions[i];
+                string orientationCondition = StringCache.GetString716() + orientation + StringCache.GetString717();
+                Dictionary<string, string[]> perWord = SelectPresetGroup(orientation);
+                foreach (string theme in GearThemes)
+                {
+                    GearProfile profile = GearProfiles[theme];
+                    string themeCondition = StringCache.GetString718() + theme + StringCache.GetString717();
+                    Dictionary<string, string> colours = new Dictionary<string, string>
+                    {
+                        [StringCache.GetText237()] = profile.Names[0],
+                        [StringCache.GetText238()] = profile.Names[1],
+                        [StringCache.GetText158()] = profile.Names[2],
+                        [StringCache.GetText161()] = profile.Names[3],
+                        [StringCache.GetText164()] = profile.Names[4],
+                        [StringCache.GetText167()] = profile.Names[5],
+                        [StringCache.GetText239()] = profile.Names[6],
+                        [StringCache.GetText240()] = profile.Names[7],
+                        [StringCache.GetText241()] = profile.Names[8],
+                        [StringCache.GetText231()] = profile.Names[9],
+                        [StringCache.GetText242()] = profile.Names[10]
+                    };
+                    foreach (string key in GearKeys)
+                    {
+                        string value;
+                        string colour = (colours.TryGetValue(key, out value) ? value : StringCache.GetString719());
+                        JArray gearEffects = new JArray { BuildTextSegment(BuildPatternCells(perWord[key], colour), 100) };
+                        string driverPath = StringCache.GetString720() + key + StringCache.GetString686();
+                        string condition = driverPath + StringCache.GetString721() + themeCondition + StringCache.GetString722() + orientationCondition;
+                        gearEntries.Add(BuildFlagGroup(StringCache.GetString723() + key + StringCache.GetString724() + theme + StringCache.GetString725() + orientation, StringCache.GetString726() + condition, 1, gearEffects, ref context));
+                        gearEntries.Add(BuildFlagGroup(StringCache.GetString723() + key + StringCache.GetString727() + theme + StringCache.GetString725() + orientation, StringCache.GetString728() + condition, 1, gearEffects, ref context));
+                        gearEntries.Add(BuildFlagGroup(StringCache.GetString723() + key + StringCache.GetString729() + theme + StringCache.GetString725() + orientation, StringCache.GetString730() + condition, 2, gearEffects, ref context));
+                    }
+                }
+            }
+            JArray gearFlashEntries = new JArray();
+            fontOptions = GearFontOptions;
+            for (int i = 0; i < fontOptions.Length; i++)
+            {
+                var (orientation, _) = fontOptions[i];
+                string orientationCondition = StringCache.GetString716() + orientation + StringCache.GetString717();
+                Dictionary<string, string[]> perWord = SelectPresetGroup(orientation);
+                foreach (string key in GearKeys)
+                {
+                    string gearPath = StringCache.GetString720() + key + StringCache.GetString686();
+                    JArray flashEffects = new JArray
+                    {
+                        BuildTextSegment(BuildPatternCells(perWord[key], StringCache.GetString600()), 120),
+                        BuildTextSegment(StringCache.GetText62(), 120)
+                    };
+                    string suffix = StringCache.GetString731() + orientationCondition;
+                    gearFlashEntries.Add(BuildFlagGroup(StringCache.GetString732() + key + StringCache.GetString724() + orientation, StringCache.GetString726() + gearPath + StringCache.GetString721() + suffix, 1, flashEffects, ref context));
+                    gearFlashEntries.Add(BuildFlagGroup(StringCache.GetString732() + key + StringCache.GetString727() + orientation, StringCache.GetString728() + gearPath + StringCache.GetString721() + suffix, 1, flashEffects, ref context));
+                    gearFlashEntries.Add(BuildFlagGroup(StringCache.GetString732() + key + StringCache.GetString729() + orientation, StringCache.GetString730() + gearPath + StringCache.GetString721() + suffix, 2, flashEffects, ref context));
+                }
+            }
+            JArray themeEntries = new JArray();
+            foreach (string theme in GearThemes)
+            {
+                string themeCondition = StringCache.GetString718() + theme + StringCache.GetString717();
+                JArray themeEffects = new JArray
+                {
+                    BuildTextSegment(BuildPatternCells(BaseKeys, GearProfiles[theme].Primary), 400),
+                    BuildTextSegment(StringCache.GetText62(), 400)
+                };
+                themeEntries.Add(BuildFlagGroup(StringCache.GetString733() + theme, StringCache.GetString734() + themeCondition, 1, themeEffects, ref context));
+                themeEntries.Add(BuildFlagGroup(StringCache.GetString735() + theme, StringCache.GetString736() + themeCondition, 1, themeEffects, ref context));
+                themeEntries.Add(BuildFlagGroup(StringCache.GetString737() + theme, StringCache.GetString738() + themeCondition, 2, themeEffects, ref context));
+            }
+            JArray solidEffects = new JArray { BuildTextSegment(BuildFullGrid(StringCache.GetString739()), 100) };
+            JArray solidEntries = new JArray
+            {
+                BuildFlagGroup(StringCache.GetString740(), StringCache.GetString741(), 1, solidEffects, ref context),
+                BuildFlagGroup(StringCache.GetString742(), StringCache.GetString743(), 1, solidEffects, ref context),
+                BuildFlagGroup(StringCache.GetString744(), StringCache.GetString745(), 2, solidEffects, ref context)
+            };
+            JArray blinkEffects = new JArray
+            {
+                BuildTextSegment(BuildFullGrid(StringCache.GetString746()), 500),
+                BuildTextSegment(StringCache.GetText62(), 500)
+            };
+            JArray blinkEntries = new JArray
+            {
+                BuildFlagGroup(StringCache.GetString747(), StringCache.GetString748(), 1, blinkEffects, ref context),
+                BuildFlagGroup(StringCache.GetString749(), StringCache.GetString750(), 1, blinkEffects, ref context),
+                BuildFlagGroup(StringCache.GetString751(), StringCache.GetString752(), 2, blinkEffects, ref context)
+            };
+            Dictionary<char, string[]> glyphs = new Dictionary<char, string[]>
+            {
+                ['S'] = new string[7]
+                {
+                    StringCache.GetString753(),
+                    StringCache.GetString754(),
+                    StringCache.GetString754(),
+                    StringCache.GetString753(),
+                    StringCache.GetString755(),
+                    StringCache.GetString755(),
+                    StringCache.GetString753()
+                },
+                ['I'] = new string[7]
+                {
+                    StringCache.GetString756(),
+                    StringCache.GetString757(),
+                    StringCache.GetString757(),
+                    StringCache.GetString757(),
+                    StringCache.GetString757(),
+                    StringCache.GetString757(),
+                    StringCache.GetString756()
+                },
+                ['M'] = new string[7]
+                {
+                    StringCache.GetString758(),
+                    StringCache.GetString759(),
+                    StringCache.GetString760(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758()
+                },
+                ['W'] = new string[7]
+                {
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString760(),
+                    StringCache.GetString760(),
+                    StringCache.GetString759(),
+                    StringCache.GetString761()
+                },
+                ['O'] = new string[7]
+                {
+                    StringCache.GetString753(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString753()
+                },
+                ['R'] = new string[7]
+                {
+                    StringCache.GetString762(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString762(),
+                    StringCache.GetString763(),
+                    StringCache.GetString764(),
+                    StringCache.GetString758()
+                },
+                ['K'] = new string[7]
+                {
+                    StringCache.GetString758(),
+                    StringCache.GetString764(),
+                    StringCache.GetString763(),
+                    StringCache.GetString765(),
+                    StringCache.GetString763(),
+                    StringCache.GetString764(),
+                    StringCache.GetString758()
+                },
+                ['D'] = new string[7]
+                {
+                    StringCache.GetString762(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString758(),
+                    StringCache.GetString762()
+                }
+            };
+            context.Lookup = glyphs;
+            JArray firstScroll = BuildScrollText(StringCache.GetString766(), 75, ref context);
+            JArray secondScroll = BuildScrollText(StringCache.GetString767(), 65, ref context);
+            JArray scrollEntries = new JArray
+            {
+                BuildFlagGroup(StringCache.GetString768(), StringCache.GetString769(), 1, firstScroll, ref context),
+                BuildFlagGroup(StringCache.GetString770(), StringCache.GetString771(), 1, firstScroll, ref context),
+                BuildFlagGroup(StringCache.GetString772(), StringCache.GetString773(), 2, firstScroll, ref context),
+                BuildFlagGroup(StringCache.GetString774(), StringCache.GetString775(), 1, secondScroll, ref context),
+                BuildFlagGroup(StringCache.GetString776(), StringCache.GetString777(), 1, secondScroll, ref context),
+                BuildFlagGroup(StringCache.GetString778(), StringCache.GetString779(), 2, secondScroll, ref context)
+            };
+            JArray fontEntries = new JArray();
+            foreach (string theme in GearThemes)
+            {
+                string themeCondition = StringCache.GetString718() + theme + StringCache.GetString717();
+                JArray fontEffects = BuildFontSequence(GearProfiles[theme].Extras, ref context);
+                fontEntries.Add(BuildFlagGroup(StringCache.GetString780() + theme, StringCache.GetString781() + themeCondition, 1, fontEffects, ref context));
+                fontEntries.Add(BuildFlagGroup(StringCache.GetString782() + theme, StringCache.GetString781() + themeCondition, 2, fontEffects, ref context));
+            }
+            JObject profileGroup = BuildSimpleGroup(StringCache.GetText142(), new JArray
+            {
+                BuildSimpleGroup(StringCache.GetString783(), fontEntries, ref context),
+                BuildSimpleGroup(StringCache.GetString784(), gearEntries, ref context),
+                BuildSimpleGroup(StringCache.GetText219(), gearFlashEntries, ref context),
+                BuildSimpleGroup(StringCache.GetString785(), scrollEntries, ref context),
+                BuildSimpleGroup(StringCache.GetText213(), blinkEntries, ref context),
+                BuildSimpleGroup(StringCache.GetText211(), solidEntries, ref context),
+                BuildSimpleGroup(StringCache.GetText209(), themeEntries, ref context),
+                BuildSimpleGroup(StringCache.GetString786(), flagEntries, ref context),
+                BuildSimpleGroup(StringCache.GetText87(), maskEntries, ref context)
+            }, ref context);
+            return new JObject
+            {
+                [StringCache.GetString638()] = new JArray(),
+                [StringCache.GetString639()] = true,
+                [StringCache.GetString640()] = null,
+                [StringCache.GetString525()] = BuildDefaultSettings(),
+                [StringCache.GetString524()] = new JArray { profileGroup },
+                [StringCache.GetString537()] = brightness,
+                [StringCache.GetString538()] = new JObject
+                {
+                    [StringCache.GetString641()] = 0,
+                    [StringCache.GetString539()] = brightness,
+                    [StringCache.GetString642()] = new JObject()
+                },
+                [StringCache.GetString526()] = false,
+                [StringCache.GetString787()] = 2,
+                [StringCache.GetString643()] = StringCache.GetString788(),
+                [StringCache.GetText304()] = StringCache.GetText142(),
+                [StringCache.GetString522()] = StringCache.GetString523(),
+                [StringCache.GetString647()] = null,
+                [StringCache.GetString648()] = null
+            };
+        }
+
+        private static JObject BuildDefaultSettings()
+        {
+            return new JObject
+            {
+                [StringCache.GetString789()] = null,
+                [StringCache.GetString790()] = null,
+                [StringCache.GetString648()] = new JObject
+                {
+                    [StringCache.GetString790()] = null,
+                    [StringCache.GetString789()] = null,
+                    [StringCache.GetString647()] = null,
+                    [StringCache.GetString791()] = false
+                },
+                [StringCache.GetString792()] = 0,
+                [StringCache.GetString793()] = 100.0,
+                [StringCache.GetString794()] = 10000.0,
+                [StringCache.GetString795()] = 3.5,
+                [StringCache.GetString796()] = false,
+                [StringCache.GetString797()] = false,
+                [StringCache.GetString798()] = 0.0,
+                [StringCache.GetString799()] = 0.0,
+                [StringCache.GetString515()] = false,
+                [StringCache.GetString514()] = false,
+                [StringCache.GetString800()] = 10000.0,
+                [StringCache.GetString801()] = true,
+                [StringCache.GetString802()] = 0.0,
+                [StringCache.GetString803()] = null,
+                [StringCache.GetString804()] = 0.0,
+                [StringCache.GetString805()] = 0.0,
+                [StringCache.GetString806()] = false,
+                [StringCache.GetString807()] = 0.0,
+                [StringCache.GetString808()] = 0.0,
+                [StringCache.GetString809()] = 0.0,
+                [StringCache.GetString810()] = 0.0,
+                [StringCache.GetString811()] = StringCache.GetText237(),
+                [StringCache.GetString511()] = false,
+                [StringCache.GetString510()] = false,
+                [StringCache.GetString812()] = false,
+                [StringCache.GetString813()] = false,
+                [StringCache.GetString814()] = false,
+                [StringCache.GetString815()] = false,
+                [StringCache.GetString512()] = false,
+                [StringCache.GetString473()] = false,
+                [StringCache.GetString474()] = false,
+                [StringCache.GetString816()] = false,
+                [StringCache.GetString817()] = false,
+                [StringCache.GetString818()] = false,
+                [StringCache.GetString819()] = false,
+                [StringCache.GetString820()] = false,
+                [StringCache.GetString821()] = StringCache.GetString788(),
+                [StringCache.GetString822()] = 0.0,
+                [StringCache.GetString823()] = 0.0
+            };
+        }
+        private void ResetCache()
+        {
+            applyTimer?.Dispose();
+            applyTimer = null;
+            lock (stateLock)
+            {
+                cachedRaceFlag = null;
+                cachedSpotter = null;
+                cachedGear = null;
+                cachedProfile = null;
+            }
+        }
+
+        private void ClearPluginProperties(PluginManager pluginManager)
+        {
+            foreach (string key in FlagKeys)
+            {
+                pluginManager.SetPropertyValue(StringCache.GetString446() + key, GetType(), (object)false);
+            }
+            pluginManager.SetPropertyValue(StringCache.GetString447(), GetType(), StringCache.GetText246());
+            pluginManager.SetPropertyValue(StringCache.GetString448(), GetType(), false);
+            pluginManager.SetPropertyValue(StringCache.GetString449(), GetType(), false);
+            foreach (string key in GearKeys)
+            {
+                pluginManager.SetPropertyValue(StringCache.GetString450() + key, GetType(), (object)false);
+            }
+            pluginManager.SetPropertyValue(StringCache.GetString463(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString464(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString465(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString466(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString467(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString468(), GetType(), (object)false);
+        }
+
+        private void ResetPluginProperties(PluginManager pluginManager)
+        {
+            if (pluginManager == null)
+            {
+                return;
+            }
+            ClearPluginProperties(pluginManager);
+            pluginManager.SetPropertyValue(StringCache.GetString460(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString461(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString462(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString451(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString452(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString453(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString454(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString455(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString456(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString457(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString458(), GetType(), (object)false);
+            pluginManager.SetPropertyValue(StringCache.GetString459(), GetType(), (object)false);
+        }
+        private static bool IsFlagSet(object data, string flag)
+        {
+            string[] properties;
+            if (!FlagPropertyMap.TryGetValue(flag, out properties))
+            {
+                return false;
+            }
+            foreach (string property in properties)
+            {
+                bool? isSet = GetNullableBool(data, property);
+                bool isSetValue = isSet.GetValueOrDefault();
+                if (isSet.HasValue && isSetValue)
+                {
+                    return true;
+                }
+            }
+            string text;
+            if (FlagTextMap.TryGetValue(flag, out text))
+            {
+                string status = GetStringProperty(data, StringCache.GetString824());
+                if (status != null && status.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    return true;
+                }
+            }
+            int mask;
+            if (FlagBitMap.TryGetValue(flag, out mask))
+            {
+                int? flags = ((int?)GetNullableInt(data, StringCache.GetString825()) ?? ((int?)GetNullableInt(data, StringCache.GetString826())));
+                if (flags.HasValue && ((flags.GetValueOrDefault() & mask) != 0))
+                {
+                    return true;
+                }
+                uint? rawFlags = GetNullableUInt(data);
+                if (rawFlags.HasValue && (((int)rawFlags.GetValueOrDefault() & mask) != 0))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private static object ReadNestedValue(object source)
+        {
+            try
+            {
+                object inner = source.GetType().GetMethod(StringCache.GetString827(), BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null)?.Invoke(source, null);
+                if (inner == null)
+                {
+                    return null;
+                }
+                return inner.GetType().GetProperty(StringCache.GetString828(), BindingFlags.Instance | BindingFlags.Public)?.GetValue(inner);
+            }
+            catch
+            {
+                return null;
+            }
+        }
+    }
+}
