@@ -441,11 +441,11 @@ namespace SydeVio
         private static string GetFeatureSummary()
         {
             List<string> features = new List<string>();
-            if (LicenseValidator.HasFeature(Features.ProDash))
+            if (LicenseValidator.HasFeature(Features.Pro))
             {
                 features.Add(StringCache.GetText30());
             }
-            if (LicenseValidator.HasFeature(Features.RlDash))
+            if (LicenseValidator.HasFeature(Features.Racelogic))
             {
                 features.Add(StringCache.GetText47());
             }
@@ -589,7 +589,7 @@ namespace SydeVio
 
         private void OnValidateClicked(object sender, RoutedEventArgs e)
         {
-            if (!LicenseValidator.HasFeature(Features.ProDash))
+            if (!LicenseValidator.HasFeature(Features.Pro))
             {
                 ShowInfoMessage(StringCache.GetText69());
                 return;

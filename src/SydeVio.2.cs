@@ -12,11 +12,6 @@ namespace SydeVio
 {
     public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2, IWPFSettings
     {
-        [DllImport("user32.dll", EntryPoint = "SendInput")]
-        static extern uint SendInput(uint nInputs, InputEvent[] pInputs, int cbSize);
-        [DllImport("user32.dll", EntryPoint = "MapVirtualKey")]
-        static extern uint MapVirtualKey(uint uCode, uint uMapType);
-
         void RefreshProfiles(object sender)
         {
             CheckForUpdatesAsync();

@@ -4,22 +4,19 @@ using Resources;
 using SimHub.Plugins;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace SydeVio
 {
     public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2, IWPFSettings
     {
-        [DllImport("user32.dll", EntryPoint = "SendInput")]
-        static extern uint SendInput(uint inputCount, InputEvent[] inputs, int size);
-
-        [DllImport("user32.dll", EntryPoint = "MapVirtualKey")]
-        static extern uint MapVirtualKey(uint code, uint mapType);
-
         static bool IsNumeric(object value)
         {
             double number;
@@ -76,6 +73,68 @@ namespace SydeVio
             return colour.Length == 9 ? colour : fallback;
         }
 
+        private static readonly log4net.ILog log = SimHub.Logging.Current;
+
+        private static readonly CultureInfo Culture = CultureInfo.InvariantCulture;
+
+        private readonly Stopwatch clock = new Stopwatch();
+
+        private volatile bool gameRunning;
+
+        private Timer updateTimer;
+
+        public DalsaLorSettings Settings { get; private set; }
+
+        public PluginManager PluginManager { get; set; }
+
+        public void Init(PluginManager pluginManager)
+        {
+            PluginManager = pluginManager;
+            Settings = this.ReadCommonSettings(StringCache.GetString445(), () => new DalsaLorSettings());
+            clock.Start();
+            InitializePlugin(pluginManager);
+            InitializeProperties(pluginManager);
+            RegisterActions(pluginManager);
+            ButtonCatalog.Load();
+            bridge = new TcpBroadcastServer();
+            bridge.AddChangeHandler(HandleKeyCommand);
+            try
+            {
+                bridge.Start();
+            }
+            catch (Exception ex)
+            {
+                log.Warn(StringCache.GetString1713() + ex.Message);
+            }
+            ScheduleUpdateCheck();
+            updateTimer = new Timer(RefreshProfiles, null, TimeSpan.FromSeconds(10), TimeSpan.FromHours(6));
+            SendTelemetry();
+            if (Settings.LastRunVersion != StringCache.GetString549())
+            {
+                Settings.DashReminderPending = true;
+                Settings.LastRunVersion = StringCache.GetString549();
+                SaveSettings();
+                Task.Run(SendInputAfterDelay);
+            }
+        }
+
+        public void DataUpdate(PluginManager pluginManager, ref GameData data)
+        {
+            gameRunning = data != null && data.GameRunning;
+            UpdateFrame(pluginManager, data);
+            UpdateLights(pluginManager, data);
+        }
+
+        public void End(PluginManager pluginManager)
+        {
+            bridge?.RemoveChangeHandler(HandleKeyCommand);
+            bridge?.Stop2();
+            pluginManager.InputPressed -= HandleInputPressed;
+            updateTimer?.Dispose();
+            StopProfiles();
+            SaveSettings();
+        }
+
         void InitializePlugin(PluginManager pluginManager)
         {
             try
@@ -85,7 +144,7 @@ namespace SydeVio
                 if (Settings.ReportedDevice == null)
                     Settings.ReportedDevice = StringCache.GetText62();
                 LicenseInfo licence = LicenseValidator.Validate(Settings.LicenceKey);
-                Log.Info(StringCache.GetString1140() + (licence.Valid ? StringCache.GetString1142() + licence.Features.ToString() : StringCache.GetString1141() + licence.Message + StringCache.GetString878()));
+                log.Info(StringCache.GetString1140() + (licence.Valid ? StringCache.GetString1142() + licence.Features.ToString() : StringCache.GetString1141() + licence.Message + StringCache.GetString878()));
                 this.AttachDelegate(StringCache.GetString1143(), DelegateCache.Instance.IsFeatureOneActive);
                 this.AttachDelegate(StringCache.GetString1144(), DelegateCache.Instance.IsFeatureTwoOn);
                 this.AttachDelegate(StringCache.GetString1145(), DelegateCache.Instance.GetErrorMessage);
@@ -93,7 +152,7 @@ namespace SydeVio
             }
             catch (Exception ex)
             {
-                Log.Error(StringCache.GetString1146() + ex);
+                log.Error(StringCache.GetString1146() + ex);
             }
         }
 
@@ -105,7 +164,7 @@ namespace SydeVio
             }
             catch (Exception ex)
             {
-                Log.Error(StringCache.GetString1147() + ex);
+                log.Error(StringCache.GetString1147() + ex);
             }
         }
 
@@ -155,12 +214,12 @@ namespace SydeVio
                 if (!LicenseValidator.HasFeature(DalsaLor.Features.Pro))
                     return (false, StringCache.GetText69());
                 File.WriteAllBytes(proModulePath, bytes);
-                Log.Info(StringCache.GetString1149() + proModulePath);
+                log.Info(StringCache.GetString1149() + proModulePath);
                 return (true, proModulePath);
             }
             catch (Exception ex)
             {
-                Log.Error(StringCache.GetString1150() + ex);
+                log.Error(StringCache.GetString1150() + ex);
                 return (false, StringCache.GetText297() + ex.Message);
             }
         }
@@ -180,7 +239,7 @@ namespace SydeVio
             }
             catch (Exception ex)
             {
-                Log.Error(StringCache.GetString1152() + ex);
+                log.Error(StringCache.GetString1152() + ex);
             }
         }
 
@@ -193,7 +252,7 @@ namespace SydeVio
             }
             catch (Exception ex)
             {
-                Log.Error(StringCache.GetString1154() + ex);
+                log.Error(StringCache.GetString1154() + ex);
             }
         }
 
@@ -205,7 +264,7 @@ namespace SydeVio
             }
             catch (Exception ex)
             {
-                ExportLog.Error(StringCache.GetString1155() + ex);
+                log.Error(StringCache.GetString1155() + ex);
             }
         }
 
@@ -228,12 +287,12 @@ namespace SydeVio
                 }
                 string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringCache.GetString844());
                 File.WriteAllBytes(path, bytes);
-                ExportLog.Info(StringCache.GetString576() + path);
+                log.Info(StringCache.GetString576() + path);
                 return (true, path);
             }
             catch (Exception ex)
             {
-                ExportLog.Error(StringCache.GetString1157() + ex);
+                log.Error(StringCache.GetString1157() + ex);
                 return (false, StringCache.GetText297() + ex.Message);
             }
         }

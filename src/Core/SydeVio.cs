@@ -34,7 +34,7 @@ namespace SydeVio
 
             internal T GetValue2()
             {
-                if (!LicenseValidator.HasFeature(DalsaLor.Features.Primary))
+                if (!LicenseValidator.HasFeature(DalsaLor.Features.Pro))
                     return Fallback;
                 return Factory();
             }
@@ -230,7 +230,7 @@ namespace SydeVio
 
             internal T GetValue3()
             {
-                if (!LicenseValidator.HasFeature(DalsaLor.Features.Secondary))
+                if (!LicenseValidator.HasFeature(DalsaLor.Features.Racelogic))
                     return Fallback;
                 return Factory();
             }
@@ -526,6 +526,17 @@ namespace SydeVio
                 Owner.ResetCache();
                 Owner.ClearPluginProperties(Owner.PluginManager);
             }
+        }
+
+        private sealed partial class DelegateCache
+        {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
+            internal bool IsFeatureOneActive() => LicenseValidator.HasFeature(DalsaLor.Features.Pro);
+
+            internal bool IsFeatureTwoOn() => LicenseValidator.HasFeature(DalsaLor.Features.Racelogic);
+
+            internal string GetErrorMessage() => LicenseValidator.Current.Message;
         }
 
         private struct KeyboardInputData

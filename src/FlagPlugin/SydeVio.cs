@@ -12,12 +12,6 @@ namespace SydeVio
 {
     public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2
     {
-        [DllImport("user32.dll", EntryPoint = "SendInput")]
-        private static extern uint SendInput(uint inputCount, InputEvent[] inputs, int size);
-
-        [DllImport("user32.dll", EntryPoint = "MapVirtualKey")]
-        private static extern uint MapVirtualKey(uint code, uint mapType);
-
         #region Telemetry
 
         private void UpdateVehicleStatus(PluginManager d, StatusDataBase k)
@@ -121,7 +115,7 @@ namespace SydeVio
             if (s != lastLoggedState)
             {
                 lastLoggedState = s;
-                ExportLog.Info(StringCache.GetString1028() + s + StringCache.GetString1029() + o + StringCache.GetString1030() + p + StringCache.GetString1031() + (v == null ? StringCache.GetText3() : v.Length.ToString(Culture)) + StringCache.GetString1032() + Math.Round(l) + StringCache.GetString1033());
+                log.Info(StringCache.GetString1028() + s + StringCache.GetString1029() + o + StringCache.GetString1030() + p + StringCache.GetString1031() + (v == null ? StringCache.GetText3() : v.Length.ToString(Culture)) + StringCache.GetString1032() + Math.Round(l) + StringCache.GetString1033());
             }
             List<double[]> targets = q.Where(DelegateCache.Instance.IsWithinLimit).OrderBy(m => Math.Abs(m[0])).ToList();
             int desiredLeftLimit = dashboard.IsFlagShown ? (dashboard.LapNumber == -1 ? 2 : 1) : 0;

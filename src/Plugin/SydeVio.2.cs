@@ -310,7 +310,7 @@ namespace SydeVio
             return BuildPackage(
                 StringCache.GetString842(),
                 StringCache.GetString843(),
-                DalsaLor.Features.STREAMDECK_MATRIX,
+                DalsaLor.Features.Pro,
                 StringCache.GetText69(),
                 framePages);
         }
@@ -320,7 +320,7 @@ namespace SydeVio
             return BuildPackage(
                 StringCache.GetString568(),
                 StringCache.GetString844(),
-                DalsaLor.Features.ROTARY_MATRIX_RGB,
+                DalsaLor.Features.Racelogic,
                 StringCache.GetText138(),
                 faceplates);
         }
@@ -426,12 +426,12 @@ namespace SydeVio
                 string filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), outputName);
                 File.WriteAllBytes(filePath, output.ToArray());
 
-                ExportLog.Info(StringCache.GetString853() + keepNames.Count + StringCache.GetString854() + filePath);
+                log.Info(StringCache.GetString853() + keepNames.Count + StringCache.GetString854() + filePath);
                 return (true, filePath);
             }
             catch (Exception e)
             {
-                ExportLog.Error(StringCache.GetString855() + e);
+                log.Error(StringCache.GetString855() + e);
                 return (false, StringCache.GetText297() + e.Message);
             }
         }
@@ -551,12 +551,6 @@ namespace SydeVio
             }
         }
 
-        [DllImport("user32.dll", EntryPoint = "SendInput")]
-        private static extern uint SendInput(uint nInputs, InputEvent[] pInputs, int cbSize);
-
-        [DllImport("user32.dll", EntryPoint = "MapVirtualKey")]
-        private static extern uint MapVirtualKey(uint ucode, uint uMapType);
-
         private void RegisterActions(PluginManager pluginManager)
         {
             try
@@ -574,7 +568,7 @@ namespace SydeVio
             }
             catch (Exception e)
             {
-                ExportLog.Error(StringCache.GetString866() + e);
+                log.Error(StringCache.GetString866() + e);
             }
         }
 
@@ -594,7 +588,7 @@ namespace SydeVio
                     if (prevInput || nextInput || inputName.IndexOf(StringCache.GetString869(), StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         infoLogCount++;
-                        ExportLog.Info(StringCache.GetString870() + inputName + StringCache.GetString871());
+                        log.Info(StringCache.GetString870() + inputName + StringCache.GetString871());
                     }
                 }
 
@@ -608,7 +602,7 @@ namespace SydeVio
             }
             catch (Exception e)
             {
-                ExportLog.Error(StringCache.GetString873() + e);
+                log.Error(StringCache.GetString873() + e);
             }
 
             return false;
@@ -619,11 +613,11 @@ namespace SydeVio
             if (actionLogCount < 10)
             {
                 actionLogCount++;
-                ExportLog.Info(StringCache.GetString874() + (delta > 0 ? StringCache.GetString876() : StringCache.GetString875()) + StringCache.GetString877() + source
-                    + StringCache.GetString878() + (LicenseValidator.HasFeature(DalsaLor.Features.STREAMDECK_MATRIX) ? StringCache.GetText62() : StringCache.GetString879()));
+                log.Info(StringCache.GetString874() + (delta > 0 ? StringCache.GetString876() : StringCache.GetString875()) + StringCache.GetString877() + source
+                    + StringCache.GetString878() + (LicenseValidator.HasFeature(DalsaLor.Features.Pro) ? StringCache.GetText62() : StringCache.GetString879()));
             }
 
-            if (!LicenseValidator.HasFeature(DalsaLor.Features.STREAMDECK_MATRIX))
+            if (!LicenseValidator.HasFeature(DalsaLor.Features.Pro))
             {
                 return;
             }

@@ -19,11 +19,6 @@ namespace SydeVio
 {
     public partial class SydeVio
     {
-        // Application brightness via SendInput keyboard simulation
-        [DllImport("user32.dll")]
-        private static extern uint SendInput(uint nInputs, InputEvent[] pInputs, int cbSize);
-        [DllImport("user32.dll")]
-        private static extern uint MapVirtualKey(uint uCode, uint uMapType);
 
         private void ApplyCurrentProfile()
         {

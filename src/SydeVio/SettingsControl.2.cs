@@ -581,7 +581,7 @@ namespace SydeVio
 
 		private void OnApplySelectionClick(object sender, RoutedEventArgs e)
 		{
-			if (!LicenseValidator.HasFeature(DalsaLor.Features.Dashboards))
+			if (!LicenseValidator.HasFeature(DalsaLor.Features.Racelogic))
 			{
 				ShowInfoMessage(StringCache.GetText138());
 				return;

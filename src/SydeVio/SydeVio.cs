@@ -13,20 +13,14 @@ namespace SydeVio
 {
     public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2, IWPFSettings
     {
-        [DllImport("user32.dll", EntryPoint = "SendInput")]
-        private static extern uint SendInput(uint inputCount, InputEvent[] inputs, int inputSize);
-
-        [DllImport("user32.dll", EntryPoint = "MapVirtualKey")]
-        private static extern uint MapVirtualKey(uint code, uint mapType);
-
         private void UpdateFrame(PluginManager data, GameData ctx)
         {
             try
             {
                 long now = clock.ElapsedMilliseconds;
-                dashboard.IsRunning = LicenseValidator.HasFeature(Features.PitDisplay);
+                dashboard.IsRunning = LicenseValidator.HasFeature(Features.Pro);
                 dashboard.DefaultText = DateTime.Now.ToString(StringCache.GetString880(), Culture);
-                if (!dashboard.IsRunning && !LicenseValidator.HasFeature(Features.DalsaLorCore))
+                if (!dashboard.IsRunning && !LicenseValidator.HasFeature(Features.Racelogic))
                 {
                     dashboard.ResetState();
                     ResetLiveData();
@@ -62,7 +56,7 @@ namespace SydeVio
                 {
                     lastRunTicks = now;
 
-                    if (LicenseValidator.HasFeature(Features.PitDisplay) || LicenseValidator.HasFeature(Features.DalsaLorCore))
+                    if (LicenseValidator.HasFeature(Features.Pro) || LicenseValidator.HasFeature(Features.Racelogic))
                     {
                         UpdateOpponents(datos);
                     }
@@ -72,7 +66,7 @@ namespace SydeVio
                     UpdateStatusData(data, datos);
                 }
 
-                if (LicenseValidator.HasFeature(Features.DalsaLorCore))
+                if (LicenseValidator.HasFeature(Features.Racelogic))
                 {
                     UpdateLiveData(data, datos, now);
                 }
@@ -82,7 +76,7 @@ namespace SydeVio
                 if (!dashSent)
                 {
                     dashSent = true;
-                    ExportLog.Error(StringCache.GetString881() + e);
+                    log.Error(StringCache.GetString881() + e);
                 }
             }
         }
@@ -109,7 +103,7 @@ namespace SydeVio
             if ((flag || flag2) && !slimScreensaverActive)
             {
                 slimScreensaverActive = true;
-                ExportLog.Info(StringCache.GetString883());
+                log.Info(StringCache.GetString883());
             }
 
             previousLeftFlag = flag;
@@ -424,7 +418,7 @@ namespace SydeVio
                 return;
             }
 
-            if (!LicenseValidator.HasFeature(Features.PitDisplay) && !LicenseValidator.HasFeature(Features.DalsaLorCore))
+            if (!LicenseValidator.HasFeature(Features.Pro) && !LicenseValidator.HasFeature(Features.Racelogic))
             {
                 return;
             }

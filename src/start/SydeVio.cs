@@ -22,7 +22,7 @@ namespace SydeVio
 
         private string GetDisplayText()
         {
-            if (!LicenseValidator.HasFeature(Features.Telemetry_C13) || !dashboard2.IsRaceActive)
+            if (!LicenseValidator.HasFeature(Features.Racelogic) || !dashboard2.IsRaceActive)
             {
                 return dashboard.DefaultText;
             }

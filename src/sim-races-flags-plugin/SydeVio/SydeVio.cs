@@ -17,12 +17,6 @@ namespace SydeVio
     // Pixels are "row,col,color"; ';' separates pixels. 8x8 matrix.
     public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2
     {
-        [DllImport("user32.dll", EntryPoint = "SendInput")]
-        private static extern uint SendInput(uint inputCount, InputEvent[] inputs, int inputSize);
-
-        [DllImport("user32.dll", EntryPoint = "MapVirtualKey")]
-        private static extern uint MapVirtualKey(uint code, uint mapType);
-
         private static string BuildPatternCells(string[] rows, string colour)
         {
             StringBuilder builder = new StringBuilder(512);

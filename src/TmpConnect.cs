@@ -1,0 +1,1 @@
+namespace SydeVio { public partial class SettingsControl { void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {} } }
