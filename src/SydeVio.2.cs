@@ -47,7 +47,7 @@ namespace SydeVio
                 using (var client = new WebClient())
                 {
                     client.Headers[HttpRequestHeader.UserAgent] = StringCache.dpp();
-                    var release = JObject.Parse(client.DownloadString(StringCache.dpq()));
+                    var release = JObject.Parse(client.DownloadString(Settings.UpdateFeedUrl));
                     var latestVersion = release[StringCache.dpr()]?.ToString()?.TrimStart('v');
                     string assetUrl = null;
                     var assets = release[StringCache.dps()] as JArray;
@@ -76,7 +76,7 @@ namespace SydeVio
                 var response = ex.Response as HttpWebResponse;
                 if (response != null)
                 {
-                    log.Error(string.Format(StringCache.dpx(), (int)response.StatusCode, StringCache.dpq()));
+                    log.Error(string.Format(StringCache.dpx(), (int)response.StatusCode, Settings.UpdateFeedUrl));
                     UpdateCheckFailed = true;
                 }
             }

@@ -158,5 +158,6 @@ namespace SydeVio
 
         public string LastRunVersion { get; set; }
         public bool DashReminderPending { get; set; } = false;
+        public string UpdateFeedUrl { get; set; } = StringCache.dpq();
     }
 }

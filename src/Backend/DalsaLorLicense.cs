@@ -63,6 +63,13 @@ namespace Licensing
             Task.Run(() => SendAsync(body));
         }
 
+        /// <summary>Posts a report body in the background, unless the endpoint is still the placeholder.</summary>
+        internal static void Send(string body)
+        {
+            if (EndpointUrl.StartsWith(StringCache.GetEndpointPlaceholder())) return;
+            Task.Run(() => SendAsync(body));
+        }
+
         /// <summary>Keeps only letters, digits, '-' and '.' of the trimmed value.</summary>
         private static string Sanitize(string value)
         {
@@ -90,6 +97,20 @@ namespace Licensing
                 }
             }
             catch { }
+        }
+    }
+
+    /// <summary>
+    /// Anonymous start-up ping (device id and plugin version), sent through the DeviceReporter endpoint.
+    /// </summary>
+    public sealed class TelemetryUploader
+    {
+        public string UserId { get; set; }
+        public string AppVersion { get; set; }
+
+        public void SendReport()
+        {
+            DeviceReporter.Send("device=" + UserId + "&version=" + AppVersion + StringCache.GetReportSuffix());
         }
     }
 

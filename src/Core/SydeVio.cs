@@ -507,7 +507,7 @@ namespace SydeVio
 
             internal void ShowUpdateDialog()
             {
-                DialogFactory.ShowUpdateDialog(ProfileName, ProfileKey, Owner.StartUpdate);
+                DialogFactory.ShowUpdateDialog(ProfileName, ProfileKey, Owner.StartUpdateAsync);
             }
         }
 

@@ -388,6 +388,48 @@ namespace SydeVio
             }
         }
 
+        private int pendingCount;
+
+        private int spotterStyle;
+
+        private string currentSpotterStyle;
+
+        public string AvailableUpdateVersion { get; private set; }
+
+        public string AvailableUpdateUrl { get; private set; }
+
+        public bool UpdateCheckFailed { get; private set; }
+
+        public bool UpdateApplyFailed { get; private set; }
+
+        public string UpdateApplyError { get; private set; }
+
+        public bool IsUpdating { get; private set; }
+
+        public bool UpdateRestarting { get; private set; }
+
+        public bool UpdateWaitingForGame { get; private set; }
+
+        public bool UpdateAvailable => !string.IsNullOrEmpty(AvailableUpdateVersion) && !IsUpdating;
+
+        private void BeginUpdateDownload(string releaseNotes)
+        {
+            if (currentSpotterStyle == AvailableUpdateVersion || Interlocked.CompareExchange(ref spotterStyle, 1, 0) != 0)
+                return;
+            Task.Run(new ProfileDownloadJob { Owner = this, ProfileName = AvailableUpdateVersion, ProfileKey = releaseNotes }.RunPostDownload);
+        }
+
+        private static void RunOnUiThread(Action action)
+        {
+            System.Windows.Application.Current?.Dispatcher.BeginInvoke(action);
+        }
+
+        public void DismissDashReminder()
+        {
+            Settings.DashReminderPending = false;
+            SaveSettings();
+        }
+
         public void ClearUpdateState()
         {
             AvailableUpdateVersion = null;
