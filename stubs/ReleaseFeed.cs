@@ -32,6 +32,7 @@ namespace SimHub.Stub
         public byte[] Asset { get; set; }
         public string Notes { get; set; }
         public int Status { get; set; }
+        public int Requests { get; private set; }
 
         public string LatestUrl => prefix + "releases/latest";
         public string AssetUrl => prefix + "download/" + AssetName;
@@ -47,6 +48,7 @@ namespace SimHub.Stub
                 {
                     byte[] body;
                     string path = context.Request.Url.AbsolutePath;
+                    Requests++;
                     if (Status != 200)
                     {
                         context.Response.StatusCode = Status;
