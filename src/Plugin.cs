@@ -454,6 +454,9 @@ namespace SydeVio
             Settings.GearFont = font;
         }
 
+        // Stream Deck WebSocket bridge on 127.0.0.1:9000 (Init/End)
+        private Licensing.TcpBroadcastServer bridge;
+
         public int StreamDeckClientCount => bridge?.ClientCount ?? 0;
 
         private static string FormatLongTime(TimeSpan time) {

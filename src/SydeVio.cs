@@ -194,6 +194,9 @@ namespace SydeVio
 
         public bool ProUnlocked => LicenseValidator.HasFeature(DalsaLor.Features.Pro);
 
+        // The Pro dash as shipped, written by ExtractProModule
+        private readonly string proModulePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringCache.GetString843());
+
         public System.ValueTuple<bool, string> ExtractProModule()
         {
             if (!ProUnlocked)

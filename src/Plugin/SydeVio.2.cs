@@ -305,6 +305,51 @@ namespace SydeVio
             return src.Clone(new Rectangle(minX, minY, maxX - minX + 1, maxY - minY + 1), src.PixelFormat);
         }
 
+        // Pages of the embedded Pro dash (screen Name, settings tile image)
+        public static readonly (string key, string image)[] SpotterFontOptions =
+        {
+            (StringCache.GetString1812(), StringCache.GetString1817()),
+            (StringCache.GetString1813(), StringCache.GetString1818()),
+            (StringCache.GetString861(), StringCache.GetString1819()),
+            (StringCache.GetString1814(), StringCache.GetString1820()),
+            (StringCache.GetString1815(), StringCache.GetString1821()),
+            (StringCache.GetString1816(), StringCache.GetString1822())
+        };
+
+        // Pages of the embedded Racelogic dash (screen Name = RacelogicScreenEnabled key, settings tile image)
+        public static readonly (string key, string image)[] ScreensaverOptions =
+        {
+            (StringCache.GetString1295(), StringCache.GetString1823()),
+            (StringCache.GetString1297(), StringCache.GetString1824()),
+            (StringCache.GetString1300(), StringCache.GetString1825()),
+            (StringCache.GetString1303(), StringCache.GetString1826()),
+            (StringCache.GetString1305(), StringCache.GetString1827()),
+            (StringCache.GetString1307(), StringCache.GetString1828()),
+            (StringCache.GetString1310(), StringCache.GetString1829()),
+            (StringCache.GetString804(), StringCache.GetString1830()),
+            (StringCache.GetString1314(), StringCache.GetString1831()),
+            (StringCache.GetString1317(), StringCache.GetString1832()),
+            (StringCache.GetString1319(), StringCache.GetString1833()),
+            (StringCache.GetString1322(), StringCache.GetString1834()),
+            (StringCache.GetString1324(), StringCache.GetString1835()),
+            (StringCache.GetString1326(), StringCache.GetString1836()),
+            (StringCache.GetString1328(), StringCache.GetString1837()),
+            (StringCache.GetString1330(), StringCache.GetString1838()),
+            (StringCache.GetString1332(), StringCache.GetString1839()),
+            (StringCache.GetString1334(), StringCache.GetString1840()),
+            (StringCache.GetString1337(), StringCache.GetString1841()),
+            (StringCache.GetString1339(), StringCache.GetString1842()),
+            (StringCache.GetString1341(), StringCache.GetString1843()),
+            (StringCache.GetText209(), StringCache.GetString1844()),
+            (StringCache.GetString1345(), StringCache.GetString1845())
+        };
+
+        // The Racelogic screens the user can switch off (RacelogicScreenEnabled)
+        private static (string key, string image)[] ProfileEntries => ScreensaverOptions;
+
+        // Per-screen preview entry "<dash>.djson.NN.png", group 1 = screen index
+        private static readonly Regex numberedEntryPattern = new Regex(StringCache.GetString1811(), RegexOptions.IgnoreCase);
+
         public (bool ok, string result) BuildFlagPackage(ICollection<string> framePages)
         {
             return BuildPackage(
@@ -514,6 +559,48 @@ namespace SydeVio
             return state.Entries.Select(DelegateCache.Instance.SelectEntryIndex).ToList();
         }
 
+        private sealed class ArchiveFilter
+        {
+            public int Index;
+
+            // The per-screen preview of screen Index
+            internal bool IsMatchingEntry(ZipArchiveEntry entry)
+            {
+                Match m = numberedEntryPattern.Match(entry.FullName);
+                return m.Success && int.Parse(m.Groups[1].Value) == Index;
+            }
+        }
+
+        private sealed class IndexedEntries
+        {
+            public List<ValueTuple<int, JObject>> Entries;
+
+            internal bool IsEntryFlagged(int i) => ((bool?)Entries[i].Item2[StringCache.GetString579()]).GetValueOrDefault();
+
+            internal bool IsEntryCompleted(int i) => ((bool?)Entries[i].Item2[StringCache.GetString582()]).GetValueOrDefault();
+        }
+
+        private sealed partial class DelegateCache
+        {
+            internal bool IsTargetArchiveEntry(ZipArchiveEntry entry) => entry.FullName.EndsWith(StringCache.GetString1810(), StringComparison.OrdinalIgnoreCase);
+
+            internal string IsEnabledEntry((string key, string image) entry) => entry.key;
+
+            // In-game screens take part in the previous/next page ring
+            internal bool IsEnabledEntry(ValueTuple<int, JObject> entry) => ((bool?)entry.Item2[StringCache.GetString579()]).GetValueOrDefault();
+
+            internal bool IsTypeEntry(JObject item) => (string)item[StringCache.GetText304()] == StringCache.GetString861();
+
+            internal JObject SelectEntryObject(ValueTuple<int, JObject> entry) => entry.Item2;
+
+            internal int SelectEntryIndex(ValueTuple<int, JObject> entry) => entry.Item1;
+
+            // Release callbacks of the page actions: the page steps on press, release does nothing
+            internal void OnPluginStart(PluginManager manager, string action) { }
+
+            internal void OnPluginStop(PluginManager manager, string action) { }
+        }
+
         private static void CopySettingValues(JObject fromMainconfig, JObject toPage)
         {
             if (fromMainconfig == null) return;
@@ -550,6 +637,14 @@ namespace SydeVio
                 src.CopyTo(dest);
             }
         }
+
+        // First page-input and page-change calls are logged (HandleInputPressed, ChangePage)
+        private int infoLogCount;
+
+        private int actionLogCount;
+
+        // Set once SimHub input events drive the page; the per-frame polling then stands back
+        private bool pendingFlagTrigger;
 
         private void RegisterActions(PluginManager pluginManager)
         {

@@ -489,6 +489,9 @@ namespace SydeVio
             }
         }
 
+        // The Racelogic dash filtered by RacelogicScreenEnabled, written by CreateRacelogicArchive
+        private readonly string configFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringCache.GetString844());
+
         public (bool ok, string message) CreateRacelogicArchive()
         {
             if (!RacelogicUnlocked)
