@@ -19,6 +19,43 @@ namespace SydeVio
 {
     public partial class SydeVio
     {
+        private readonly object stateLock = new object();
+        private int commandSequence;
+        private string cachedRaceFlag;
+        private string cachedGear;
+        private string cachedProfile;
+        private string cachedSpotter;
+        private System.Threading.Timer applyTimer;
+        private System.Threading.Timer clearTimer;
+
+        // Demo cycle: every flag, gear and feature in turn (ApplyCurrentProfile / AdvanceCycle).
+        private bool cycleEnabled;
+        private int cycleIndex;
+        private readonly (string, string)[] cycleEntries = FlagKeys.Select(key => (StringCache.GetString516(), key))
+            .Concat(GearKeys.Select(key => (StringCache.GetString517(), key)))
+            .Concat(new[] { StringCache.GetText208(), StringCache.GetText210(), StringCache.GetText212(), StringCache.GetText214(), StringCache.GetText216(), StringCache.GetText218() }.Select(key => (StringCache.GetString518(), key)))
+            .ToArray();
+
+        // Exported profiles go to the user's Documents; the device profile files are SimHub's own.
+        private readonly string dashFileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), StringCache.GetString1789());
+        private readonly string dashFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), StringCache.GetString1790());
+        private readonly string matrixConfigPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringCache.GetString1791(), StringCache.GetString1792(), StringCache.GetString1793());
+        private readonly string ledDeviceId = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringCache.GetString1791(), StringCache.GetString1792(), StringCache.GetString1794());
+
+        // Reflection cache of SimHub's live device objects (ResolveDevices); lastSettingsSave holds the back-off deadline.
+        private bool devicesResolved;
+        private int retryAttempts;
+        private DateTime lastSettingsSave;
+        private object lastData;
+        private PropertyInfo gearPropertyInfo;
+        private MethodInfo dispatchMethod;
+        private object cachedSource;
+        private object cachedTarget;
+
+        private sealed partial class DelegateCache
+        {
+            internal bool IsIntParameterMethod(MethodInfo method) => method.GetParameters().Length == 1 && method.GetParameters()[0].ParameterType == typeof(int);
+        }
 
         private void ApplyCurrentProfile()
         {
@@ -68,6 +105,53 @@ namespace SydeVio
         private void ScheduleUpdateCheck()
         {
             applyTimer = new System.Threading.Timer(StartUp, null, TimeSpan.FromSeconds(3), System.Threading.Timeout.InfiniteTimeSpan);
+        }
+
+        // Settings-page previews: show one flag, feature, gear or spotter side for a few seconds.
+        public void QueueFlagCommand(string flag)
+        {
+            QueuePreview(flag, null, null, null);
+        }
+
+        public void QueueDashCommand(string feature)
+        {
+            QueuePreview(null, null, feature, null);
+        }
+
+        public void QueueGearCommand(string gear)
+        {
+            QueuePreview(null, gear, null, null);
+        }
+
+        public void QueueIdleGearCommand()
+        {
+            QueuePreview(null, StringCache.GetText237(), null, null);
+        }
+
+        public void QueueSpotterCommand(string side)
+        {
+            QueuePreview(null, null, null, side);
+        }
+
+        public void RefreshDashBindings()
+        {
+            QueuePreview(null, null, null, null);
+        }
+
+        // Sets the preview and arms applyTimer; ConfigChangeHandler clears it unless a newer preview came meanwhile.
+        private void QueuePreview(string flag, string gear, string profile, string spotter)
+        {
+            int revision;
+            lock (stateLock)
+            {
+                cachedRaceFlag = flag;
+                cachedGear = gear;
+                cachedProfile = profile;
+                cachedSpotter = spotter;
+                revision = ++commandSequence;
+            }
+            applyTimer?.Dispose();
+            applyTimer = new System.Threading.Timer(new ConfigChangeHandler { Owner = this, ExpectedRevision = revision }.OnStateCheck, null, TimeSpan.FromSeconds(5), System.Threading.Timeout.InfiniteTimeSpan);
         }
 
         public void SetFlagEnabled(string key, bool enabled)

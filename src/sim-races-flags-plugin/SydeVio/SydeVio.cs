@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using GameReaderCommon;
 using Resources;
 using SimHub.Plugins;
 
@@ -146,6 +147,182 @@ namespace SydeVio
                 }
             }
             return builder.ToString();
+        }
+
+        // --- Flag, gear and theme tables ------------------------------------
+        private static readonly string[] FlagKeys = new string[]
+        {
+            StringCache.GetText181(), StringCache.GetText183(), StringCache.GetText185(), StringCache.GetText187(), StringCache.GetText189(), StringCache.GetText191(), StringCache.GetText122(),
+            StringCache.GetText126(), StringCache.GetText127(), StringCache.GetText196(), StringCache.GetText198(), StringCache.GetText200(), StringCache.GetText202(), StringCache.GetText123()
+        };
+
+        private static readonly string[] GearKeys = new string[]
+        {
+            StringCache.GetText237(), StringCache.GetText238(), StringCache.GetText158(), StringCache.GetText161(), StringCache.GetText164(), StringCache.GetText167(),
+            StringCache.GetText239(), StringCache.GetText240(), StringCache.GetText241(), StringCache.GetText231(), StringCache.GetText242()
+        };
+
+        // Same keys and order as the theme tiles of the settings page (colorGroups).
+        private static readonly string[] GearThemes = new string[]
+        {
+            StringCache.GetText227(), StringCache.GetString371(), StringCache.GetString373(), StringCache.GetString375(), StringCache.GetString377(), StringCache.GetString379(),
+            StringCache.GetText191(), StringCache.GetText189(), StringCache.GetString381(), StringCache.GetString383(), StringCache.GetText183(), StringCache.GetString385(),
+            StringCache.GetText181(), StringCache.GetString387(), StringCache.GetText187(), StringCache.GetString389(), StringCache.GetString391()
+        };
+
+        private static readonly Dictionary<string, GearProfile> GearProfiles = new Dictionary<string, GearProfile>
+        {
+            [StringCache.GetText227()] = CreateThemeProfile(new[] { 0x00AAFF, 0xFF3300, 0xFFFFFF, 0xFFFFFF, 0xFFFFFF }, 0xFF8800, new[] { 0xFF0000, 0xFF7700, 0xFFCC00 }),
+            [StringCache.GetString371()] = CreateThemeProfile(new[] { 0xFF6600, 0xFF0000, 0xFF2200, 0xFF8800, 0xFFFF00 }, 0xFF2200, new[] { 0xFF0000, 0xFF8800, 0xFFCC00 }),
+            [StringCache.GetString373()] = CreateThemeProfile(new[] { 0xAAEEFF, 0xFF4444, 0xAADDFF, 0x44AAFF, 0x0055AA }, 0x00CCFF, new[] { 0x00AAFF, 0xAAEEFF, 0x00CCFF }),
+            [StringCache.GetString375()] = CreateThemeProfile(new[] { 0xAAAAAA, 0xFF3300, 0xFF3300, 0xDDDD00, 0x00DD44 }, 0xFFFFFF, new[] { 0xFF3300, 0xDDDD00, 0x00CCCC }),
+            [StringCache.GetString377()] = CreateThemeProfile(new[] { 0x00FFFF, 0xFF00FF, 0x00FF88, 0x00FF88, 0x00FF88 }, 0xFF00FF, new[] { 0x00FFFF, 0x00FF88, 0xFF00FF }),
+            [StringCache.GetString379()] = CreateThemeProfile(new[] { 0xFFD700, 0xFF2244, 0xBB44FF, 0xDD66FF, 0x7700BB }, 0xBB00FF, new[] { 0xBB44FF, 0xFFD700, 0xDD88FF }),
+            [StringCache.GetText191()] = CreateGearProfile(ToColour(0xFFFFFF)),
+            [StringCache.GetText189()] = CreateGearProfile(ToColour(0xFF0000)),
+            [StringCache.GetString381()] = CreateGearProfile(ToColour(0xFF8800)),
+            [StringCache.GetString383()] = CreateGearProfile(ToColour(0xFFBB00)),
+            [StringCache.GetText183()] = CreateGearProfile(ToColour(0xFFFF00)),
+            [StringCache.GetString385()] = CreateGearProfile(ToColour(0xAAFF00)),
+            [StringCache.GetText181()] = CreateGearProfile(ToColour(0x00FF44)),
+            [StringCache.GetString387()] = CreateGearProfile(ToColour(0x00FFFF)),
+            [StringCache.GetText187()] = CreateGearProfile(ToColour(0x0088FF)),
+            [StringCache.GetString389()] = CreateGearProfile(ToColour(0xAA44FF)),
+            [StringCache.GetString391()] = CreateGearProfile(ToColour(0xFF44AA))
+        };
+
+        // Gear font key and label; the key picks the glyph table (SelectPresetGroup).
+        public static readonly (string, string)[] GearFontOptions = new (string, string)[]
+        {
+            (StringCache.GetText230(), StringCache.GetString1780()),
+            (StringCache.GetText146(), StringCache.GetString1781()),
+            (StringCache.GetText147(), StringCache.GetString1782()),
+            (StringCache.GetText148(), StringCache.GetString1783()),
+            (StringCache.GetText149(), StringCache.GetString1784()),
+            (StringCache.GetString664(), StringCache.GetString1785()),
+            (StringCache.GetString665(), StringCache.GetString1786()),
+            (StringCache.GetString666(), StringCache.GetString1787()),
+            (StringCache.GetString667(), StringCache.GetString1788())
+        };
+
+        private static readonly string[] BaseKeys = new string[]
+        {
+            StringCache.GetString481(), StringCache.GetString486(), StringCache.GetString487(), StringCache.GetString495(),
+            StringCache.GetString495(), StringCache.GetString487(), StringCache.GetString486(), StringCache.GetString481()
+        };
+
+        private static readonly Dictionary<string, string[]> FlagPropertyMap = new Dictionary<string, string[]>
+        {
+            [StringCache.GetText181()] = new[] { StringCache.GetString1771() },
+            [StringCache.GetText183()] = new[] { StringCache.GetString485() },
+            [StringCache.GetText187()] = new[] { StringCache.GetString475() },
+            [StringCache.GetText191()] = new[] { StringCache.GetString1772() },
+            [StringCache.GetText122()] = new[] { StringCache.GetString498() },
+            [StringCache.GetText126()] = new[] { StringCache.GetString1773() },
+            [StringCache.GetText127()] = new[] { StringCache.GetString1774() }
+        };
+
+        private static readonly Dictionary<string, string> FlagTextMap = new Dictionary<string, string>
+        {
+            [StringCache.GetText185()] = StringCache.GetString932(),
+            [StringCache.GetText189()] = StringCache.GetString890(),
+            [StringCache.GetText127()] = StringCache.GetString922(),
+            [StringCache.GetText196()] = StringCache.GetString928(),
+            [StringCache.GetText198()] = StringCache.GetString935(),
+            [StringCache.GetText200()] = StringCache.GetString918(),
+            [StringCache.GetText202()] = StringCache.GetString925(),
+            [StringCache.GetText123()] = StringCache.GetString930()
+        };
+
+        // iRacing session flag bits.
+        private static readonly Dictionary<string, int> FlagBitMap = new Dictionary<string, int>
+        {
+            [StringCache.GetText122()] = 0x1,
+            [StringCache.GetText191()] = 0x2,
+            [StringCache.GetText181()] = 0x4,
+            [StringCache.GetText183()] = 0x8,
+            [StringCache.GetText189()] = 0x10,
+            [StringCache.GetText187()] = 0x20,
+            [StringCache.GetText198()] = 0x40,
+            [StringCache.GetText185()] = 0x100,
+            [StringCache.GetText196()] = 0x4000 | 0x8000,
+            [StringCache.GetText126()] = 0x10000,
+            [StringCache.GetText200()] = 0x20000,
+            [StringCache.GetText202()] = 0x80000,
+            [StringCache.GetText127()] = 0x100000
+        };
+
+        // 8x8 gear glyphs per font, one ulong per gear key (GearKeys order), top row in the high byte.
+        private static readonly Dictionary<string, string[]> FlagGroups = CreateGlyphGroups(
+            0x4464544C44444400, 0x7C44447C50484400, 0x3010101010107C00, 0x7C04047C40407C00, 0x7C04043C04047C00, 0x4444447C04040400,
+            0x7C40407C04047C00, 0x7C40407C44447C00, 0x7C04040810101000, 0x7C44447C44447C00, 0x7C44447C04047C00);
+
+        private static readonly Dictionary<string, string[]> GreenGroups = CreateGlyphGroups(
+            0x22322A4C44444400, 0x3C22227850484400, 0x0818081010103800, 0x1C22020810207C00, 0x3C02023804047800, 0x040C14487C080800,
+            0x3E203C0404443800, 0x0C10207844443800, 0x3E02041020202000, 0x1C22223844443800, 0x1C22223C04083000);
+
+        private static readonly Dictionary<string, string[]> SpotterGroups = CreateGlyphGroups(
+            0x66667E7E7E7E6666, 0x7878667878666666, 0x1818781818187E7E, 0x7878061818607E7E, 0x7878061818067878, 0x6666667E7E060606,
+            0x7E7E607878067878, 0x1E1E607878661818, 0x7E7E061818181818, 0x1818661818661818, 0x1818661E1E067878);
+
+        private static readonly Dictionary<string, string[]> OrangeGroups = CreateGlyphGroups(
+            0x2838383838382800, 0x3028283028282800, 0x1030301010103800, 0x3008081020203800, 0x3008081008083000, 0x2828283808080800,
+            0x3820203008083000, 0x1820203028281000, 0x3808081010101000, 0x1028281028281000, 0x1028281808083000);
+
+        private static readonly Dictionary<string, string[]> BlueGroups = CreateGlyphGroups(
+            0x0000283838382800, 0x0000302830282800, 0x0000103010103800, 0x0000300810203800, 0x0000300810083000, 0x0000282838080800,
+            0x0000382030083000, 0x0000182030281000, 0x0000380810101000, 0x0000102810281000, 0x0000102818083000);
+
+        private static readonly Dictionary<string, string[]> WhiteGroups = CreateGlyphGroups(
+            0x66767E6E6E666666, 0x7C66667C7C786C66, 0x183818181818183C, 0x3C66060C0C18307E, 0x7C06063C3C06067C, 0x0C1C3C6C6C7E0C0C,
+            0x7E607C060606663C, 0x1C30607C7C66663C, 0x7E060C1818303030, 0x3C66663C3C66663C, 0x3C66663E3E060C38);
+
+        private static readonly Dictionary<string, string[]> YellowGroups = CreateGlyphGroups(
+            0x24767E6E6E666624, 0x3C66667C7C786C26, 0x183818181818183C, 0x3C66060C0C18307E, 0x7C06063C3C06067C, 0x0C1C3C6C6C7E0C0C,
+            0x3E607C060606663C, 0x1C30607C7C66663C, 0x7C060C1818303030, 0x3C66663C3C66663C, 0x3C66663E3E060C38);
+
+        private static readonly Dictionary<string, string[]> CheckeredGroups = CreateGlyphGroups(
+            0x3844440044440000, 0x0000003840400000, 0x0004040004040000, 0x3804043840403800, 0x3804043804043800, 0x0044443804040000,
+            0x3840403804043800, 0x3840403844443800, 0x3804040004040000, 0x3844443844443800, 0x3844443804043800);
+
+        private static readonly Dictionary<string, string[]> FallbackGroups = CreateGlyphGroups(
+            0x4464544C44444400, 0x7844447850484400, 0x1030101010103800, 0x3844040810207C00, 0x7804043804047800, 0x081828487C080800,
+            0x7C40780404443800, 0x1820407844443800, 0x7C04081020202000, 0x3844443844443800, 0x3844443C04083000);
+
+        // Flag segments of the RPM strip and the iFlag Slim: container type, colour, time-limited, duration (ms), flag key.
+        private static readonly (string, string, bool, int, string)[] flagEntries = new (string, string, bool, int, string)[]
+        {
+            (StringCache.GetString1775(), StringCache.GetString675(), true, 6000, StringCache.GetText181()),
+            (StringCache.GetString1776(), StringCache.GetString676(), false, 0, StringCache.GetText183()),
+            (StringCache.GetString1777(), StringCache.GetString677(), false, 0, StringCache.GetText187()),
+            (StringCache.GetString1778(), StringCache.GetString678(), false, 0, StringCache.GetText191()),
+            (StringCache.GetString1779(), StringCache.GetString679(), false, 0, StringCache.GetText126())
+        };
+
+        private static string ToColour(int rgb)
+        {
+            return string.Format(StringCache.GetString661(), rgb >> 16 & 0xFF, rgb >> 8 & 0xFF, rgb & 0xFF);
+        }
+
+        private static Dictionary<string, string[]> CreateGlyphGroups(params ulong[] glyphs)
+        {
+            Dictionary<string, string[]> groups = new Dictionary<string, string[]>();
+            for (int i = 0; i < GearKeys.Length; i++)
+            {
+                ulong glyph = glyphs[i];
+                groups[GearKeys[i]] = Enumerable.ToArray(Enumerable.Select(Enumerable.Range(0, 8), row => Convert.ToString((int)(glyph >> (56 - 8 * row) & 0xFF), 2).PadLeft(8, '0')));
+            }
+            return groups;
+        }
+
+        // Neutral, reverse, gears 1-3, 4-6 and 7-9 take the five tile colours; the font sequence cycles the three extras.
+        private static GearProfile CreateThemeProfile(int[] gears, int primary, int[] extras)
+        {
+            GearProfile profile = default(GearProfile);
+            profile.Names = Enumerable.ToArray(Enumerable.Select(Enumerable.Range(0, 11), i => ToColour(gears[i < 2 ? i : 2 + (i - 2) / 3])));
+            profile.Primary = ToColour(primary);
+            profile.Extras = Enumerable.ToArray(Enumerable.Select(Enumerable.Range(0, 8), i => ToColour(extras[i % extras.Length])));
+            return profile;
         }
 
         private static GearProfile CreateGearProfile(string colour)
@@ -753,6 +930,59 @@ namespace SydeVio
             pluginManager.SetPropertyValue(StringCache.GetString457(), GetType(), (object)false);
             pluginManager.SetPropertyValue(StringCache.GetString458(), GetType(), (object)false);
             pluginManager.SetPropertyValue(StringCache.GetString459(), GetType(), (object)false);
+        }
+
+        // Per-frame publisher of the LED and matrix properties (the names ClearPluginProperties/ResetPluginProperties reset).
+        private void UpdateLights(PluginManager pluginManager, GameData data)
+        {
+            string raceFlag;
+            string gear;
+            string profile;
+            string spotter;
+            lock (stateLock)
+            {
+                raceFlag = cachedRaceFlag;
+                gear = cachedGear;
+                profile = cachedProfile;
+                spotter = cachedSpotter;
+            }
+            StatusDataBase status = (data != null && data.GameRunning) ? data.NewData : null;
+            foreach (string key in FlagKeys)
+            {
+                bool enabled;
+                bool shown = status != null && Settings.FlagsEnabled && (!Settings.FlagEnabled.TryGetValue(key, out enabled) || enabled) && IsFlagSet(status, key);
+                pluginManager.SetPropertyValue(StringCache.GetString446() + key, GetType(), shown || key == raceFlag);
+            }
+            string currentGear = gear ?? status?.Gear;
+            foreach (string key in GearKeys)
+            {
+                pluginManager.SetPropertyValue(StringCache.GetString450() + key, GetType(), key == currentGear);
+            }
+            bool left = spotter != null ? spotter == StringCache.GetText128() : status != null && GetNullableBool(status, StringCache.GetString473()).GetValueOrDefault();
+            bool right = spotter != null ? spotter == StringCache.GetText129() : status != null && GetNullableBool(status, StringCache.GetString474()).GetValueOrDefault();
+            pluginManager.SetPropertyValue(StringCache.GetString447(), GetType(), left && right ? StringCache.GetString1770() : left ? StringCache.GetText128() : right ? StringCache.GetText129() : StringCache.GetText246());
+            pluginManager.SetPropertyValue(StringCache.GetString448(), GetType(), left);
+            pluginManager.SetPropertyValue(StringCache.GetString449(), GetType(), right);
+            pluginManager.SetPropertyValue(StringCache.GetString451(), GetType(), Settings.FlagsOnSingle);
+            pluginManager.SetPropertyValue(StringCache.GetString452(), GetType(), Settings.FlagsOnLeft);
+            pluginManager.SetPropertyValue(StringCache.GetString453(), GetType(), Settings.FlagsOnRight);
+            pluginManager.SetPropertyValue(StringCache.GetString454(), GetType(), Settings.SpotterOnSingle);
+            pluginManager.SetPropertyValue(StringCache.GetString455(), GetType(), Settings.SpotterOnLeft);
+            pluginManager.SetPropertyValue(StringCache.GetString456(), GetType(), Settings.SpotterOnRight);
+            pluginManager.SetPropertyValue(StringCache.GetString457(), GetType(), Settings.GearOnSingle);
+            pluginManager.SetPropertyValue(StringCache.GetString458(), GetType(), Settings.GearOnLeft);
+            pluginManager.SetPropertyValue(StringCache.GetString459(), GetType(), Settings.GearOnRight);
+            pluginManager.SetPropertyValue(StringCache.GetString460(), GetType(), Settings.GearEnabled);
+            pluginManager.SetPropertyValue(StringCache.GetString461(), GetType(), Settings.SpotterEnabled);
+            pluginManager.SetPropertyValue(StringCache.GetString462(), GetType(), Settings.FeaturesEnabled);
+            pluginManager.SetPropertyValue(StringCache.GetString463(), GetType(), profile == StringCache.GetText208() && IsFeatureEnabled(profile));
+            pluginManager.SetPropertyValue(StringCache.GetString464(), GetType(), profile == StringCache.GetText210() && IsFeatureEnabled(profile));
+            pluginManager.SetPropertyValue(StringCache.GetString465(), GetType(), profile == StringCache.GetText212() && IsFeatureEnabled(profile));
+            pluginManager.SetPropertyValue(StringCache.GetString466(), GetType(), profile == StringCache.GetText214() && IsFeatureEnabled(profile));
+            pluginManager.SetPropertyValue(StringCache.GetString467(), GetType(), profile == StringCache.GetText216() && IsFeatureEnabled(profile));
+            pluginManager.SetPropertyValue(StringCache.GetString468(), GetType(), profile == StringCache.GetText218() && IsFeatureEnabled(profile));
+            pluginManager.SetPropertyValue(StringCache.GetString469(), GetType(), Settings.GearFont ?? StringCache.GetText230());
+            pluginManager.SetPropertyValue(StringCache.GetString470(), GetType(), Settings.GearTheme ?? StringCache.GetText227());
         }
         private static bool IsFlagSet(object data, string flag)
         {
