@@ -728,7 +728,7 @@ namespace SydeVio
 
         string TimeText()
         {
-            return dashboard.any;
+            return dashboard.Label1;
         }
 
         string BestLapText()

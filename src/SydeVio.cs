@@ -300,11 +300,11 @@ namespace SydeVio
         void ResetLiveData()
         {
             dashboard2.PrimaryLabel = dashboard2.SecondaryLabel = StringCache.GetString1158();
-            dashboard2.IsActive = false;
+            dashboard2.IsRaceActive = false;
             foreach (var slot in dashboard2.Slots)
                 slot.IsEnabled = false;
             foreach (var sample in dashboard2.Samples)
-                sample.IsVisible = false;
+                sample.IsActive = false;
         }
 
         void UpdateLiveData(PluginManager pluginManager, StatusDataBase data, long time)
@@ -314,7 +314,7 @@ namespace SydeVio
                 ResetLiveData();
                 return;
             }
-            dashboard2.IsActive = true;
+            dashboard2.IsRaceActive = true;
             this.UpdateFlagStates(data, time);
             dashboard2.FlagText = Math.Round(data.AirTemperature).ToString(Culture) + StringCache.GetString1004();
             dashboard2.SpotterText = Math.Round(data.RoadTemperature).ToString(Culture) + StringCache.GetString1004();
@@ -431,11 +431,11 @@ namespace SydeVio
             {
                 var source = dashboard.Samples[i];
                 var target = dashboard2.Samples[i];
-                target.IsVisible = source.IsVisible;
-                if (source.IsVisible)
+                target.IsActive = source.IsActive;
+                if (source.IsActive)
                 {
-                    target.Left = 400 + source.HorizontalValue * 42 - 15;
-                    target.Top = Math.Max(86, Math.Min(330, 232 - source.VerticalValue * 4.5 - 24));
+                    target.Value1 = 400 + source.Value4 * 42 - 15;
+                    target.Value2 = Math.Max(86, Math.Min(330, 232 - source.Value3 * 4.5 - 24));
                     target.Style = source.Style;
                 }
             }
@@ -448,7 +448,7 @@ namespace SydeVio
 
         void RegisterProperties()
         {
-            this.AttachDelegate(StringCache.GetString1176(), DelegateCache.Instance.IsFeatureTwoActive);
+            this.AttachDelegate(StringCache.GetString1176(), DelegateCache.Instance.IsFeatureTwoOn);
             this.AttachProperty(StringCache.GetString801(), IsRaceActive, false);
             this.AttachProperty(StringCache.GetString1177(), GetPrimaryLabel, StringCache.GetString1158());
             this.AttachProperty(StringCache.GetString1178(), GetSecondaryLabel, StringCache.GetString1158());
@@ -560,6 +560,40 @@ namespace SydeVio
             this.AttachProperty(StringCache.GetString1063(), GetWeatherText, StringCache.GetText62());
             this.AttachProperty(StringCache.GetString1064(), GetTrackTempText, StringCache.GetText62());
             this.AttachProperty(StringCache.GetString1066(), GetAirTempText, StringCache.GetString892());
+        }
+
+        void AttachProperty<T>(string name, Func<T> getter, T fallback)
+        {
+            this.AttachDelegate(StringCache.GetString1731() + name, new FeatureGateSecondary<T> { Factory = getter, Fallback = fallback }.GetValue3);
+        }
+
+        void RegisterProperties2()
+        {
+            var profile = new ProfileInfoAccessor { Profile = dashboardOutput };
+            this.AttachDelegate(StringCache.GetString1735(), profile.IsEnabled);
+            this.AttachDelegate(StringCache.GetString1736(), profile.GetTitle);
+            this.AttachDelegate(StringCache.GetString1737(), profile.GetAuthor);
+            this.AttachDelegate(StringCache.GetString1738(), profile.GetVersion);
+            this.AttachDelegate(StringCache.GetString1739(), profile.GetUrl);
+            this.AttachDelegate(StringCache.GetString1740(), profile.GetDescription);
+            this.AttachDelegate(StringCache.GetString1741(), profile.GetImagePath);
+            this.AttachDelegate(StringCache.GetString1742(), profile.GetBuildName);
+            this.AttachDelegate(StringCache.GetString1743(), profile.GetChangeLog);
+            this.AttachDelegate(StringCache.GetString1744(), profile.GetNotes);
+            this.AttachDelegate(StringCache.GetString1745(), profile.GetCategory);
+            this.AttachDelegate(StringCache.GetString1746(), profile.GetChecksum);
+            this.AttachDelegate(StringCache.GetString1747(), profile.GetSource);
+            this.AttachDelegate(StringCache.GetString1748(), profile.GetOwnerName);
+            this.AttachDelegate(StringCache.GetString1749(), profile.GetTag);
+            this.AttachDelegate(StringCache.GetString1750(), profile.GetLabel);
+            this.AttachDelegate(StringCache.GetString1751(), profile.GetFooter);
+            this.AttachDelegate(StringCache.GetString1752(), profile.GetSummary);
+            for (int i = 0; i < 4; i++)
+            {
+                var item = new ProfileItemIndex { Profile = profile, Index = i };
+                this.AttachDelegate(StringCache.GetString1753() + (item.Index + 1), item.GetNameItem);
+                this.AttachDelegate(StringCache.GetString1754() + (item.Index + 1), item.GetCodeItem);
+            }
         }
     }
 }

@@ -84,42 +84,42 @@ namespace SydeVio
 
             internal bool IsFlagged()
             {
-                return Owner.dashboard.Slots[Index].IsFlagged;
+                return Owner.dashboard.Slots[Index].IsActive;
             }
 
             internal string GetHeader()
             {
-                return Owner.dashboard.Slots[Index].Header;
+                return Owner.dashboard.Slots[Index].Text1;
             }
 
             internal string GetSubtitle()
             {
-                return Owner.dashboard.Slots[Index].Subtitle;
+                return Owner.dashboard.Slots[Index].Text2;
             }
 
             internal string GetDescription()
             {
-                return Owner.dashboard.Slots[Index].Description;
+                return Owner.dashboard.Slots[Index].Text3;
             }
 
             internal string GetFootnote()
             {
-                return Owner.dashboard.Slots[Index].Footnote;
+                return Owner.dashboard.Slots[Index].Text4;
             }
 
             internal string GetCaption()
             {
-                return Owner.dashboard.Slots[Index].Caption;
+                return Owner.dashboard.Slots[Index].Style;
             }
 
             internal string GetHint()
             {
-                return Owner.dashboard.Slots[Index].Hint;
+                return Owner.dashboard.Slots[Index].AltStyle;
             }
 
             internal bool IsActive()
             {
-                return Owner.dashboard.Slots[Index].IsActive;
+                return Owner.dashboard.Slots[Index].IsMarked;
             }
         }
 
@@ -156,22 +156,22 @@ namespace SydeVio
 
             internal bool IsReady()
             {
-                return Owner.dashboard.Samples[Index].IsReady;
+                return Owner.dashboard.Samples[Index].IsActive;
             }
 
             internal double GetMinValue()
             {
-                return Owner.dashboard.Samples[Index].MinValue;
+                return Owner.dashboard.Samples[Index].Value1;
             }
 
             internal double GetMaxValue()
             {
-                return Owner.dashboard.Samples[Index].MaxValue;
+                return Owner.dashboard.Samples[Index].Value2;
             }
 
             internal string GetUnitLabel()
             {
-                return Owner.dashboard.Samples[Index].UnitLabel;
+                return Owner.dashboard.Samples[Index].Style;
             }
         }
 
@@ -220,6 +220,79 @@ namespace SydeVio
             internal bool IsAtPosition(Opponent opponent)
             {
                 return opponent.Position == Position;
+            }
+        }
+
+        private sealed class FlagContext
+        {
+            public PluginManager Manager;
+            public uint Flags;
+            public string[] Names;
+            public string Target;
+            public string[] Targets;
+
+            internal bool HasFlagOrName(uint bit, string name)
+            {
+                return (Flags & bit) != 0 || Array.IndexOf(Names, name) >= 0;
+            }
+
+            internal bool MatchesTarget(string name)
+            {
+                return Target == name;
+            }
+
+            internal bool ContainsTarget(string name)
+            {
+                return Array.IndexOf(Targets, name) >= 0;
+            }
+        }
+
+        private sealed class MessageFactory
+        {
+            public StatusDataBase Status;
+            public double Value;
+            public string PositionText;
+            public double Amount;
+
+            internal Notification CreateBrakeBiasItem(string value)
+            {
+                return new Notification { Priority = 1, Title = StringCache.GetString954(), Message = value, Detail = (100.0 - Status.BrakeBias).ToString(StringCache.GetString492(), Culture), Style = StringCache.GetString963(), DurationSeconds = 2.0 };
+            }
+
+            internal Notification CreateFuelItem(string value)
+            {
+                return new Notification { Priority = 2, Title = StringCache.GetString956(), Message = FormatLapTime(Value), Style = StringCache.GetString981(), DurationSeconds = 3.0 };
+            }
+
+            internal Notification CreatePositionItem(string value)
+            {
+                int.TryParse(PositionText, out int before);
+                bool gained = Status.Position < before;
+                return new Notification { Priority = 2, Title = StringCache.GetString958(), Message = StringCache.GetString971() + value, Detail = (gained ? StringCache.GetString978() : StringCache.GetString977()) + Math.Abs(before - Status.Position).ToString(Culture), Style = gained ? StringCache.GetString975() : StringCache.GetString974(), DurationSeconds = 3.0 };
+            }
+
+            internal Notification CreateLapItem(string value)
+            {
+                return new Notification { Priority = 3, Title = StringCache.GetString960(), Message = value, Detail = Amount.ToString(StringCache.GetString492(), Culture), Style = Amount < 2.0 ? StringCache.GetString974() : StringCache.GetString975(), DurationSeconds = 4.0 };
+            }
+        }
+
+        private sealed class TemperatureConverter
+        {
+            public string TemperatureUnit;
+
+            internal double ConvertToCelsius(double value)
+            {
+                if (!TemperatureUnit.StartsWith(StringCache.GetString1733()))
+                    return value;
+                return (value - 32.0) * 5.0 / 9.0;
+            }
+
+            internal double ConvertFromCelsius(double value)
+            {
+                if (!TemperatureUnit.StartsWith(StringCache.GetString1733()))
+                    return value;
+                return value * 9.0 / 5.0 + 32.0;
             }
         }
 
@@ -344,22 +417,22 @@ namespace SydeVio
 
             internal bool IsReadyDetail()
             {
-                return Owner.dashboard2.Samples[Index].IsReady;
+                return Owner.dashboard2.Samples[Index].IsActive;
             }
 
             internal double GetDetailMinValue()
             {
-                return Owner.dashboard2.Samples[Index].MinValue;
+                return Owner.dashboard2.Samples[Index].Value1;
             }
 
             internal double GetDetailMaxValue()
             {
-                return Owner.dashboard2.Samples[Index].MaxValue;
+                return Owner.dashboard2.Samples[Index].Value2;
             }
 
             internal string GetDetailUnitLabel()
             {
-                return Owner.dashboard2.Samples[Index].UnitLabel;
+                return Owner.dashboard2.Samples[Index].Style;
             }
         }
 
@@ -396,7 +469,7 @@ namespace SydeVio
 
             internal string GetVersion()
             {
-                return Profile.VersionText;
+                return Profile.DescriptionText;
             }
 
             internal string GetUrl()
@@ -451,7 +524,7 @@ namespace SydeVio
 
             internal string GetTag()
             {
-                return Profile.TagText;
+                return Profile.CaptionText;
             }
 
             internal string GetLabel()

@@ -128,11 +128,11 @@ namespace SydeVio
             foreach (double[] target in singleTargets)
             {
                 if (!flagCache.TryGetValue(target[3], out OpponentState previous)) continue;
-                if (previous.Direction < 0 && desiredLeftLimit > 0)
+                if (previous.Value < 0 && desiredLeftLimit > 0)
                 {
                     directions[target[3]] = -1; desiredLeftLimit--;
                 }
-                else if (previous.Direction > 0 && desiredRightLimit > 0)
+                else if (previous.Value > 0 && desiredRightLimit > 0)
                 {
                     directions[target[3]] = 1; desiredRightLimit--;
                 }
@@ -155,7 +155,7 @@ namespace SydeVio
 
             foreach (KeyValuePair<double, double> kv in directions)
             {
-                if (kv.Value != 0) flagCache[kv.Key] = new OpponentState { Direction = kv.Value, Timestamp = now }; else flagCache.Remove(kv.Key);
+                if (kv.Value != 0) flagCache[kv.Key] = new OpponentState { Value = kv.Value, Timestamp = now }; else flagCache.Remove(kv.Key);
             }
 
             List<double[]> vehicles = new List<double[]>();
@@ -172,7 +172,7 @@ namespace SydeVio
                     if (directions.TryGetValue(id, out direction))
                     {
                     }
-                    else if (flagCache.TryGetValue(id, out OpponentState memory) && Math.Abs(distance) <= 14 && now - memory.Timestamp <= 4000) direction = memory.Direction;
+                    else if (flagCache.TryGetValue(id, out OpponentState memory) && Math.Abs(distance) <= 14 && now - memory.Timestamp <= 4000) direction = memory.Value;
                     else { direction = 0; flagCache.Remove(id); }
                     if (direction == 0 && Math.Abs(distance) < 5.5) distance = distance >= 0 ? 5.5 : -5.5;
                     double target = direction;
@@ -191,15 +191,15 @@ namespace SydeVio
             for (int i = 0; i < 6; i++)
             {
                 GraphMarker item = dashboard.Samples[i];
-                item.IsVisible = i < vehicles.Count;
-                if (item.IsVisible)
+                item.IsActive = i < vehicles.Count;
+                if (item.IsActive)
                 {
                     double dist = vehicles[i][0], abs = Math.Abs(dist);
-                    item.Left = 240.0 + vehicles[i][1] - 21.0;
-                    item.Top = Math.Max(-34.0, Math.Min(446.0, 240.0 - dist * 9.0 - 34.0));
-                    item.Colour = abs < 6 ? StringCache.GetString1036() : abs < 12 ? StringCache.GetString1035() : StringCache.GetString1034();
-                    item.Distance = dist;
-                    item.Lateral = vehicles[i][1] / 60.0;
+                    item.Value1 = 240.0 + vehicles[i][1] - 21.0;
+                    item.Value2 = Math.Max(-34.0, Math.Min(446.0, 240.0 - dist * 9.0 - 34.0));
+                    item.Style = abs < 6 ? StringCache.GetString1036() : abs < 12 ? StringCache.GetString1035() : StringCache.GetString1034();
+                    item.Value3 = dist;
+                    item.Value4 = vehicles[i][1] / 60.0;
                 }
             }
 
@@ -242,88 +242,88 @@ namespace SydeVio
         #region Settings
         private void RegisterSettings()
         {
-            this.AttachDelegate(StringCache.GetString1041(), DelegateCache.Instance.IsFeatureOneOn);
-            Settings(StringCache.GetString801(), RaceFlagEnabled, false);
-            Settings(StringCache.GetString1042(), GearIndex, -1);
-            Settings(StringCache.GetString1043(), GearName, StringCache.GetText62());
-            Settings(StringCache.GetString1044(), SpotterLayout, StringCache.GetText62());
-            Settings(StringCache.GetString1045(), SpotterSide, StringCache.GetText3());
-            Settings(StringCache.GetString1046(), SpotterColor, StringCache.GetString889());
-            Settings(StringCache.GetString1047(), GearFlashEnabled, false);
-            Settings(StringCache.GetString1048(), SpotterEnabled, false);
-            Settings(StringCache.GetString1049(), RpmColor, StringCache.GetString892());
-            Settings(StringCache.GetString1050(), RpmText, StringCache.GetString892());
-            Settings(StringCache.GetString1051(), ShiftText, StringCache.GetString892());
-            Settings(StringCache.GetString1052(), FlagText, StringCache.GetText62());
-            Settings(StringCache.GetString1053(), DimEnabled, false);
-            Settings(StringCache.GetString1054(), RedlineColor, StringCache.GetString892());
-            Settings(StringCache.GetString1055(), BlueFlagColor, StringCache.GetString892());
-            Settings(StringCache.GetString1056(), YellowFlagEnabled, false);
-            Settings(StringCache.GetString1057(), GreenFlagEnabled, false);
-            Settings(StringCache.GetString1058(), CheckeredEnabled, false);
-            Settings(StringCache.GetString1059(), ProfileName, StringCache.GetText62());
-            Settings(StringCache.GetString1060(), ProfilePath, StringCache.GetText62());
-            Settings(StringCache.GetString1061(), ProfileFile, StringCache.GetText62());
-            Settings(StringCache.GetString1062(), OverlayEnabled, false);
-            Settings(StringCache.GetString1063(), OverlayText, StringCache.GetText62());
-            Settings(StringCache.GetString1064(), OverlayColor, StringCache.GetText62());
-            Settings(StringCache.GetString1065(), TrackName, StringCache.GetText62());
-            Settings(StringCache.GetString1066(), CarName, StringCache.GetString892());
-            Settings(StringCache.GetString811(), DriverName, StringCache.GetText62());
-            Settings(StringCache.GetString1067(), SessionType, StringCache.GetString892());
-            Settings(StringCache.GetString1068(), PositionEnabled, false);
+            this.AttachDelegate(StringCache.GetString1041(), DelegateCache.Instance.IsFeatureOneActive);
+            AttachSetting(StringCache.GetString801(), RaceFlagEnabled, false);
+            AttachSetting(StringCache.GetString1042(), GearIndex, -1);
+            AttachSetting(StringCache.GetString1043(), GearName, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1044(), SpotterLayout, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1045(), SpotterSide, StringCache.GetText3());
+            AttachSetting(StringCache.GetString1046(), SpotterColor, StringCache.GetString889());
+            AttachSetting(StringCache.GetString1047(), GearFlashEnabled, false);
+            AttachSetting(StringCache.GetString1048(), SpotterEnabled, false);
+            AttachSetting(StringCache.GetString1049(), RpmColor, StringCache.GetString892());
+            AttachSetting(StringCache.GetString1050(), RpmText, StringCache.GetString892());
+            AttachSetting(StringCache.GetString1051(), ShiftText, StringCache.GetString892());
+            AttachSetting(StringCache.GetString1052(), FlagText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1053(), DimEnabled, false);
+            AttachSetting(StringCache.GetString1054(), RedlineColor, StringCache.GetString892());
+            AttachSetting(StringCache.GetString1055(), BlueFlagColor, StringCache.GetString892());
+            AttachSetting(StringCache.GetString1056(), YellowFlagEnabled, false);
+            AttachSetting(StringCache.GetString1057(), GreenFlagEnabled, false);
+            AttachSetting(StringCache.GetString1058(), CheckeredEnabled, false);
+            AttachSetting(StringCache.GetString1059(), ProfileName, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1060(), ProfilePath, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1061(), ProfileFile, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1062(), OverlayEnabled, false);
+            AttachSetting(StringCache.GetString1063(), OverlayText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1064(), OverlayColor, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1065(), TrackName, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1066(), CarName, StringCache.GetString892());
+            AttachSetting(StringCache.GetString811(), DriverName, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1067(), SessionType, StringCache.GetString892());
+            AttachSetting(StringCache.GetString1068(), PositionEnabled, false);
 
             for (int i = 0; i < 15; i++)
             {
                 LineNameLookup line = new LineNameLookup { Owner = this, Index = i };
-                Settings(StringCache.GetString1069() + (i + 1).ToString(StringCache.GetString850(), Culture), line.GetName, StringCache.GetString968());
+                AttachSetting(StringCache.GetString1069() + (i + 1).ToString(StringCache.GetString850(), Culture), line.GetName, StringCache.GetString968());
             }
 
-            Settings(StringCache.GetText93(), PositionText, StringCache.GetText62());
-            Settings(StringCache.GetString1070(), GapText, StringCache.GetText62());
-            Settings(StringCache.GetString1071(), LapText, StringCache.GetText62());
-            Settings(StringCache.GetString1072(), LapsEnabled, false);
-            Settings(StringCache.GetString813(), GapsEnabled, false);
-            Settings(StringCache.GetString1073(), BrightnessLevel, 0);
-            Settings(StringCache.GetString1074(), SpeedText, StringCache.GetText62());
-            Settings(StringCache.GetString1075(), UnitText, StringCache.GetText62());
-            Settings(StringCache.GetString1076(), TempText, StringCache.GetString892());
-            Settings(StringCache.GetString1077(), SpeedLimit, 240.0);
-            Settings(StringCache.GetString1078(), FuelLimit, 0.0);
-            Settings(StringCache.GetString1079(), TireText, StringCache.GetText62());
-            Settings(StringCache.GetString1080(), BrakeText, StringCache.GetString892());
-            Settings(StringCache.GetString1081(), WindText, StringCache.GetText62());
-            Settings(StringCache.GetString1082(), RainText, StringCache.GetText62());
-            Settings(StringCache.GetString1083(), FuelText, StringCache.GetText62());
+            AttachSetting(StringCache.GetText93(), PositionText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1070(), GapText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1071(), LapText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1072(), LapsEnabled, false);
+            AttachSetting(StringCache.GetString813(), GapsEnabled, false);
+            AttachSetting(StringCache.GetString1073(), BrightnessLevel, 0);
+            AttachSetting(StringCache.GetString1074(), SpeedText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1075(), UnitText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1076(), TempText, StringCache.GetString892());
+            AttachSetting(StringCache.GetString1077(), SpeedLimit, 240.0);
+            AttachSetting(StringCache.GetString1078(), FuelLimit, 0.0);
+            AttachSetting(StringCache.GetString1079(), TireText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1080(), BrakeText, StringCache.GetString892());
+            AttachSetting(StringCache.GetString1081(), WindText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1082(), RainText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1083(), FuelText, StringCache.GetText62());
 
             for (int i = 0; i < 3; i++)
             {
                 SlotBinder3 source = new SlotBinder3 { Owner = this, Index = i };
                 string pfx = StringCache.GetText124() + (i + 1);
-                Settings(pfx + StringCache.GetString1084(), source.GetSourceName, StringCache.GetText62());
-                Settings(pfx + StringCache.GetString1085(), source.GetSourceCode, StringCache.GetText62());
-                Settings(pfx + StringCache.GetString613(), source.GetSourceTag, StringCache.GetString982());
-                Settings(pfx + StringCache.GetString1086(), source.IsSourceEnabled, false);
+                AttachSetting(pfx + StringCache.GetString1084(), source.GetSourceName, StringCache.GetText62());
+                AttachSetting(pfx + StringCache.GetString1085(), source.GetSourceCode, StringCache.GetText62());
+                AttachSetting(pfx + StringCache.GetString613(), source.GetSourceTag, StringCache.GetString982());
+                AttachSetting(pfx + StringCache.GetString1086(), source.IsSourceEnabled, false);
             }
 
-            Settings(StringCache.GetString1087(), PitText, StringCache.GetText62());
-            Settings(StringCache.GetString1088(), DamageText, StringCache.GetText62());
-            Settings(StringCache.GetString1089(), PenaltyText, StringCache.GetText62());
-            Settings(StringCache.GetString1090(), TimeText, StringCache.GetText62());
-            Settings(StringCache.GetString1091(), BestLapText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1087(), PitText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1088(), DamageText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1089(), PenaltyText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1090(), TimeText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1091(), BestLapText, StringCache.GetText62());
 
             for (int i = 0; i < 9; i++)
             {
                 EntryDetailLookup entry = new EntryDetailLookup { Owner = this, Index = i };
                 string pfx = StringCache.GetString1092() + (i + 1) + StringCache.GetString1093();
-                Settings(pfx + StringCache.GetString1094(), entry.IsFlagged, false);
-                Settings(pfx + StringCache.GetString1095(), entry.GetHeader, StringCache.GetText62());
-                Settings(pfx + StringCache.GetString1096(), entry.GetSubtitle, StringCache.GetText62());
-                Settings(pfx + StringCache.GetText304(), entry.GetDescription, StringCache.GetText62());
-                Settings(pfx + StringCache.GetString1097(), entry.GetFootnote, StringCache.GetText62());
-                Settings(pfx + StringCache.GetString1098(), entry.GetCaption, StringCache.GetString986());
-                Settings(pfx + StringCache.GetString1099(), entry.GetHint, StringCache.GetString988());
-                Settings(pfx + StringCache.GetString1100(), entry.IsActive, false);
+                AttachSetting(pfx + StringCache.GetString1094(), entry.IsFlagged, false);
+                AttachSetting(pfx + StringCache.GetString1095(), entry.GetHeader, StringCache.GetText62());
+                AttachSetting(pfx + StringCache.GetString1096(), entry.GetSubtitle, StringCache.GetText62());
+                AttachSetting(pfx + StringCache.GetText304(), entry.GetDescription, StringCache.GetText62());
+                AttachSetting(pfx + StringCache.GetString1097(), entry.GetFootnote, StringCache.GetText62());
+                AttachSetting(pfx + StringCache.GetString1098(), entry.GetCaption, StringCache.GetString986());
+                AttachSetting(pfx + StringCache.GetString1099(), entry.GetHint, StringCache.GetString988());
+                AttachSetting(pfx + StringCache.GetString1100(), entry.IsActive, false);
             }
 
             string[] di = new[] { StringCache.GetString1101(), StringCache.GetString1102(), StringCache.GetString1103(), StringCache.GetString994() };
@@ -331,56 +331,61 @@ namespace SydeVio
             {
                 EntryTextLookup entry = new EntryTextLookup { Owner = this, Index = i };
                 string pfx = StringCache.GetString1104() + di[i];
-                Settings(pfx + StringCache.GetString1105(), entry.GetEntryName, StringCache.GetText62());
-                Settings(pfx + StringCache.GetText322(), entry.GetEntryCode, StringCache.GetText62());
-                Settings(pfx + StringCache.GetString613(), entry.GetEntryTag, StringCache.GetString1013());
-                Settings(pfx + StringCache.GetString1106(), entry.GetEntryExtra, StringCache.GetText62());
+                AttachSetting(pfx + StringCache.GetString1105(), entry.GetEntryName, StringCache.GetText62());
+                AttachSetting(pfx + StringCache.GetText322(), entry.GetEntryCode, StringCache.GetText62());
+                AttachSetting(pfx + StringCache.GetString613(), entry.GetEntryTag, StringCache.GetString1013());
+                AttachSetting(pfx + StringCache.GetString1106(), entry.GetEntryExtra, StringCache.GetText62());
             }
 
-            Settings(StringCache.GetString1107(), DeltaText, StringCache.GetText62());
-            Settings(StringCache.GetString1108(), SectorText, StringCache.GetText62());
-            Settings(StringCache.GetString1109(), StintText, StringCache.GetText62());
-            Settings(StringCache.GetString1110(), PitLaneText, StringCache.GetString963());
-            Settings(StringCache.GetString1111(), FlagStatusText, StringCache.GetText62());
-            Settings(StringCache.GetString1112(), ScoreText, StringCache.GetText62());
-            Settings(StringCache.GetString1113(), RankText, StringCache.GetText62());
-            Settings(StringCache.GetString1114(), ClassText, StringCache.GetText62());
-            Settings(StringCache.GetString1115(), CountryText, StringCache.GetText62());
-            Settings(StringCache.GetString1116(), ServerText, StringCache.GetText62());
-            Settings(StringCache.GetString1117(), PingText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1107(), DeltaText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1108(), SectorText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1109(), StintText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1110(), PitLaneText, StringCache.GetString963());
+            AttachSetting(StringCache.GetString1111(), FlagStatusText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1112(), ScoreText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1113(), RankText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1114(), ClassText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1115(), CountryText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1116(), ServerText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1117(), PingText, StringCache.GetText62());
 
             for (int i = 0; i < 6; i++)
             {
                 RangeLookup range = new RangeLookup { Owner = this, Index = i };
                 string pfx = StringCache.GetString1118() + (i + 1) + StringCache.GetString1093();
-                Settings(pfx + StringCache.GetString1094(), range.IsReady, false);
-                Settings(pfx + StringCache.GetString839(), range.GetMinValue, 0.0);
-                Settings(pfx + StringCache.GetString840(), range.GetMaxValue, 0.0);
-                Settings(pfx + StringCache.GetString1119(), range.GetUnitLabel, StringCache.GetString1034());
+                AttachSetting(pfx + StringCache.GetString1094(), range.IsReady, false);
+                AttachSetting(pfx + StringCache.GetString839(), range.GetMinValue, 0.0);
+                AttachSetting(pfx + StringCache.GetString840(), range.GetMaxValue, 0.0);
+                AttachSetting(pfx + StringCache.GetString1119(), range.GetUnitLabel, StringCache.GetString1034());
             }
 
-            Settings(StringCache.GetString1120(), RpmLimitText, StringCache.GetText62());
-            Settings(StringCache.GetString1121(), ThrottleText, StringCache.GetText62());
-            Settings(StringCache.GetString1122(), ReverseEnabled, false);
-            Settings(StringCache.GetString1123(), ClutchText, StringCache.GetText62());
-            Settings(StringCache.GetString1124(), TorqueValue, 0.0);
-            Settings(StringCache.GetString802(), PowerValue, 0.0);
-            Settings(StringCache.GetString1125(), BoostValue, 0.0);
-            Settings(StringCache.GetString1126(), HeatText, StringCache.GetText62());
-            Settings(StringCache.GetString1127(), CoolantText, StringCache.GetText62());
-            Settings(StringCache.GetString1128(), OilText, StringCache.GetText62());
-            Settings(StringCache.GetString1129(), VoltageText, StringCache.GetText62());
-            Settings(StringCache.GetString1130(), TempValue, 240.0);
-            Settings(StringCache.GetString1131(), GetTopSpeed, 0.0);
+            AttachSetting(StringCache.GetString1120(), RpmLimitText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1121(), ThrottleText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1122(), ReverseEnabled, false);
+            AttachSetting(StringCache.GetString1123(), ClutchText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1124(), TorqueValue, 0.0);
+            AttachSetting(StringCache.GetString802(), PowerValue, 0.0);
+            AttachSetting(StringCache.GetString1125(), BoostValue, 0.0);
+            AttachSetting(StringCache.GetString1126(), HeatText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1127(), CoolantText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1128(), OilText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1129(), VoltageText, StringCache.GetText62());
+            AttachSetting(StringCache.GetString1130(), TempValue, 240.0);
+            AttachSetting(StringCache.GetString1131(), GetTopSpeed, 0.0);
 
             for (int i = 0; i < 40; i++)
             {
                 CountPairLookup pair = new CountPairLookup { Owner = this, Index = i };
                 string j = (i + 1).ToString(StringCache.GetString850(), Culture);
-                Settings(StringCache.GetString1132() + j, pair.GetLeftValue, 0);
-                Settings(StringCache.GetString1133() + j, pair.GetRightValue, 0);
-                Settings(StringCache.GetString1134() + j, pair.GetTitleText, StringCache.GetString974());
+                AttachSetting(StringCache.GetString1132() + j, pair.GetLeftValue, 0);
+                AttachSetting(StringCache.GetString1133() + j, pair.GetRightValue, 0);
+                AttachSetting(StringCache.GetString1134() + j, pair.GetTitleText, StringCache.GetString974());
             }
+        }
+
+        private void AttachSetting<T>(string name, Func<T> getter, T fallback)
+        {
+            this.AttachDelegate(StringCache.GetString1730() + name, new FeatureGate<T> { Factory = getter, Fallback = fallback }.GetValue2);
         }
         #endregion
 

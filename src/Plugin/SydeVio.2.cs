@@ -170,6 +170,14 @@ namespace SydeVio
             return GetNullableBool(data, key) ?? false;
         }
 
+        private bool entriesResolved;
+        private PropertyInfo cachedRpmProperty;
+        private PropertyInfo cachedSpeedProperty;
+        private PropertyInfo cachedGearProperty;
+        private PropertyInfo cachedLapProperty;
+        private PropertyInfo cachedPositionProperty;
+        private PropertyInfo cachedFuelProperty;
+
         private (bool, bool) GetFlagStates(object data)
         {
             bool leftIn = false;

@@ -13,6 +13,76 @@ namespace SydeVio
 {
     public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2, IWPFSettings
     {
+        private static readonly Dictionary<string, string[]> gearProfiles = new Dictionary<string, string[]>
+        {
+            { StringCache.GetString886(), new[] { StringCache.GetString1172(), StringCache.GetText62(), StringCache.GetString502(), StringCache.GetText182(), StringCache.GetString494() } },
+            { StringCache.GetString934(), new[] { StringCache.GetString1170(), StringCache.GetText62(), StringCache.GetString505(), StringCache.GetText184(), StringCache.GetString494() } },
+            { StringCache.GetString933(), new[] { StringCache.GetString1170(), StringCache.GetText62(), StringCache.GetString505(), StringCache.GetText186(), StringCache.GetString483() } },
+            { StringCache.GetString508(), new[] { StringCache.GetString1170(), StringCache.GetText62(), StringCache.GetString505(), StringCache.GetText204(), StringCache.GetString483() } },
+            { StringCache.GetString931(), new[] { StringCache.GetString1170(), StringCache.GetText62(), StringCache.GetString505(), StringCache.GetString500(), StringCache.GetString483() } },
+            { StringCache.GetString935(), new[] { StringCache.GetString1170(), StringCache.GetString1169(), StringCache.GetString505(), StringCache.GetText199(), StringCache.GetString494() } },
+            { StringCache.GetString937(), new[] { StringCache.GetString1168(), StringCache.GetText62(), StringCache.GetString502(), StringCache.GetText188(), StringCache.GetString483() } },
+            { StringCache.GetString938(), new[] { StringCache.GetString502(), StringCache.GetText62(), StringCache.GetString505(), StringCache.GetText192(), StringCache.GetString494() } },
+            { StringCache.GetString939(), new[] { StringCache.GetString502(), StringCache.GetText62(), StringCache.GetString505(), StringCache.GetString1734(), StringCache.GetString494() } },
+            { StringCache.GetString941(), new[] { StringCache.GetString1172(), StringCache.GetText62(), StringCache.GetString502(), StringCache.GetString479(), StringCache.GetString483() } },
+            { StringCache.GetString890(), new[] { StringCache.GetString1169(), StringCache.GetText62(), StringCache.GetString502(), StringCache.GetText190(), StringCache.GetString494() } },
+            { StringCache.GetString920(), new[] { StringCache.GetString505(), StringCache.GetText62(), StringCache.GetString502(), StringCache.GetText194(), StringCache.GetString494() } },
+            { StringCache.GetString919(), new[] { StringCache.GetString505(), StringCache.GetText62(), StringCache.GetString502(), StringCache.GetText201(), StringCache.GetString494() } },
+            { StringCache.GetString921(), new[] { StringCache.GetString505(), StringCache.GetText62(), StringCache.GetString502(), StringCache.GetString484(), StringCache.GetString494() } },
+            { StringCache.GetString924(), new[] { StringCache.GetString509(), StringCache.GetString505(), StringCache.GetString505(), StringCache.GetText195(), StringCache.GetString494() } },
+            { StringCache.GetString927(), new[] { StringCache.GetString505(), StringCache.GetString502(), StringCache.GetString502(), StringCache.GetString497(), StringCache.GetString494() } },
+            { StringCache.GetString891(), new[] { StringCache.GetString502(), StringCache.GetString505(), StringCache.GetString505(), StringCache.GetText193(), StringCache.GetString483() } }
+        };
+
+        private static readonly Dictionary<string, string> gearNames = new Dictionary<string, string>
+        {
+            { StringCache.GetString920(), StringCache.GetString893() },
+            { StringCache.GetString919(), StringCache.GetString893() },
+            { StringCache.GetString921(), StringCache.GetString893() },
+            { StringCache.GetString927(), StringCache.GetString893() }
+        };
+
+        private static readonly string[] patchNames =
+        {
+            StringCache.GetString1172(), StringCache.GetString1172(), StringCache.GetString1172(), StringCache.GetString1172(), StringCache.GetString1172(),
+            StringCache.GetString1170(), StringCache.GetString1170(), StringCache.GetString1170(), StringCache.GetString1170(), StringCache.GetString1170(),
+            StringCache.GetString1169(), StringCache.GetString1169(), StringCache.GetString1169(), StringCache.GetString1169(), StringCache.GetString1169()
+        };
+
+        private static readonly string[] FlagProNames = { StringCache.GetString1812(), StringCache.GetString1813(), StringCache.GetString861(), StringCache.GetString1814(), StringCache.GetString1815(), StringCache.GetString1816() };
+
+        private readonly DashboardState dashboard = new DashboardState();
+        private readonly DashboardView dashboard2 = new DashboardView();
+        private readonly ProfileInfo dashboardOutput = new ProfileInfo();
+        private long lastMediumUpdate;
+        private long lastRunTicks;
+        private long lastOpponentUpdate;
+        private long lastFlagTicks;
+        private long lastFlagCheckTicks;
+        private long lastFrameTick = -1;
+        private long flagSince;
+        private long nextReportTicks;
+        private string lastDashMode;
+        private string lastLoggedState;
+        private bool dashSent;
+        private bool previousLeftFlag;
+        private bool previousRightFlag;
+        private bool slimScreensaverActive;
+        private bool pendingFlagTrigger;
+        private readonly Dictionary<string, string> lastSessionValues = new Dictionary<string, string>();
+        private Notification activeNotice;
+        private Notification pendingNotice;
+        private readonly Queue<KeyValuePair<long, double>> deltaSamples = new Queue<KeyValuePair<long, double>>();
+        private readonly double[] lastTyreTemps = new double[4];
+        private readonly double[] lastTyrePressures = new double[4];
+        private readonly int[] carPositions = new int[40];
+        private readonly int[] brakeHistory = new int[40];
+        private readonly bool[] absHistory = new bool[40];
+        private readonly Dictionary<double, OpponentState> flagCache = new Dictionary<double, OpponentState>();
+        private readonly Dictionary<double, double> lapFuelMap = new Dictionary<double, double>();
+        private int infoLogCount;
+        private int actionLogCount;
+
         private void UpdateFrame(PluginManager data, GameData ctx)
         {
             try
@@ -391,7 +461,7 @@ namespace SydeVio
             if (activeNotice != null && now >= nextReportTicks)
             {
                 activeNotice = null;
-                if (pendingNotice != null && now - pendingNotice.CreatedAt < 3000)
+                if (pendingNotice != null && now - pendingNotice.Timestamp < 3000)
                 {
                     ScheduleNotice(pendingNotice, now);
                 }
@@ -403,9 +473,9 @@ namespace SydeVio
             if (activeNotice != null)
             {
                 dashboard.WeatherText = activeNotice.Title;
-                dashboard.TrackTempText = activeNotice.Value;
-                dashboard.AirTempText = activeNotice.Subtitle ?? StringCache.GetText62();
-                dashboard.HumidityText = activeNotice.Colour;
+                dashboard.TrackTempText = activeNotice.Message;
+                dashboard.AirTempText = activeNotice.Detail ?? StringCache.GetText62();
+                dashboard.HumidityText = activeNotice.Style;
             }
         }
 
@@ -429,7 +499,7 @@ namespace SydeVio
                 return;
             }
 
-            notice.CreatedAt = now;
+            notice.Timestamp = now;
             if (activeNotice != null && now < nextReportTicks && activeNotice.Priority > notice.Priority)
             {
                 pendingNotice = notice;
@@ -442,7 +512,7 @@ namespace SydeVio
         private void ScheduleNotice(Notification notice, long now)
         {
             activeNotice = notice;
-            nextReportTicks = now + (long)(notice.Duration * 1000.0);
+            nextReportTicks = now + (long)(notice.DurationSeconds * 1000.0);
         }
 
         private void UpdateEngineDisplay(PluginManager pluginManager, StatusDataBase nuevosdatos, long now)
@@ -544,7 +614,7 @@ namespace SydeVio
         {
             List<Opponent> opponents = nuevosdatos.Opponents;
             bool raceBountyEnabled = (nuevosdatos.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant().Contains(StringCache.GetString957());
-            dashboard.SessionName = (nuevosdatos.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant();
+            dashboard.Label1 = (nuevosdatos.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant();
             dashboard.Label2 = FormatLapTime(nuevosdatos.BestLapTime.TotalSeconds);
             List<Opponent> opponentsInGapOrder = ((opponents == null) ? new List<Opponent>() : opponents.Where(new Func<Opponent, bool>(DelegateCache.Instance.IsOpponentValid)).OrderBy(new Func<Opponent, int>(DelegateCache.Instance.GetOpponentPosition)).ToList());
             int opponentCount = opponentsInGapOrder.Count;
@@ -552,28 +622,28 @@ namespace SydeVio
             int num = Math.Max(1, Math.Min(playerPosition - 4, opponentCount - 8));
             for (int i = 0; i < 9; i++)
             {
-                OpponentPositionMatcher matcher = new OpponentPositionMatcher();
+                OpponentPositionFilter matcher = new OpponentPositionFilter();
                 matcher.Position = num + i;
                 Opponent opponent = opponentsInGapOrder.FirstOrDefault(matcher.IsAtPosition);
                 OpponentRow row = dashboard.Slots[i];
                 row.IsActive = opponent != null;
                 if (opponent != null)
                 {
-                    row.PositionText = matcher.Position.ToString(Culture);
-                    row.CarNumber = (string.IsNullOrEmpty(opponent.CarNumber) ? StringCache.GetText62() : StringCache.GetString985() + opponent.CarNumber);
-                    row.Name = (opponent.ShortName ?? opponent.Name ?? StringCache.GetText62()).ToUpperInvariant();
+                    row.Text1 = matcher.Position.ToString(Culture);
+                    row.Text2 = (string.IsNullOrEmpty(opponent.CarNumber) ? StringCache.GetText62() : StringCache.GetString985() + opponent.CarNumber);
+                    row.Text3 = (opponent.ShortName ?? opponent.Name ?? StringCache.GetText62()).ToUpperInvariant();
                     row.IsHighlighted = opponent.IsPlayer || matcher.Position == playerPosition;
-                    row.BackgroundColor = (row.IsHighlighted ? StringCache.GetString987() : ((i % 2 == 0) ? StringCache.GetString986() : StringCache.GetString982()));
-                    row.InPit = opponent.IsCarInPitLane || opponent.IsCarInPit;
-                    row.ClassColor = NormalizeHexColor(opponent.CarClassColor, StringCache.GetString988());
+                    row.Style = (row.IsHighlighted ? StringCache.GetString987() : ((i % 2 == 0) ? StringCache.GetString986() : StringCache.GetString982()));
+                    row.IsMarked = opponent.IsCarInPitLane || opponent.IsCarInPit;
+                    row.AltStyle = NormalizeHexColor(opponent.CarClassColor, StringCache.GetString988());
                     if (raceBountyEnabled)
                     {
                         int lapsDown = opponent.LapsToLeader.GetValueOrDefault();
-                        row.GapText = (matcher.Position == 1) ? StringCache.GetString990() : ((lapsDown >= 1) ? (StringCache.GetText280() + lapsDown + StringCache.GetString989()) : (StringCache.GetText280() + Math.Abs(opponent.GaptoLeader.GetValueOrDefault()).ToString(StringCache.GetString671(), Culture)));
+                        row.Text4 = (matcher.Position == 1) ? StringCache.GetString990() : ((lapsDown >= 1) ? (StringCache.GetText280() + lapsDown + StringCache.GetString989()) : (StringCache.GetText280() + Math.Abs(opponent.GaptoLeader.GetValueOrDefault()).ToString(StringCache.GetString671(), Culture)));
                     }
                     else
                     {
-                        row.GapText = FormatLapTime(opponent.BestLapTime.TotalSeconds);
+                        row.Text4 = FormatLapTime(opponent.BestLapTime.TotalSeconds);
                     }
                 }
             }
@@ -657,6 +727,52 @@ namespace SydeVio
             }
         }
 
+        private void UpdateStatusData(PluginManager pluginManager, StatusDataBase nuevosdatos)
+        {
+            VolumeConverter converter = new VolumeConverter();
+            string unit = (nuevosdatos.FuelUnit ?? StringCache.GetText62()).ToUpperInvariant();
+            converter.UseUsGallons = unit.StartsWith(StringCache.GetString1732());
+            double fuel = nuevosdatos.Fuel;
+            double perLap = converter.ConvertToGallons(ToNumberOrZero(TryGetProperty(pluginManager, StringCache.GetString1016())));
+            double lapsLeft = ToNumberOrZero(TryGetProperty(pluginManager, StringCache.GetString959()));
+            double last = nuevosdatos.LastLapTime.TotalSeconds;
+            double best = nuevosdatos.BestLapTime.TotalSeconds;
+            double lapTime = (last > 0.0) ? last : best;
+            int totalLaps = nuevosdatos.TotalLaps;
+            double timeLeft = nuevosdatos.SessionTimeLeft.TotalSeconds;
+            double lapsToGo = (totalLaps > 0 && totalLaps < 1000 && totalLaps >= nuevosdatos.CurrentLap) ? (totalLaps - nuevosdatos.CurrentLap + 1) : ((timeLeft > 0.0 && lapTime > 0.0) ? Math.Ceiling(timeLeft / lapTime) : double.NaN);
+            double toFinish = (perLap > 0.0) ? (lapsToGo * perLap) : double.NaN;
+            dashboardOutput.IsVisible = true;
+            dashboardOutput.IsActive = !double.IsNaN(toFinish);
+            dashboardOutput.Threshold = toFinish - fuel;
+            dashboardOutput.TitleText = double.IsNaN(lapsToGo) ? StringCache.GetString482() : lapsToGo.ToString(StringCache.GetString494(), Culture);
+            dashboardOutput.DescriptionText = FormatValue((fuel > 0.0) ? fuel : (double?)null);
+            dashboardOutput.NoteText = FormatValue(dashboardOutput.IsActive ? toFinish : (double?)null);
+            dashboardOutput.HintText = FormatShortTime(TimeSpan.FromSeconds(lapsLeft * lapTime));
+            dashboardOutput.WarningBody = FormatValue((lapsLeft > 0.0) ? lapsLeft : (double?)null);
+            dashboardOutput.ErrorText = FormatValue((perLap > 0.0) ? perLap : (double?)null);
+            dashboardOutput.ExtraText = (dashboardOutput.Threshold > 0.05 && lapsLeft > 0.0 && lapsLeft < 2.0) ? StringCache.GetString962() : StringCache.GetText62();
+            dashboardOutput.InfoText = FormatShortTime(nuevosdatos.SessionTimeLeft);
+            dashboardOutput.StatusText = FormatLongTime(nuevosdatos.CurrentLapTime);
+            dashboardOutput.CaptionText = double.IsNaN(dashboardOutput.Threshold) ? StringCache.GetString963() : ((dashboardOutput.Threshold > 0.05) ? StringCache.GetString1017() : StringCache.GetString975());
+            dashboardOutput.LabelText = FormatValue(dashboardOutput.IsActive ? Math.Max(0.0, dashboardOutput.Threshold) : (double?)null);
+            dashboardOutput.UnitText = unit;
+            double s1 = nuevosdatos.Sector1BestTime.GetValueOrDefault().TotalSeconds;
+            double s2 = nuevosdatos.Sector2BestTime.GetValueOrDefault().TotalSeconds;
+            double s3 = nuevosdatos.Sector3BestTime.GetValueOrDefault().TotalSeconds;
+            double optimal = (s1 > 0.0 && s2 > 0.0 && s3 > 0.0) ? (s1 + s2 + s3) : 0.0;
+            double[] laps = new double[3] { last, best, optimal };
+            for (int i = 0; i < 3; i++)
+            {
+                dashboardOutput.Lines[i] = FormatLongTime(TimeSpan.FromSeconds(laps[i]));
+                dashboardOutput.Colors[i] = (laps[i] <= 0.0) ? StringCache.GetString1013() : ((laps[i] <= optimal + 0.0005) ? StringCache.GetString981() : ((laps[i] <= best + 0.0005) ? StringCache.GetString980() : StringCache.GetString979()));
+            }
+
+            bool hasGap = last > 0.0 && best > 0.0;
+            dashboardOutput.Lines[3] = FormatSignedValue(hasGap ? (last - best) : (double?)null);
+            dashboardOutput.Colors[3] = !hasGap ? StringCache.GetString1013() : ((last <= best + 0.0005) ? StringCache.GetString975() : StringCache.GetString974());
+        }
+
         private static double AverageOfPositive(StatusDataBase d, params string[] vars)
         {
             double num = 0.0;
@@ -678,6 +794,43 @@ namespace SydeVio
             }
 
             return num / (double)num2;
+        }
+
+        private sealed partial class DelegateCache
+        {
+            internal bool IsPositive(int value) => value > 0;
+
+            internal bool IsOpponentValid(Opponent opponent) => opponent != null && opponent.Position > 0;
+
+            internal int GetOpponentPosition(Opponent opponent) => opponent.Position;
+
+            internal bool IsOpponentRaceValid(Opponent opponent) => opponent != null && opponent.Position > 0;
+
+            internal int GetOpponentRacePosition(Opponent opponent) => opponent.Position;
+
+            internal Notification CreateInfoItem(string value) => new Notification { Priority = 1, Title = StringCache.GetString952(), Message = value, Style = StringCache.GetString963(), DurationSeconds = 2.0 };
+
+            internal Notification CreateWarningItem(string value) => new Notification { Priority = 1, Title = StringCache.GetString953(), Message = value, Style = StringCache.GetString963(), DurationSeconds = 2.0 };
+
+            internal Notification CreateAlertItem(string value) => new Notification { Priority = 1, Title = StringCache.GetString955(), Message = value, Style = StringCache.GetString963(), DurationSeconds = 2.0 };
+
+            internal bool IsWithinLimit(double[] target) => Math.Abs(target[0]) <= 27.0;
+
+            internal bool IsMissingAndNear(double[] target) => double.IsNaN(target[2]) && Math.Abs(target[0]) < 5.5;
+
+            internal bool IsSecondNegative(double[] vehicle) => vehicle[1] < 0.0;
+
+            internal bool IsSecondPositive(double[] vehicle) => vehicle[1] > 0.0;
+
+            internal bool IsFirstBeyondLimit(double[] target) => target[0] > 0.0;
+
+            internal bool IsFirstBelowLimit(double[] target) => target[0] < 0.0;
+
+            internal double NegateFirst(double[] target) => -target[0];
+
+            internal double ClampNegative(double distance) => distance < 0.0 ? double.MaxValue : distance;
+
+            internal double ClampNegativeValue(double distance) => distance < 0.0 ? double.MaxValue : distance;
         }
     }
 }
