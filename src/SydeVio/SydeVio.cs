@@ -68,7 +68,6 @@ namespace SydeVio
         private bool previousLeftFlag;
         private bool previousRightFlag;
         private bool slimScreensaverActive;
-        private bool pendingFlagTrigger;
         private readonly Dictionary<string, string> lastSessionValues = new Dictionary<string, string>();
         private Notification activeNotice;
         private Notification pendingNotice;
@@ -80,8 +79,6 @@ namespace SydeVio
         private readonly bool[] absHistory = new bool[40];
         private readonly Dictionary<double, OpponentState> flagCache = new Dictionary<double, OpponentState>();
         private readonly Dictionary<double, double> lapFuelMap = new Dictionary<double, double>();
-        private int infoLogCount;
-        private int actionLogCount;
 
         private void UpdateFrame(PluginManager data, GameData ctx)
         {

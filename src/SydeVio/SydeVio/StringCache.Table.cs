@@ -1045,206 +1045,206 @@ namespace Resources
             "?", // GetString1037
             "?", // GetString1038
             "?", // GetString1039
-            "?", // GetString1041
-            "?", // GetString1042
-            "?", // GetString1043
-            "?", // GetString1044
-            "?", // GetString1045
-            "?", // GetString1046
-            "?", // GetString1047
-            "?", // GetString1048
-            "?", // GetString1049
-            "?", // GetString1050
-            "?", // GetString1051
-            "?", // GetString1052
-            "?", // GetString1053
-            "?", // GetString1054
-            "?", // GetString1055
-            "?", // GetString1056
-            "?", // GetString1057
-            "?", // GetString1058
-            "?", // GetString1059
-            "?", // GetString1060
-            "?", // GetString1061
-            "?", // GetString1062
-            "?", // GetString1063
-            "?", // GetString1064
-            "?", // GetString1065
-            "?", // GetString1066
-            "?", // GetString1067
-            "?", // GetString1068
-            "?", // GetString1069
-            "?", // GetString1070
-            "?", // GetString1071
-            "?", // GetString1072
-            "?", // GetString1073
-            "?", // GetString1074
-            "?", // GetString1075
-            "?", // GetString1076
-            "?", // GetString1077
-            "?", // GetString1078
-            "?", // GetString1079
-            "?", // GetString1080
-            "?", // GetString1081
-            "?", // GetString1082
-            "?", // GetString1083
-            "?", // GetString1084
-            "?", // GetString1085
-            "?", // GetString1086
-            "?", // GetString1087
-            "?", // GetString1088
-            "?", // GetString1089
-            "?", // GetString1090
-            "?", // GetString1091
-            "?", // GetString1092
-            "?", // GetString1093
-            "?", // GetString1094
-            "?", // GetString1095
-            "?", // GetString1096
-            "?", // GetString1097
-            "?", // GetString1098
-            "?", // GetString1099
-            "?", // GetString1100
-            "?", // GetString1101
-            "?", // GetString1102
-            "?", // GetString1103
-            "?", // GetString1104
-            "?", // GetString1105
-            "?", // GetString1106
-            "?", // GetString1107
-            "?", // GetString1108
-            "?", // GetString1109
-            "?", // GetString1110
-            "?", // GetString1111
-            "?", // GetString1112
-            "?", // GetString1113
-            "?", // GetString1114
-            "?", // GetString1115
-            "?", // GetString1116
-            "?", // GetString1117
-            "?", // GetString1118
-            "?", // GetString1119
-            "?", // GetString1120
-            "?", // GetString1121
-            "?", // GetString1122
-            "?", // GetString1123
-            "?", // GetString1124
-            "?", // GetString1125
-            "?", // GetString1126
-            "?", // GetString1127
-            "?", // GetString1128
-            "?", // GetString1129
-            "?", // GetString1130
-            "?", // GetString1131
-            "?", // GetString1132
-            "?", // GetString1133
-            "?", // GetString1134
-            "?", // GetString1135
-            "?", // GetString1136
-            "?", // GetString1137
-            "?", // GetString1138
-            "?", // GetString1139
-            "?", // GetString1140
-            "?", // GetString1141
-            "?", // GetString1142
-            "?", // GetString1143
-            "?", // GetString1144
-            "?", // GetString1145
-            "?", // GetString1146
-            "?", // GetString1147
-            "?", // GetString1148
-            "?", // GetString1149
-            "?", // GetString1150
-            "?", // GetString1151
-            "?", // GetString1152
-            "?", // GetString1153
-            "?", // GetString1154
-            "?", // GetString1155
-            "?", // GetString1156
-            "?", // GetString1157
-            "?", // GetString1158
-            "?", // GetString1159
-            "?", // GetString1160
-            "?", // GetString1161
-            "?", // GetString1162
-            "?", // GetString1163
-            "?", // GetString1164
-            "?", // GetString1165
-            "?", // GetString1166
-            "?", // GetString1167
-            "?", // GetString1168
-            "?", // GetString1169
-            "?", // GetString1170
-            "?", // GetString1171
-            "?", // GetString1172
-            "?", // GetString1173
-            "?", // GetString1174
-            "?", // GetString1176
-            "?", // GetString1177
-            "?", // GetString1178
-            "?", // GetString1179
-            "?", // GetString1180
-            "?", // GetString1181
-            "?", // GetString1182
-            "?", // GetString1183
-            "?", // GetString1184
-            "?", // GetString1185
-            "?", // GetString1186
-            "?", // GetString1187
-            "?", // GetString1188
-            "?", // GetString1189
-            "?", // GetString1190
-            "?", // GetString1191
-            "?", // GetString1192
-            "?", // GetString1193
-            "?", // GetString1194
-            "?", // GetString1195
-            "?", // GetString1196
-            "?", // GetString1197
-            "?", // GetString1198
-            "?", // GetString1199
-            "?", // GetString1200
-            "?", // GetString1201
-            "?", // GetString1202
-            "?", // GetString1203
-            "?", // GetString1204
-            "?", // GetString1205
-            "?", // GetString1206
-            "?", // GetString1207
-            "?", // GetString1208
-            "?", // GetString1209
-            "?", // GetString1210
-            "?", // GetString1211
-            "?", // GetString1212
-            "?", // GetString1213
-            "?", // GetString1214
-            "?", // GetString1223
-            "?", // GetString1225
-            "?", // GetString1235
-            "?", // GetString1243
-            "?", // GetString1295
-            "?", // GetString1297
-            "?", // GetString1300
-            "?", // GetString1303
-            "?", // GetString1305
-            "?", // GetString1307
-            "?", // GetString1310
-            "?", // GetString1314
-            "?", // GetString1317
-            "?", // GetString1319
-            "?", // GetString1322
-            "?", // GetString1324
-            "?", // GetString1326
-            "?", // GetString1328
-            "?", // GetString1330
-            "?", // GetString1332
-            "?", // GetString1334
-            "?", // GetString1337
-            "?", // GetString1339
-            "?", // GetString1341
-            "?", // GetString1345
-            "?", // GetString1643
-            "?", // GetString1644
+            "Pro.Licensed", // GetString1041
+            "PageIndex", // GetString1042
+            "PageName", // GetString1043
+            "LocalTime", // GetString1044
+            "FlagState", // GetString1045
+            "FlagImage", // GetString1046
+            "FlagFullscreen", // GetString1047
+            "FlagBlink", // GetString1048
+            "FlagBackColor", // GetString1049
+            "FlagForeColor", // GetString1050
+            "FlagTitle", // GetString1051
+            "FlagSubtitle", // GetString1052
+            "FlagActive", // GetString1053
+            "FlagGlowColor", // GetString1054
+            "FlagTextColor", // GetString1055
+            "CarLeft", // GetString1056
+            "CarRight", // GetString1057
+            "PitLimiterOn", // GetString1058
+            "PitLimiterSpeed", // GetString1059
+            "PitLimiterUnit", // GetString1060
+            "PitLimitText", // GetString1061
+            "PopupVisible", // GetString1062
+            "PopupTitle", // GetString1063
+            "PopupValue", // GetString1064
+            "PopupSubtitle", // GetString1065
+            "PopupColor", // GetString1066
+            "GearColor", // GetString1067
+            "ShiftBlink", // GetString1068
+            "RpmLed", // GetString1069
+            "CarSpeed", // GetString1070
+            "SpeedUnit", // GetString1071
+            "TCActive", // GetString1072
+            "DRSState", // GetString1073
+            "PositionText", // GetString1074
+            "LapDelta", // GetString1075
+            "LapDeltaColor", // GetString1076
+            "DeltaBarLeft", // GetString1077
+            "DeltaBarWidth", // GetString1078
+            "DeltaTrend", // GetString1079
+            "DeltaTrendColor", // GetString1080
+            "CurrentLapTime", // GetString1081
+            "LastLapTime", // GetString1082
+            "BestLapTime", // GetString1083
+            "Time", // GetString1084
+            "Delta", // GetString1085
+            "Current", // GetString1086
+            "PositionOfTotal", // GetString1087
+            "LapOfTotal", // GetString1088
+            "TimeLeft", // GetString1089
+            "StandingsSession", // GetString1090
+            "StandingsBestLap", // GetString1091
+            "Tower", // GetString1092
+            ".", // GetString1093
+            "Visible", // GetString1094
+            "Pos", // GetString1095
+            "Number", // GetString1096
+            "Gap", // GetString1097
+            "RowColor", // GetString1098
+            "ClassColor", // GetString1099
+            "InPit", // GetString1100
+            "FL", // GetString1101
+            "FR", // GetString1102
+            "RL", // GetString1103
+            "Tyre", // GetString1104
+            "Temp", // GetString1105
+            "Pressure", // GetString1106
+            "FuelAmount", // GetString1107
+            "FuelUnit", // GetString1108
+            "FuelLaps", // GetString1109
+            "FuelLapsColor", // GetString1110
+            "FuelPerLap", // GetString1111
+            "TCLevel", // GetString1112
+            "ABSLevel", // GetString1113
+            "BrakeBias", // GetString1114
+            "EngineMap", // GetString1115
+            "AirTemp", // GetString1116
+            "TrackTemp", // GetString1117
+            "Radar", // GetString1118
+            "MarkerColor", // GetString1119
+            "AheadDistance", // GetString1120
+            "BehindDistance", // GetString1121
+            "RadarClear", // GetString1122
+            "RadarSource", // GetString1123
+            "Throttle", // GetString1124
+            "Clutch", // GetString1125
+            "ThrottleText", // GetString1126
+            "BrakeText", // GetString1127
+            "ClutchText", // GetString1128
+            "SteeringText", // GetString1129
+            "SteeringBarLeft", // GetString1130
+            "SteeringBarWidth", // GetString1131
+            "ThrottleTrace", // GetString1132
+            "BrakeTrace", // GetString1133
+            "TraceColor", // GetString1134
+            "0.", // GetString1135
+            "-:--.---", // GetString1136
+            "00.000", // GetString1137
+            "KMH", // GetString1138
+            "KM/H", // GetString1139
+            "DalsaLor: licence check: ", // GetString1140
+            "not licensed (", // GetString1141
+            "licensed, features: ", // GetString1142
+            "Licence.Pro", // GetString1143
+            "Licence.Racelogic", // GetString1144
+            "Licence.Message", // GetString1145
+            "DalsaLor: start-up failed: ", // GetString1146
+            "DalsaLor: saving settings failed: ", // GetString1147
+            "The Pro module is missing from the plugin.", // GetString1148
+            "DalsaLor: Pro module written to ", // GetString1149
+            "DalsaLor: Pro module export failed: ", // GetString1150
+            "startup", // GetString1151
+            "DalsaLor: device report failed: ", // GetString1152
+            "activation", // GetString1153
+            "DalsaLor: device report after activation failed: ", // GetString1154
+            "DalsaLor: registering dash properties failed: ", // GetString1155
+            "The Racelogic dash is missing from the plugin.", // GetString1156
+            "DalsaLor: Racelogic dash export failed: ", // GetString1157
+            "#FF1A1A1A", // GetString1158
+            "H:mm", // GetString1159
+            "P--", // GetString1160
+            "L-", // GetString1161
+            "'L'0", // GetString1162
+            "#FFE6E6E6", // GetString1163
+            "#FF7A7A7A", // GetString1164
+            "DataCorePlugin.Computed.Fuel_LastLapConsumption", // GetString1165
+            "DataCorePlugin.GameData.FuelPercent", // GetString1166
+            "LAP ", // GetString1167
+            "#FF1E6BFF", // GetString1168
+            "#FFFF1E1E", // GetString1169
+            "#FFFFD200", // GetString1170
+            "#FFF5F5F5", // GetString1171
+            "#FF19C94B", // GetString1172
+            " LAPS", // GetString1173
+            "s", // GetString1174
+            "Racelogic.Licensed", // GetString1176
+            "LeftBarColor", // GetString1177
+            "RightBarColor", // GetString1178
+            "DisplayTime", // GetString1179
+            "AirTempText", // GetString1180
+            "TrackTempText", // GetString1181
+            "SessionClock", // GetString1182
+            "PositionLabel", // GetString1183
+            "LapNumber", // GetString1184
+            "LastLapColor", // GetString1185
+            "DeltaBar", // GetString1186
+            "LastSector", // GetString1187
+            "LastSectorTime", // GetString1188
+            "LastSectorDelta", // GetString1189
+            "LastSectorColor", // GetString1190
+            "RpmPercent", // GetString1191
+            "ShiftLight", // GetString1192
+            "FuelUnitLabel", // GetString1193
+            "LapsOfFuel", // GetString1194
+            "LapsOfFuelColor", // GetString1195
+            "FuelPerLapText", // GetString1196
+            "LastLapFuel", // GetString1197
+            "FuelToAdd", // GetString1198
+            "FuelToAddColor", // GetString1199
+            "FuelPercent", // GetString1200
+            "CarModel", // GetString1201
+            "BrakeBiasText", // GetString1202
+            "EngineMapText", // GetString1203
+            "SessionType", // GetString1204
+            "LapText", // GetString1205
+            "PositionOfField", // GetString1206
+            "TrackName", // GetString1207
+            "BestLap", // GetString1208
+            "BehindName", // GetString1209
+            "BehindPosition", // GetString1210
+            "BehindGap", // GetString1211
+            "AheadName", // GetString1212
+            "AheadPosition", // GetString1213
+            "AheadGap", // GetString1214
+            "LAPS LEFT", // GetString1223
+            "FUEL STRATEGY", // GetString1225
+            "TO ADD", // GetString1235
+            "PER LAP", // GetString1243
+            "Lap Timer", // GetString1295
+            "Predictive Delta", // GetString1297
+            "Sector Times", // GetString1300
+            "Lap History", // GetString1303
+            "Speed Trace", // GetString1305
+            "G-Meter", // GetString1307
+            "Tyre Temps", // GetString1310
+            "Fuel Strategy", // GetString1314
+            "Brake Temps", // GetString1317
+            "Engine Data", // GetString1319
+            "Gap Ahead", // GetString1322
+            "Gap Behind", // GetString1324
+            "Relative", // GetString1326
+            "Weather", // GetString1328
+            "Session Info", // GetString1330
+            "Track Map", // GetString1332
+            "Pedal Inputs", // GetString1334
+            "Damage Report", // GetString1337
+            "Pit Window", // GetString1339
+            "Rival Watch", // GetString1341
+            "Race Clock", // GetString1345
+            "id", // GetString1643
+            "pressed", // GetString1644
             "?", // GetText1705
             "?", // GetText1706
             "?", // GetText1707
@@ -1253,121 +1253,207 @@ namespace Resources
             "?", // GetText1710
             "?", // GetText1711
             "?", // GetText1712
-            "?", // GetString1713
-            "?", // BoldValue
-            "?", // CenterXAttribute
-            "?", // CenterYAttribute
-            "?", // CircleTag
-            "?", // CornerRadiusAttribute
-            "?", // EndValue
-            "?", // FillAttribute
-            "?", // FontSizeAttribute
-            "?", // FontWeightAttribute
-            "?", // GetBackgroundPropertyName
-            "?", // GetBase32Alphabet
-            "?", // GetBulletPattern
-            "?", // GetBulletReplacement
-            "?", // GetCarriageReturnText
-            "?", // GetConfirmButtonText
-            "?", // GetContentType
-            "?", // GetEndpointPlaceholder
-            "?", // GetFirstMarkupToken
-            "?", // GetHeaderSeparator
-            "?", // GetLaterButtonText
-            "?", // GetLineSeparator
-            "?", // GetNotesStopMarker
-            "?", // GetNoticeBannerText
-            "?", // GetNoticeDialogHeading
-            "?", // GetNoticeDialogTitle
-            "?", // GetOkButtonText
-            "?", // GetProfileReadyLogPrefix
-            "?", // GetProfileReadyLogSuffix
-            "?", // GetReportSuffix
-            "?", // GetSecondMarkupToken
-            "?", // GetSkipLinePattern
-            "?", // GetStripPattern
-            "?", // GetUpdateDialogBody
-            "?", // GetUpdateDialogFooter
-            "?", // GetUpdateDialogHeading
-            "?", // GetUpdateDialogTitle
-            "?", // HandshakeKeyPattern
-            "?", // HandshakeResponseEnd
-            "?", // HandshakeResponseStart
-            "?", // HeightAttribute
-            "?", // LineTag
-            "?", // MiddleValue
-            "?", // NumberPattern
-            "?", // PathDataAttribute
-            "?", // PathTag
-            "?", // PointsAttribute
-            "?", // PolygonTag
-            "?", // RadiusAttribute
-            "?", // RectTag
-            "?", // RoundValue
-            "?", // StartValue
-            "?", // StrokeAttribute
-            "?", // StrokeDashArrayAttribute
-            "?", // StrokeLineCapAttribute
-            "?", // StrokeLineJoinAttribute
-            "?", // StrokeWidthAttribute
-            "?", // SvgAttributePattern
-            "?", // SvgShapePattern
-            "?", // SvgTextPattern
-            "?", // TextAnchorAttribute
-            "?", // WebSocketGuid
-            "?", // WidthAttribute
-            "?", // X1Attribute
-            "?", // X2Attribute
-            "?", // XAttribute
-            "?", // Y1Attribute
-            "?", // Y2Attribute
-            "?", // YAttribute
-            "?", // dgq
-            "?", // dgx
-            "?", // dgz
-            "?", // dha
-            "?", // dhc
-            "?", // dhf
-            "?", // dht
-            "?", // dig
-            "?", // djg
-            "?", // djj
-            "?", // djn
-            "?", // dkh
-            "?", // dpp
-            "?", // dpq
-            "?", // dpr
-            "?", // dps
-            "?", // dpt
-            "?", // dpu
-            "?", // dpv
-            "?", // dpw
-            "?", // dpx
-            "?", // dpy
-            "?", // dpz
-            "?", // dqa
-            "?", // dqb
-            "?", // dqc
-            "?", // dqd
-            "?", // dqe
-            "?", // dqf
-            "?", // dqg
-            "?", // dqh
-            "?", // dqi
-            "?", // dqj
-            "?", // dqk
-            "?", // dql
-            "?", // dqm
-            "?", // dqn
-            "?", // dqo
-            "?", // dqp
-            "?", // dqq
+            "Stream Deck bridge not started: ", // GetString1713
+            "Pro.", // GetString1730
+            "Racelogic.", // GetString1731
+            "GAL", // GetString1732
+            "F", // GetString1733
+            "Last Lap", // GetString1734
+            "Strategy.Visible", // GetString1735
+            "Strategy.LapsToGo", // GetString1736
+            "Strategy.LapsUnit", // GetString1737
+            "Strategy.Fuel", // GetString1738
+            "Strategy.FuelToFinish", // GetString1739
+            "Strategy.FuelTime", // GetString1740
+            "Strategy.FuelLapsLabel", // GetString1741
+            "Strategy.FuelLaps", // GetString1742
+            "Strategy.FuelPerLap", // GetString1743
+            "Strategy.FuelPerLapLabel", // GetString1744
+            "Strategy.PitCall", // GetString1745
+            "Strategy.TimeLeft", // GetString1746
+            "Strategy.LapTime", // GetString1747
+            "Strategy.Title", // GetString1748
+            "Strategy.FuelToAddColor", // GetString1749
+            "Strategy.FuelToAdd", // GetString1750
+            "Strategy.FuelToAddLabel", // GetString1751
+            "Strategy.FuelUnit", // GetString1752
+            "Strategy.Line", // GetString1753
+            "Strategy.LineColor", // GetString1754
+            "Both", // GetString1770
+            "Flag_Green", // GetString1771
+            "Flag_White", // GetString1772
+            "Flag_Black", // GetString1773
+            "Flag_Orange", // GetString1774
+            "GreenFlag", // GetString1775
+            "YellowFlag", // GetString1776
+            "BlueFlag", // GetString1777
+            "WhiteFlag", // GetString1778
+            "BlackFlag", // GetString1779
+            "Classic", // GetString1780
+            "Bold", // GetString1781
+            "Thin", // GetString1782
+            "Block", // GetString1783
+            "Square", // GetString1784
+            "Italic", // GetString1785
+            "Narrow", // GetString1786
+            "Round", // GetString1787
+            "LCD", // GetString1788
+            "DalsaLor Matrix.ledsprofile", // GetString1789
+            "DalsaLor LEDs.ledsprofile", // GetString1790
+            "PluginsData", // GetString1791
+            "Common", // GetString1792
+            "MatrixSettings.json", // GetString1793
+            "LedsSettings.json", // GetString1794
+            ".djson", // GetString1810
+            "\\.djson\\.(\\d+)\\.png$", // GetString1811
+            "Flag Panel", // GetString1812
+            "Gear Display", // GetString1813
+            "Lap Delta", // GetString1814
+            "Race Position", // GetString1815
+            "Fuel Status", // GetString1816
+            "pro_flag_panel", // GetString1817
+            "pro_gear_display", // GetString1818
+            "pro_spotter_radar", // GetString1819
+            "pro_lap_delta", // GetString1820
+            "pro_race_position", // GetString1821
+            "pro_fuel_status", // GetString1822
+            "rl_lap_timer", // GetString1823
+            "rl_predictive_delta", // GetString1824
+            "rl_sector_times", // GetString1825
+            "rl_lap_history", // GetString1826
+            "rl_speed_trace", // GetString1827
+            "rl_g_meter", // GetString1828
+            "rl_tyre_temps", // GetString1829
+            "rl_leaderboard", // GetString1830
+            "rl_fuel_strategy", // GetString1831
+            "rl_brake_temps", // GetString1832
+            "rl_engine_data", // GetString1833
+            "rl_gap_ahead", // GetString1834
+            "rl_gap_behind", // GetString1835
+            "rl_relative", // GetString1836
+            "rl_weather", // GetString1837
+            "rl_session_info", // GetString1838
+            "rl_track_map", // GetString1839
+            "rl_pedal_inputs", // GetString1840
+            "rl_damage_report", // GetString1841
+            "rl_pit_window", // GetString1842
+            "rl_rival_watch", // GetString1843
+            "rl_pit_limiter", // GetString1844
+            "rl_race_clock", // GetString1845
+            "bold", // BoldValue
+            "cx", // CenterXAttribute
+            "cy", // CenterYAttribute
+            "circle", // CircleTag
+            "rx", // CornerRadiusAttribute
+            "end", // EndValue
+            "fill", // FillAttribute
+            "font-size", // FontSizeAttribute
+            "font-weight", // FontWeightAttribute
+            "Background", // GetBackgroundPropertyName
+            "ABCDEFGHIJKLMNOPQRSTUVWXYZ234567", // GetBase32Alphabet
+            "^[-*+]\\s+", // GetBulletPattern
+            "• ", // GetBulletReplacement
+            "\r", // GetCarriageReturnText
+            "Install now", // GetConfirmButtonText
+            "application/x-www-form-urlencoded", // GetContentType
+            "https://script.google.com/macros/s/YOUR_DEPLOYMENT_ID", // GetEndpointPlaceholder
+            "**", // GetFirstMarkupToken
+            " — ", // GetHeaderSeparator
+            "Later", // GetLaterButtonText
+            "\n", // GetLineSeparator
+            "**Full Changelog**", // GetNotesStopMarker
+            "Please don't forget to download all your profiles and dashes again, so the new features work.", // GetNoticeBannerText
+            "Updated to v", // GetNoticeDialogHeading
+            "DalsaLor Plugin updated", // GetNoticeDialogTitle
+            "Got it", // GetOkButtonText
+            "DalsaLor: update ", // GetProfileReadyLogPrefix
+            " downloaded, asking to install it", // GetProfileReadyLogSuffix
+            "&app=simhub-plugin", // GetReportSuffix
+            "`", // GetSecondMarkupToken
+            "^(#+\\s*)?(what'?s changed|new contributors)\\b|made their first contribution", // GetSkipLinePattern
+            "^#{1,6}\\s*|\\s+by @[\\w.-]+ in https?://\\S+", // GetStripPattern
+            "A new version of the DalsaLor Plugin has been downloaded and is ready to install. SimHub restarts to finish the update.", // GetUpdateDialogBody
+            "You can also install it later from the plugin's settings page.", // GetUpdateDialogFooter
+            "Update available: v", // GetUpdateDialogHeading
+            "DalsaLor Plugin Update", // GetUpdateDialogTitle
+            "Sec-WebSocket-Key: (.*)", // HandshakeKeyPattern
+            "\r\n\r\n", // HandshakeResponseEnd
+            "HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: ", // HandshakeResponseStart
+            "height", // HeightAttribute
+            "line", // LineTag
+            "middle", // MiddleValue
+            "-?(?:\\d+(?:\\.\\d*)?|\\.\\d+)(?:[eE][-+]?\\d+)?", // NumberPattern
+            "d", // PathDataAttribute
+            "path", // PathTag
+            "points", // PointsAttribute
+            "polygon", // PolygonTag
+            "r", // RadiusAttribute
+            "rect", // RectTag
+            "round", // RoundValue
+            "start", // StartValue
+            "stroke", // StrokeAttribute
+            "stroke-dasharray", // StrokeDashArrayAttribute
+            "stroke-linecap", // StrokeLineCapAttribute
+            "stroke-linejoin", // StrokeLineJoinAttribute
+            "stroke-width", // StrokeWidthAttribute
+            "([\\w:-]+)\\s*=\\s*\"([^\"]*)\"", // SvgAttributePattern
+            "<(circle|line|polygon|rect|path)\\b([^>]*?)/?>", // SvgShapePattern
+            "<text\\b([^>]*)>(.*?)</text>", // SvgTextPattern
+            "text-anchor", // TextAnchorAttribute
+            "258EAFA5-E914-47DA-95CA-C5AB0DC85B11", // WebSocketGuid
+            "width", // WidthAttribute
+            "x1", // X1Attribute
+            "x2", // X2Attribute
+            "x", // XAttribute
+            "y1", // Y1Attribute
+            "y2", // Y2Attribute
+            "y", // YAttribute
+            "00110000", // dgq
+            "11000000", // dgx
+            "11110000", // dgz
+            "11100000", // dha
+            "00001100", // dhc
+            "01100000", // dhf
+            "00011000", // dht
+            "10100101", // dig
+            "00001111", // djg
+            "00001110", // djj
+            "00001000", // djn
+            "#E10600", // dkh
+            "DalsaLor-SimHub-Plugin-Updater", // dpp
+            "https://api.github.com/repos/DalsaLor/dalsalor-simhub-plugin/releases/latest", // dpq
+            "tag_name", // dpr
+            "assets", // dps
+            "name", // dpt
+            ".dll", // dpu
+            "browser_download_url", // dpv
+            "body", // dpw
+            "DalsaLor: update check failed: HTTP {0} from {1}", // dpx
+            "DalsaLor: update install failed: ", // dpy
+            "false", // dpz
+            "Layer {0}", // dqa
+            "TargetDevice", // dqb
+            "LoopCount", // dqc
+            "FrameStep", // dqd
+            "DisplayName", // dqe
+            "AnimatedMatrixLayer", // dqf
+            "IsEnabled", // dqg
+            "UseCondition", // dqh
+            "Opacity", // dqi
+            "SpeedFactor", // dqj
+            "ConditionalGroup", // dqk
+            "00000100", // dql
+            "00000010", // dqm
+            "11100111", // dqn
+            "10011001", // dqo
+            "SIMWORKS", // dqp
+            "SimHub action ", // dqq
         };
 
         static StringCache()
         {
             Data = System.Text.Encoding.UTF8.GetBytes(string.Concat(Table));
-            Cache = new string[1822];
+            Cache = new string[1954];
         }
 
         public static string GetString701() => Cache[701] ?? Decode(701, 15645, 1);
@@ -1709,322 +1795,408 @@ namespace Resources
         public static string GetString1037() => Cache[1037] ?? Decode(1037, 15981, 1);
         public static string GetString1038() => Cache[1038] ?? Decode(1038, 15982, 1);
         public static string GetString1039() => Cache[1039] ?? Decode(1039, 15983, 1);
-        public static string GetString1041() => Cache[1041] ?? Decode(1041, 15984, 1);
-        public static string GetString1042() => Cache[1042] ?? Decode(1042, 15985, 1);
-        public static string GetString1043() => Cache[1043] ?? Decode(1043, 15986, 1);
-        public static string GetString1044() => Cache[1044] ?? Decode(1044, 15987, 1);
-        public static string GetString1045() => Cache[1045] ?? Decode(1045, 15988, 1);
-        public static string GetString1046() => Cache[1046] ?? Decode(1046, 15989, 1);
-        public static string GetString1047() => Cache[1047] ?? Decode(1047, 15990, 1);
-        public static string GetString1048() => Cache[1048] ?? Decode(1048, 15991, 1);
-        public static string GetString1049() => Cache[1049] ?? Decode(1049, 15992, 1);
-        public static string GetString1050() => Cache[1050] ?? Decode(1050, 15993, 1);
-        public static string GetString1051() => Cache[1051] ?? Decode(1051, 15994, 1);
-        public static string GetString1052() => Cache[1052] ?? Decode(1052, 15995, 1);
-        public static string GetString1053() => Cache[1053] ?? Decode(1053, 15996, 1);
-        public static string GetString1054() => Cache[1054] ?? Decode(1054, 15997, 1);
-        public static string GetString1055() => Cache[1055] ?? Decode(1055, 15998, 1);
-        public static string GetString1056() => Cache[1056] ?? Decode(1056, 15999, 1);
-        public static string GetString1057() => Cache[1057] ?? Decode(1057, 16000, 1);
-        public static string GetString1058() => Cache[1058] ?? Decode(1058, 16001, 1);
-        public static string GetString1059() => Cache[1059] ?? Decode(1059, 16002, 1);
-        public static string GetString1060() => Cache[1060] ?? Decode(1060, 16003, 1);
-        public static string GetString1061() => Cache[1061] ?? Decode(1061, 16004, 1);
-        public static string GetString1062() => Cache[1062] ?? Decode(1062, 16005, 1);
-        public static string GetString1063() => Cache[1063] ?? Decode(1063, 16006, 1);
-        public static string GetString1064() => Cache[1064] ?? Decode(1064, 16007, 1);
-        public static string GetString1065() => Cache[1065] ?? Decode(1065, 16008, 1);
-        public static string GetString1066() => Cache[1066] ?? Decode(1066, 16009, 1);
-        public static string GetString1067() => Cache[1067] ?? Decode(1067, 16010, 1);
-        public static string GetString1068() => Cache[1068] ?? Decode(1068, 16011, 1);
-        public static string GetString1069() => Cache[1069] ?? Decode(1069, 16012, 1);
-        public static string GetString1070() => Cache[1070] ?? Decode(1070, 16013, 1);
-        public static string GetString1071() => Cache[1071] ?? Decode(1071, 16014, 1);
-        public static string GetString1072() => Cache[1072] ?? Decode(1072, 16015, 1);
-        public static string GetString1073() => Cache[1073] ?? Decode(1073, 16016, 1);
-        public static string GetString1074() => Cache[1074] ?? Decode(1074, 16017, 1);
-        public static string GetString1075() => Cache[1075] ?? Decode(1075, 16018, 1);
-        public static string GetString1076() => Cache[1076] ?? Decode(1076, 16019, 1);
-        public static string GetString1077() => Cache[1077] ?? Decode(1077, 16020, 1);
-        public static string GetString1078() => Cache[1078] ?? Decode(1078, 16021, 1);
-        public static string GetString1079() => Cache[1079] ?? Decode(1079, 16022, 1);
-        public static string GetString1080() => Cache[1080] ?? Decode(1080, 16023, 1);
-        public static string GetString1081() => Cache[1081] ?? Decode(1081, 16024, 1);
-        public static string GetString1082() => Cache[1082] ?? Decode(1082, 16025, 1);
-        public static string GetString1083() => Cache[1083] ?? Decode(1083, 16026, 1);
-        public static string GetString1084() => Cache[1084] ?? Decode(1084, 16027, 1);
-        public static string GetString1085() => Cache[1085] ?? Decode(1085, 16028, 1);
-        public static string GetString1086() => Cache[1086] ?? Decode(1086, 16029, 1);
-        public static string GetString1087() => Cache[1087] ?? Decode(1087, 16030, 1);
-        public static string GetString1088() => Cache[1088] ?? Decode(1088, 16031, 1);
-        public static string GetString1089() => Cache[1089] ?? Decode(1089, 16032, 1);
-        public static string GetString1090() => Cache[1090] ?? Decode(1090, 16033, 1);
-        public static string GetString1091() => Cache[1091] ?? Decode(1091, 16034, 1);
-        public static string GetString1092() => Cache[1092] ?? Decode(1092, 16035, 1);
-        public static string GetString1093() => Cache[1093] ?? Decode(1093, 16036, 1);
-        public static string GetString1094() => Cache[1094] ?? Decode(1094, 16037, 1);
-        public static string GetString1095() => Cache[1095] ?? Decode(1095, 16038, 1);
-        public static string GetString1096() => Cache[1096] ?? Decode(1096, 16039, 1);
-        public static string GetString1097() => Cache[1097] ?? Decode(1097, 16040, 1);
-        public static string GetString1098() => Cache[1098] ?? Decode(1098, 16041, 1);
-        public static string GetString1099() => Cache[1099] ?? Decode(1099, 16042, 1);
-        public static string GetString1100() => Cache[1100] ?? Decode(1100, 16043, 1);
-        public static string GetString1101() => Cache[1101] ?? Decode(1101, 16044, 1);
-        public static string GetString1102() => Cache[1102] ?? Decode(1102, 16045, 1);
-        public static string GetString1103() => Cache[1103] ?? Decode(1103, 16046, 1);
-        public static string GetString1104() => Cache[1104] ?? Decode(1104, 16047, 1);
-        public static string GetString1105() => Cache[1105] ?? Decode(1105, 16048, 1);
-        public static string GetString1106() => Cache[1106] ?? Decode(1106, 16049, 1);
-        public static string GetString1107() => Cache[1107] ?? Decode(1107, 16050, 1);
-        public static string GetString1108() => Cache[1108] ?? Decode(1108, 16051, 1);
-        public static string GetString1109() => Cache[1109] ?? Decode(1109, 16052, 1);
-        public static string GetString1110() => Cache[1110] ?? Decode(1110, 16053, 1);
-        public static string GetString1111() => Cache[1111] ?? Decode(1111, 16054, 1);
-        public static string GetString1112() => Cache[1112] ?? Decode(1112, 16055, 1);
-        public static string GetString1113() => Cache[1113] ?? Decode(1113, 16056, 1);
-        public static string GetString1114() => Cache[1114] ?? Decode(1114, 16057, 1);
-        public static string GetString1115() => Cache[1115] ?? Decode(1115, 16058, 1);
-        public static string GetString1116() => Cache[1116] ?? Decode(1116, 16059, 1);
-        public static string GetString1117() => Cache[1117] ?? Decode(1117, 16060, 1);
-        public static string GetString1118() => Cache[1118] ?? Decode(1118, 16061, 1);
-        public static string GetString1119() => Cache[1119] ?? Decode(1119, 16062, 1);
-        public static string GetString1120() => Cache[1120] ?? Decode(1120, 16063, 1);
-        public static string GetString1121() => Cache[1121] ?? Decode(1121, 16064, 1);
-        public static string GetString1122() => Cache[1122] ?? Decode(1122, 16065, 1);
-        public static string GetString1123() => Cache[1123] ?? Decode(1123, 16066, 1);
-        public static string GetString1124() => Cache[1124] ?? Decode(1124, 16067, 1);
-        public static string GetString1125() => Cache[1125] ?? Decode(1125, 16068, 1);
-        public static string GetString1126() => Cache[1126] ?? Decode(1126, 16069, 1);
-        public static string GetString1127() => Cache[1127] ?? Decode(1127, 16070, 1);
-        public static string GetString1128() => Cache[1128] ?? Decode(1128, 16071, 1);
-        public static string GetString1129() => Cache[1129] ?? Decode(1129, 16072, 1);
-        public static string GetString1130() => Cache[1130] ?? Decode(1130, 16073, 1);
-        public static string GetString1131() => Cache[1131] ?? Decode(1131, 16074, 1);
-        public static string GetString1132() => Cache[1132] ?? Decode(1132, 16075, 1);
-        public static string GetString1133() => Cache[1133] ?? Decode(1133, 16076, 1);
-        public static string GetString1134() => Cache[1134] ?? Decode(1134, 16077, 1);
-        public static string GetString1135() => Cache[1135] ?? Decode(1135, 16078, 1);
-        public static string GetString1136() => Cache[1136] ?? Decode(1136, 16079, 1);
-        public static string GetString1137() => Cache[1137] ?? Decode(1137, 16080, 1);
-        public static string GetString1138() => Cache[1138] ?? Decode(1138, 16081, 1);
-        public static string GetString1139() => Cache[1139] ?? Decode(1139, 16082, 1);
-        public static string GetString1140() => Cache[1140] ?? Decode(1140, 16083, 1);
-        public static string GetString1141() => Cache[1141] ?? Decode(1141, 16084, 1);
-        public static string GetString1142() => Cache[1142] ?? Decode(1142, 16085, 1);
-        public static string GetString1143() => Cache[1143] ?? Decode(1143, 16086, 1);
-        public static string GetString1144() => Cache[1144] ?? Decode(1144, 16087, 1);
-        public static string GetString1145() => Cache[1145] ?? Decode(1145, 16088, 1);
-        public static string GetString1146() => Cache[1146] ?? Decode(1146, 16089, 1);
-        public static string GetString1147() => Cache[1147] ?? Decode(1147, 16090, 1);
-        public static string GetString1148() => Cache[1148] ?? Decode(1148, 16091, 1);
-        public static string GetString1149() => Cache[1149] ?? Decode(1149, 16092, 1);
-        public static string GetString1150() => Cache[1150] ?? Decode(1150, 16093, 1);
-        public static string GetString1151() => Cache[1151] ?? Decode(1151, 16094, 1);
-        public static string GetString1152() => Cache[1152] ?? Decode(1152, 16095, 1);
-        public static string GetString1153() => Cache[1153] ?? Decode(1153, 16096, 1);
-        public static string GetString1154() => Cache[1154] ?? Decode(1154, 16097, 1);
-        public static string GetString1155() => Cache[1155] ?? Decode(1155, 16098, 1);
-        public static string GetString1156() => Cache[1156] ?? Decode(1156, 16099, 1);
-        public static string GetString1157() => Cache[1157] ?? Decode(1157, 16100, 1);
-        public static string GetString1158() => Cache[1158] ?? Decode(1158, 16101, 1);
-        public static string GetString1159() => Cache[1159] ?? Decode(1159, 16102, 1);
-        public static string GetString1160() => Cache[1160] ?? Decode(1160, 16103, 1);
-        public static string GetString1161() => Cache[1161] ?? Decode(1161, 16104, 1);
-        public static string GetString1162() => Cache[1162] ?? Decode(1162, 16105, 1);
-        public static string GetString1163() => Cache[1163] ?? Decode(1163, 16106, 1);
-        public static string GetString1164() => Cache[1164] ?? Decode(1164, 16107, 1);
-        public static string GetString1165() => Cache[1165] ?? Decode(1165, 16108, 1);
-        public static string GetString1166() => Cache[1166] ?? Decode(1166, 16109, 1);
-        public static string GetString1167() => Cache[1167] ?? Decode(1167, 16110, 1);
-        public static string GetString1168() => Cache[1168] ?? Decode(1168, 16111, 1);
-        public static string GetString1169() => Cache[1169] ?? Decode(1169, 16112, 1);
-        public static string GetString1170() => Cache[1170] ?? Decode(1170, 16113, 1);
-        public static string GetString1171() => Cache[1171] ?? Decode(1171, 16114, 1);
-        public static string GetString1172() => Cache[1172] ?? Decode(1172, 16115, 1);
-        public static string GetString1173() => Cache[1173] ?? Decode(1173, 16116, 1);
-        public static string GetString1174() => Cache[1174] ?? Decode(1174, 16117, 1);
-        public static string GetString1176() => Cache[1176] ?? Decode(1176, 16118, 1);
-        public static string GetString1177() => Cache[1177] ?? Decode(1177, 16119, 1);
-        public static string GetString1178() => Cache[1178] ?? Decode(1178, 16120, 1);
-        public static string GetString1179() => Cache[1179] ?? Decode(1179, 16121, 1);
-        public static string GetString1180() => Cache[1180] ?? Decode(1180, 16122, 1);
-        public static string GetString1181() => Cache[1181] ?? Decode(1181, 16123, 1);
-        public static string GetString1182() => Cache[1182] ?? Decode(1182, 16124, 1);
-        public static string GetString1183() => Cache[1183] ?? Decode(1183, 16125, 1);
-        public static string GetString1184() => Cache[1184] ?? Decode(1184, 16126, 1);
-        public static string GetString1185() => Cache[1185] ?? Decode(1185, 16127, 1);
-        public static string GetString1186() => Cache[1186] ?? Decode(1186, 16128, 1);
-        public static string GetString1187() => Cache[1187] ?? Decode(1187, 16129, 1);
-        public static string GetString1188() => Cache[1188] ?? Decode(1188, 16130, 1);
-        public static string GetString1189() => Cache[1189] ?? Decode(1189, 16131, 1);
-        public static string GetString1190() => Cache[1190] ?? Decode(1190, 16132, 1);
-        public static string GetString1191() => Cache[1191] ?? Decode(1191, 16133, 1);
-        public static string GetString1192() => Cache[1192] ?? Decode(1192, 16134, 1);
-        public static string GetString1193() => Cache[1193] ?? Decode(1193, 16135, 1);
-        public static string GetString1194() => Cache[1194] ?? Decode(1194, 16136, 1);
-        public static string GetString1195() => Cache[1195] ?? Decode(1195, 16137, 1);
-        public static string GetString1196() => Cache[1196] ?? Decode(1196, 16138, 1);
-        public static string GetString1197() => Cache[1197] ?? Decode(1197, 16139, 1);
-        public static string GetString1198() => Cache[1198] ?? Decode(1198, 16140, 1);
-        public static string GetString1199() => Cache[1199] ?? Decode(1199, 16141, 1);
-        public static string GetString1200() => Cache[1200] ?? Decode(1200, 16142, 1);
-        public static string GetString1201() => Cache[1201] ?? Decode(1201, 16143, 1);
-        public static string GetString1202() => Cache[1202] ?? Decode(1202, 16144, 1);
-        public static string GetString1203() => Cache[1203] ?? Decode(1203, 16145, 1);
-        public static string GetString1204() => Cache[1204] ?? Decode(1204, 16146, 1);
-        public static string GetString1205() => Cache[1205] ?? Decode(1205, 16147, 1);
-        public static string GetString1206() => Cache[1206] ?? Decode(1206, 16148, 1);
-        public static string GetString1207() => Cache[1207] ?? Decode(1207, 16149, 1);
-        public static string GetString1208() => Cache[1208] ?? Decode(1208, 16150, 1);
-        public static string GetString1209() => Cache[1209] ?? Decode(1209, 16151, 1);
-        public static string GetString1210() => Cache[1210] ?? Decode(1210, 16152, 1);
-        public static string GetString1211() => Cache[1211] ?? Decode(1211, 16153, 1);
-        public static string GetString1212() => Cache[1212] ?? Decode(1212, 16154, 1);
-        public static string GetString1213() => Cache[1213] ?? Decode(1213, 16155, 1);
-        public static string GetString1214() => Cache[1214] ?? Decode(1214, 16156, 1);
-        public static string GetString1223() => Cache[1223] ?? Decode(1223, 16157, 1);
-        public static string GetString1225() => Cache[1225] ?? Decode(1225, 16158, 1);
-        public static string GetString1235() => Cache[1235] ?? Decode(1235, 16159, 1);
-        public static string GetString1243() => Cache[1243] ?? Decode(1243, 16160, 1);
-        public static string GetString1295() => Cache[1295] ?? Decode(1295, 16161, 1);
-        public static string GetString1297() => Cache[1297] ?? Decode(1297, 16162, 1);
-        public static string GetString1300() => Cache[1300] ?? Decode(1300, 16163, 1);
-        public static string GetString1303() => Cache[1303] ?? Decode(1303, 16164, 1);
-        public static string GetString1305() => Cache[1305] ?? Decode(1305, 16165, 1);
-        public static string GetString1307() => Cache[1307] ?? Decode(1307, 16166, 1);
-        public static string GetString1310() => Cache[1310] ?? Decode(1310, 16167, 1);
-        public static string GetString1314() => Cache[1314] ?? Decode(1314, 16168, 1);
-        public static string GetString1317() => Cache[1317] ?? Decode(1317, 16169, 1);
-        public static string GetString1319() => Cache[1319] ?? Decode(1319, 16170, 1);
-        public static string GetString1322() => Cache[1322] ?? Decode(1322, 16171, 1);
-        public static string GetString1324() => Cache[1324] ?? Decode(1324, 16172, 1);
-        public static string GetString1326() => Cache[1326] ?? Decode(1326, 16173, 1);
-        public static string GetString1328() => Cache[1328] ?? Decode(1328, 16174, 1);
-        public static string GetString1330() => Cache[1330] ?? Decode(1330, 16175, 1);
-        public static string GetString1332() => Cache[1332] ?? Decode(1332, 16176, 1);
-        public static string GetString1334() => Cache[1334] ?? Decode(1334, 16177, 1);
-        public static string GetString1337() => Cache[1337] ?? Decode(1337, 16178, 1);
-        public static string GetString1339() => Cache[1339] ?? Decode(1339, 16179, 1);
-        public static string GetString1341() => Cache[1341] ?? Decode(1341, 16180, 1);
-        public static string GetString1345() => Cache[1345] ?? Decode(1345, 16181, 1);
-        public static string GetString1643() => Cache[1643] ?? Decode(1643, 16182, 1);
-        public static string GetString1644() => Cache[1644] ?? Decode(1644, 16183, 1);
-        public static string GetText1705() => Cache[1705] ?? Decode(1705, 16184, 1);
-        public static string GetText1706() => Cache[1706] ?? Decode(1706, 16185, 1);
-        public static string GetText1707() => Cache[1707] ?? Decode(1707, 16186, 1);
-        public static string GetText1708() => Cache[1708] ?? Decode(1708, 16187, 1);
-        public static string GetText1709() => Cache[1709] ?? Decode(1709, 16188, 1);
-        public static string GetText1710() => Cache[1710] ?? Decode(1710, 16189, 1);
-        public static string GetText1711() => Cache[1711] ?? Decode(1711, 16190, 1);
-        public static string GetText1712() => Cache[1712] ?? Decode(1712, 16191, 1);
-        public static string GetString1713() => Cache[1713] ?? Decode(1713, 16192, 1);
-        public static string BoldValue() => Cache[1714] ?? Decode(1714, 16193, 1);
-        public static string CenterXAttribute() => Cache[1715] ?? Decode(1715, 16194, 1);
-        public static string CenterYAttribute() => Cache[1716] ?? Decode(1716, 16195, 1);
-        public static string CircleTag() => Cache[1717] ?? Decode(1717, 16196, 1);
-        public static string CornerRadiusAttribute() => Cache[1718] ?? Decode(1718, 16197, 1);
-        public static string EndValue() => Cache[1719] ?? Decode(1719, 16198, 1);
-        public static string FillAttribute() => Cache[1720] ?? Decode(1720, 16199, 1);
-        public static string FontSizeAttribute() => Cache[1721] ?? Decode(1721, 16200, 1);
-        public static string FontWeightAttribute() => Cache[1722] ?? Decode(1722, 16201, 1);
-        public static string GetBackgroundPropertyName() => Cache[1723] ?? Decode(1723, 16202, 1);
-        public static string GetBase32Alphabet() => Cache[1724] ?? Decode(1724, 16203, 1);
-        public static string GetBulletPattern() => Cache[1725] ?? Decode(1725, 16204, 1);
-        public static string GetBulletReplacement() => Cache[1726] ?? Decode(1726, 16205, 1);
-        public static string GetCarriageReturnText() => Cache[1727] ?? Decode(1727, 16206, 1);
-        public static string GetConfirmButtonText() => Cache[1728] ?? Decode(1728, 16207, 1);
-        public static string GetContentType() => Cache[1729] ?? Decode(1729, 16208, 1);
-        public static string GetEndpointPlaceholder() => Cache[1730] ?? Decode(1730, 16209, 1);
-        public static string GetFirstMarkupToken() => Cache[1731] ?? Decode(1731, 16210, 1);
-        public static string GetHeaderSeparator() => Cache[1732] ?? Decode(1732, 16211, 1);
-        public static string GetLaterButtonText() => Cache[1733] ?? Decode(1733, 16212, 1);
-        public static string GetLineSeparator() => Cache[1734] ?? Decode(1734, 16213, 1);
-        public static string GetNotesStopMarker() => Cache[1735] ?? Decode(1735, 16214, 1);
-        public static string GetNoticeBannerText() => Cache[1736] ?? Decode(1736, 16215, 1);
-        public static string GetNoticeDialogHeading() => Cache[1737] ?? Decode(1737, 16216, 1);
-        public static string GetNoticeDialogTitle() => Cache[1738] ?? Decode(1738, 16217, 1);
-        public static string GetOkButtonText() => Cache[1739] ?? Decode(1739, 16218, 1);
-        public static string GetProfileReadyLogPrefix() => Cache[1740] ?? Decode(1740, 16219, 1);
-        public static string GetProfileReadyLogSuffix() => Cache[1741] ?? Decode(1741, 16220, 1);
-        public static string GetReportSuffix() => Cache[1742] ?? Decode(1742, 16221, 1);
-        public static string GetSecondMarkupToken() => Cache[1743] ?? Decode(1743, 16222, 1);
-        public static string GetSkipLinePattern() => Cache[1744] ?? Decode(1744, 16223, 1);
-        public static string GetStripPattern() => Cache[1745] ?? Decode(1745, 16224, 1);
-        public static string GetUpdateDialogBody() => Cache[1746] ?? Decode(1746, 16225, 1);
-        public static string GetUpdateDialogFooter() => Cache[1747] ?? Decode(1747, 16226, 1);
-        public static string GetUpdateDialogHeading() => Cache[1748] ?? Decode(1748, 16227, 1);
-        public static string GetUpdateDialogTitle() => Cache[1749] ?? Decode(1749, 16228, 1);
-        public static string HandshakeKeyPattern() => Cache[1750] ?? Decode(1750, 16229, 1);
-        public static string HandshakeResponseEnd() => Cache[1751] ?? Decode(1751, 16230, 1);
-        public static string HandshakeResponseStart() => Cache[1752] ?? Decode(1752, 16231, 1);
-        public static string HeightAttribute() => Cache[1753] ?? Decode(1753, 16232, 1);
-        public static string LineTag() => Cache[1754] ?? Decode(1754, 16233, 1);
-        public static string MiddleValue() => Cache[1755] ?? Decode(1755, 16234, 1);
-        public static string NumberPattern() => Cache[1756] ?? Decode(1756, 16235, 1);
-        public static string PathDataAttribute() => Cache[1757] ?? Decode(1757, 16236, 1);
-        public static string PathTag() => Cache[1758] ?? Decode(1758, 16237, 1);
-        public static string PointsAttribute() => Cache[1759] ?? Decode(1759, 16238, 1);
-        public static string PolygonTag() => Cache[1760] ?? Decode(1760, 16239, 1);
-        public static string RadiusAttribute() => Cache[1761] ?? Decode(1761, 16240, 1);
-        public static string RectTag() => Cache[1762] ?? Decode(1762, 16241, 1);
-        public static string RoundValue() => Cache[1763] ?? Decode(1763, 16242, 1);
-        public static string StartValue() => Cache[1764] ?? Decode(1764, 16243, 1);
-        public static string StrokeAttribute() => Cache[1765] ?? Decode(1765, 16244, 1);
-        public static string StrokeDashArrayAttribute() => Cache[1766] ?? Decode(1766, 16245, 1);
-        public static string StrokeLineCapAttribute() => Cache[1767] ?? Decode(1767, 16246, 1);
-        public static string StrokeLineJoinAttribute() => Cache[1768] ?? Decode(1768, 16247, 1);
-        public static string StrokeWidthAttribute() => Cache[1769] ?? Decode(1769, 16248, 1);
-        public static string SvgAttributePattern() => Cache[1770] ?? Decode(1770, 16249, 1);
-        public static string SvgShapePattern() => Cache[1771] ?? Decode(1771, 16250, 1);
-        public static string SvgTextPattern() => Cache[1772] ?? Decode(1772, 16251, 1);
-        public static string TextAnchorAttribute() => Cache[1773] ?? Decode(1773, 16252, 1);
-        public static string WebSocketGuid() => Cache[1774] ?? Decode(1774, 16253, 1);
-        public static string WidthAttribute() => Cache[1775] ?? Decode(1775, 16254, 1);
-        public static string X1Attribute() => Cache[1776] ?? Decode(1776, 16255, 1);
-        public static string X2Attribute() => Cache[1777] ?? Decode(1777, 16256, 1);
-        public static string XAttribute() => Cache[1778] ?? Decode(1778, 16257, 1);
-        public static string Y1Attribute() => Cache[1779] ?? Decode(1779, 16258, 1);
-        public static string Y2Attribute() => Cache[1780] ?? Decode(1780, 16259, 1);
-        public static string YAttribute() => Cache[1781] ?? Decode(1781, 16260, 1);
-        public static string dgq() => Cache[1782] ?? Decode(1782, 16261, 1);
-        public static string dgx() => Cache[1783] ?? Decode(1783, 16262, 1);
-        public static string dgz() => Cache[1784] ?? Decode(1784, 16263, 1);
-        public static string dha() => Cache[1785] ?? Decode(1785, 16264, 1);
-        public static string dhc() => Cache[1786] ?? Decode(1786, 16265, 1);
-        public static string dhf() => Cache[1787] ?? Decode(1787, 16266, 1);
-        public static string dht() => Cache[1788] ?? Decode(1788, 16267, 1);
-        public static string dig() => Cache[1789] ?? Decode(1789, 16268, 1);
-        public static string djg() => Cache[1790] ?? Decode(1790, 16269, 1);
-        public static string djj() => Cache[1791] ?? Decode(1791, 16270, 1);
-        public static string djn() => Cache[1792] ?? Decode(1792, 16271, 1);
-        public static string dkh() => Cache[1793] ?? Decode(1793, 16272, 1);
-        public static string dpp() => Cache[1794] ?? Decode(1794, 16273, 1);
-        public static string dpq() => Cache[1795] ?? Decode(1795, 16274, 1);
-        public static string dpr() => Cache[1796] ?? Decode(1796, 16275, 1);
-        public static string dps() => Cache[1797] ?? Decode(1797, 16276, 1);
-        public static string dpt() => Cache[1798] ?? Decode(1798, 16277, 1);
-        public static string dpu() => Cache[1799] ?? Decode(1799, 16278, 1);
-        public static string dpv() => Cache[1800] ?? Decode(1800, 16279, 1);
-        public static string dpw() => Cache[1801] ?? Decode(1801, 16280, 1);
-        public static string dpx() => Cache[1802] ?? Decode(1802, 16281, 1);
-        public static string dpy() => Cache[1803] ?? Decode(1803, 16282, 1);
-        public static string dpz() => Cache[1804] ?? Decode(1804, 16283, 1);
-        public static string dqa() => Cache[1805] ?? Decode(1805, 16284, 1);
-        public static string dqb() => Cache[1806] ?? Decode(1806, 16285, 1);
-        public static string dqc() => Cache[1807] ?? Decode(1807, 16286, 1);
-        public static string dqd() => Cache[1808] ?? Decode(1808, 16287, 1);
-        public static string dqe() => Cache[1809] ?? Decode(1809, 16288, 1);
-        public static string dqf() => Cache[1810] ?? Decode(1810, 16289, 1);
-        public static string dqg() => Cache[1811] ?? Decode(1811, 16290, 1);
-        public static string dqh() => Cache[1812] ?? Decode(1812, 16291, 1);
-        public static string dqi() => Cache[1813] ?? Decode(1813, 16292, 1);
-        public static string dqj() => Cache[1814] ?? Decode(1814, 16293, 1);
-        public static string dqk() => Cache[1815] ?? Decode(1815, 16294, 1);
-        public static string dql() => Cache[1816] ?? Decode(1816, 16295, 1);
-        public static string dqm() => Cache[1817] ?? Decode(1817, 16296, 1);
-        public static string dqn() => Cache[1818] ?? Decode(1818, 16297, 1);
-        public static string dqo() => Cache[1819] ?? Decode(1819, 16298, 1);
-        public static string dqp() => Cache[1820] ?? Decode(1820, 16299, 1);
-        public static string dqq() => Cache[1821] ?? Decode(1821, 16300, 1);
+        public static string GetString1041() => Cache[1041] ?? Decode(1041, 15984, 12);
+        public static string GetString1042() => Cache[1042] ?? Decode(1042, 15996, 9);
+        public static string GetString1043() => Cache[1043] ?? Decode(1043, 16005, 8);
+        public static string GetString1044() => Cache[1044] ?? Decode(1044, 16013, 9);
+        public static string GetString1045() => Cache[1045] ?? Decode(1045, 16022, 9);
+        public static string GetString1046() => Cache[1046] ?? Decode(1046, 16031, 9);
+        public static string GetString1047() => Cache[1047] ?? Decode(1047, 16040, 14);
+        public static string GetString1048() => Cache[1048] ?? Decode(1048, 16054, 9);
+        public static string GetString1049() => Cache[1049] ?? Decode(1049, 16063, 13);
+        public static string GetString1050() => Cache[1050] ?? Decode(1050, 16076, 13);
+        public static string GetString1051() => Cache[1051] ?? Decode(1051, 16089, 9);
+        public static string GetString1052() => Cache[1052] ?? Decode(1052, 16098, 12);
+        public static string GetString1053() => Cache[1053] ?? Decode(1053, 16110, 10);
+        public static string GetString1054() => Cache[1054] ?? Decode(1054, 16120, 13);
+        public static string GetString1055() => Cache[1055] ?? Decode(1055, 16133, 13);
+        public static string GetString1056() => Cache[1056] ?? Decode(1056, 16146, 7);
+        public static string GetString1057() => Cache[1057] ?? Decode(1057, 16153, 8);
+        public static string GetString1058() => Cache[1058] ?? Decode(1058, 16161, 12);
+        public static string GetString1059() => Cache[1059] ?? Decode(1059, 16173, 15);
+        public static string GetString1060() => Cache[1060] ?? Decode(1060, 16188, 14);
+        public static string GetString1061() => Cache[1061] ?? Decode(1061, 16202, 12);
+        public static string GetString1062() => Cache[1062] ?? Decode(1062, 16214, 12);
+        public static string GetString1063() => Cache[1063] ?? Decode(1063, 16226, 10);
+        public static string GetString1064() => Cache[1064] ?? Decode(1064, 16236, 10);
+        public static string GetString1065() => Cache[1065] ?? Decode(1065, 16246, 13);
+        public static string GetString1066() => Cache[1066] ?? Decode(1066, 16259, 10);
+        public static string GetString1067() => Cache[1067] ?? Decode(1067, 16269, 9);
+        public static string GetString1068() => Cache[1068] ?? Decode(1068, 16278, 10);
+        public static string GetString1069() => Cache[1069] ?? Decode(1069, 16288, 6);
+        public static string GetString1070() => Cache[1070] ?? Decode(1070, 16294, 8);
+        public static string GetString1071() => Cache[1071] ?? Decode(1071, 16302, 9);
+        public static string GetString1072() => Cache[1072] ?? Decode(1072, 16311, 8);
+        public static string GetString1073() => Cache[1073] ?? Decode(1073, 16319, 8);
+        public static string GetString1074() => Cache[1074] ?? Decode(1074, 16327, 12);
+        public static string GetString1075() => Cache[1075] ?? Decode(1075, 16339, 8);
+        public static string GetString1076() => Cache[1076] ?? Decode(1076, 16347, 13);
+        public static string GetString1077() => Cache[1077] ?? Decode(1077, 16360, 12);
+        public static string GetString1078() => Cache[1078] ?? Decode(1078, 16372, 13);
+        public static string GetString1079() => Cache[1079] ?? Decode(1079, 16385, 10);
+        public static string GetString1080() => Cache[1080] ?? Decode(1080, 16395, 15);
+        public static string GetString1081() => Cache[1081] ?? Decode(1081, 16410, 14);
+        public static string GetString1082() => Cache[1082] ?? Decode(1082, 16424, 11);
+        public static string GetString1083() => Cache[1083] ?? Decode(1083, 16435, 11);
+        public static string GetString1084() => Cache[1084] ?? Decode(1084, 16446, 4);
+        public static string GetString1085() => Cache[1085] ?? Decode(1085, 16450, 5);
+        public static string GetString1086() => Cache[1086] ?? Decode(1086, 16455, 7);
+        public static string GetString1087() => Cache[1087] ?? Decode(1087, 16462, 15);
+        public static string GetString1088() => Cache[1088] ?? Decode(1088, 16477, 10);
+        public static string GetString1089() => Cache[1089] ?? Decode(1089, 16487, 8);
+        public static string GetString1090() => Cache[1090] ?? Decode(1090, 16495, 16);
+        public static string GetString1091() => Cache[1091] ?? Decode(1091, 16511, 16);
+        public static string GetString1092() => Cache[1092] ?? Decode(1092, 16527, 5);
+        public static string GetString1093() => Cache[1093] ?? Decode(1093, 16532, 1);
+        public static string GetString1094() => Cache[1094] ?? Decode(1094, 16533, 7);
+        public static string GetString1095() => Cache[1095] ?? Decode(1095, 16540, 3);
+        public static string GetString1096() => Cache[1096] ?? Decode(1096, 16543, 6);
+        public static string GetString1097() => Cache[1097] ?? Decode(1097, 16549, 3);
+        public static string GetString1098() => Cache[1098] ?? Decode(1098, 16552, 8);
+        public static string GetString1099() => Cache[1099] ?? Decode(1099, 16560, 10);
+        public static string GetString1100() => Cache[1100] ?? Decode(1100, 16570, 5);
+        public static string GetString1101() => Cache[1101] ?? Decode(1101, 16575, 2);
+        public static string GetString1102() => Cache[1102] ?? Decode(1102, 16577, 2);
+        public static string GetString1103() => Cache[1103] ?? Decode(1103, 16579, 2);
+        public static string GetString1104() => Cache[1104] ?? Decode(1104, 16581, 4);
+        public static string GetString1105() => Cache[1105] ?? Decode(1105, 16585, 4);
+        public static string GetString1106() => Cache[1106] ?? Decode(1106, 16589, 8);
+        public static string GetString1107() => Cache[1107] ?? Decode(1107, 16597, 10);
+        public static string GetString1108() => Cache[1108] ?? Decode(1108, 16607, 8);
+        public static string GetString1109() => Cache[1109] ?? Decode(1109, 16615, 8);
+        public static string GetString1110() => Cache[1110] ?? Decode(1110, 16623, 13);
+        public static string GetString1111() => Cache[1111] ?? Decode(1111, 16636, 10);
+        public static string GetString1112() => Cache[1112] ?? Decode(1112, 16646, 7);
+        public static string GetString1113() => Cache[1113] ?? Decode(1113, 16653, 8);
+        public static string GetString1114() => Cache[1114] ?? Decode(1114, 16661, 9);
+        public static string GetString1115() => Cache[1115] ?? Decode(1115, 16670, 9);
+        public static string GetString1116() => Cache[1116] ?? Decode(1116, 16679, 7);
+        public static string GetString1117() => Cache[1117] ?? Decode(1117, 16686, 9);
+        public static string GetString1118() => Cache[1118] ?? Decode(1118, 16695, 5);
+        public static string GetString1119() => Cache[1119] ?? Decode(1119, 16700, 11);
+        public static string GetString1120() => Cache[1120] ?? Decode(1120, 16711, 13);
+        public static string GetString1121() => Cache[1121] ?? Decode(1121, 16724, 14);
+        public static string GetString1122() => Cache[1122] ?? Decode(1122, 16738, 10);
+        public static string GetString1123() => Cache[1123] ?? Decode(1123, 16748, 11);
+        public static string GetString1124() => Cache[1124] ?? Decode(1124, 16759, 8);
+        public static string GetString1125() => Cache[1125] ?? Decode(1125, 16767, 6);
+        public static string GetString1126() => Cache[1126] ?? Decode(1126, 16773, 12);
+        public static string GetString1127() => Cache[1127] ?? Decode(1127, 16785, 9);
+        public static string GetString1128() => Cache[1128] ?? Decode(1128, 16794, 10);
+        public static string GetString1129() => Cache[1129] ?? Decode(1129, 16804, 12);
+        public static string GetString1130() => Cache[1130] ?? Decode(1130, 16816, 15);
+        public static string GetString1131() => Cache[1131] ?? Decode(1131, 16831, 16);
+        public static string GetString1132() => Cache[1132] ?? Decode(1132, 16847, 13);
+        public static string GetString1133() => Cache[1133] ?? Decode(1133, 16860, 10);
+        public static string GetString1134() => Cache[1134] ?? Decode(1134, 16870, 10);
+        public static string GetString1135() => Cache[1135] ?? Decode(1135, 16880, 2);
+        public static string GetString1136() => Cache[1136] ?? Decode(1136, 16882, 8);
+        public static string GetString1137() => Cache[1137] ?? Decode(1137, 16890, 6);
+        public static string GetString1138() => Cache[1138] ?? Decode(1138, 16896, 3);
+        public static string GetString1139() => Cache[1139] ?? Decode(1139, 16899, 4);
+        public static string GetString1140() => Cache[1140] ?? Decode(1140, 16903, 25);
+        public static string GetString1141() => Cache[1141] ?? Decode(1141, 16928, 14);
+        public static string GetString1142() => Cache[1142] ?? Decode(1142, 16942, 20);
+        public static string GetString1143() => Cache[1143] ?? Decode(1143, 16962, 11);
+        public static string GetString1144() => Cache[1144] ?? Decode(1144, 16973, 17);
+        public static string GetString1145() => Cache[1145] ?? Decode(1145, 16990, 15);
+        public static string GetString1146() => Cache[1146] ?? Decode(1146, 17005, 27);
+        public static string GetString1147() => Cache[1147] ?? Decode(1147, 17032, 34);
+        public static string GetString1148() => Cache[1148] ?? Decode(1148, 17066, 42);
+        public static string GetString1149() => Cache[1149] ?? Decode(1149, 17108, 32);
+        public static string GetString1150() => Cache[1150] ?? Decode(1150, 17140, 36);
+        public static string GetString1151() => Cache[1151] ?? Decode(1151, 17176, 7);
+        public static string GetString1152() => Cache[1152] ?? Decode(1152, 17183, 32);
+        public static string GetString1153() => Cache[1153] ?? Decode(1153, 17215, 10);
+        public static string GetString1154() => Cache[1154] ?? Decode(1154, 17225, 49);
+        public static string GetString1155() => Cache[1155] ?? Decode(1155, 17274, 46);
+        public static string GetString1156() => Cache[1156] ?? Decode(1156, 17320, 46);
+        public static string GetString1157() => Cache[1157] ?? Decode(1157, 17366, 40);
+        public static string GetString1158() => Cache[1158] ?? Decode(1158, 17406, 9);
+        public static string GetString1159() => Cache[1159] ?? Decode(1159, 17415, 4);
+        public static string GetString1160() => Cache[1160] ?? Decode(1160, 17419, 3);
+        public static string GetString1161() => Cache[1161] ?? Decode(1161, 17422, 2);
+        public static string GetString1162() => Cache[1162] ?? Decode(1162, 17424, 4);
+        public static string GetString1163() => Cache[1163] ?? Decode(1163, 17428, 9);
+        public static string GetString1164() => Cache[1164] ?? Decode(1164, 17437, 9);
+        public static string GetString1165() => Cache[1165] ?? Decode(1165, 17446, 47);
+        public static string GetString1166() => Cache[1166] ?? Decode(1166, 17493, 35);
+        public static string GetString1167() => Cache[1167] ?? Decode(1167, 17528, 4);
+        public static string GetString1168() => Cache[1168] ?? Decode(1168, 17532, 9);
+        public static string GetString1169() => Cache[1169] ?? Decode(1169, 17541, 9);
+        public static string GetString1170() => Cache[1170] ?? Decode(1170, 17550, 9);
+        public static string GetString1171() => Cache[1171] ?? Decode(1171, 17559, 9);
+        public static string GetString1172() => Cache[1172] ?? Decode(1172, 17568, 9);
+        public static string GetString1173() => Cache[1173] ?? Decode(1173, 17577, 5);
+        public static string GetString1174() => Cache[1174] ?? Decode(1174, 17582, 1);
+        public static string GetString1176() => Cache[1176] ?? Decode(1176, 17583, 18);
+        public static string GetString1177() => Cache[1177] ?? Decode(1177, 17601, 12);
+        public static string GetString1178() => Cache[1178] ?? Decode(1178, 17613, 13);
+        public static string GetString1179() => Cache[1179] ?? Decode(1179, 17626, 11);
+        public static string GetString1180() => Cache[1180] ?? Decode(1180, 17637, 11);
+        public static string GetString1181() => Cache[1181] ?? Decode(1181, 17648, 13);
+        public static string GetString1182() => Cache[1182] ?? Decode(1182, 17661, 12);
+        public static string GetString1183() => Cache[1183] ?? Decode(1183, 17673, 13);
+        public static string GetString1184() => Cache[1184] ?? Decode(1184, 17686, 9);
+        public static string GetString1185() => Cache[1185] ?? Decode(1185, 17695, 12);
+        public static string GetString1186() => Cache[1186] ?? Decode(1186, 17707, 8);
+        public static string GetString1187() => Cache[1187] ?? Decode(1187, 17715, 10);
+        public static string GetString1188() => Cache[1188] ?? Decode(1188, 17725, 14);
+        public static string GetString1189() => Cache[1189] ?? Decode(1189, 17739, 15);
+        public static string GetString1190() => Cache[1190] ?? Decode(1190, 17754, 15);
+        public static string GetString1191() => Cache[1191] ?? Decode(1191, 17769, 10);
+        public static string GetString1192() => Cache[1192] ?? Decode(1192, 17779, 10);
+        public static string GetString1193() => Cache[1193] ?? Decode(1193, 17789, 13);
+        public static string GetString1194() => Cache[1194] ?? Decode(1194, 17802, 10);
+        public static string GetString1195() => Cache[1195] ?? Decode(1195, 17812, 15);
+        public static string GetString1196() => Cache[1196] ?? Decode(1196, 17827, 14);
+        public static string GetString1197() => Cache[1197] ?? Decode(1197, 17841, 11);
+        public static string GetString1198() => Cache[1198] ?? Decode(1198, 17852, 9);
+        public static string GetString1199() => Cache[1199] ?? Decode(1199, 17861, 14);
+        public static string GetString1200() => Cache[1200] ?? Decode(1200, 17875, 11);
+        public static string GetString1201() => Cache[1201] ?? Decode(1201, 17886, 8);
+        public static string GetString1202() => Cache[1202] ?? Decode(1202, 17894, 13);
+        public static string GetString1203() => Cache[1203] ?? Decode(1203, 17907, 13);
+        public static string GetString1204() => Cache[1204] ?? Decode(1204, 17920, 11);
+        public static string GetString1205() => Cache[1205] ?? Decode(1205, 17931, 7);
+        public static string GetString1206() => Cache[1206] ?? Decode(1206, 17938, 15);
+        public static string GetString1207() => Cache[1207] ?? Decode(1207, 17953, 9);
+        public static string GetString1208() => Cache[1208] ?? Decode(1208, 17962, 7);
+        public static string GetString1209() => Cache[1209] ?? Decode(1209, 17969, 10);
+        public static string GetString1210() => Cache[1210] ?? Decode(1210, 17979, 14);
+        public static string GetString1211() => Cache[1211] ?? Decode(1211, 17993, 9);
+        public static string GetString1212() => Cache[1212] ?? Decode(1212, 18002, 9);
+        public static string GetString1213() => Cache[1213] ?? Decode(1213, 18011, 13);
+        public static string GetString1214() => Cache[1214] ?? Decode(1214, 18024, 8);
+        public static string GetString1223() => Cache[1223] ?? Decode(1223, 18032, 9);
+        public static string GetString1225() => Cache[1225] ?? Decode(1225, 18041, 13);
+        public static string GetString1235() => Cache[1235] ?? Decode(1235, 18054, 6);
+        public static string GetString1243() => Cache[1243] ?? Decode(1243, 18060, 7);
+        public static string GetString1295() => Cache[1295] ?? Decode(1295, 18067, 9);
+        public static string GetString1297() => Cache[1297] ?? Decode(1297, 18076, 16);
+        public static string GetString1300() => Cache[1300] ?? Decode(1300, 18092, 12);
+        public static string GetString1303() => Cache[1303] ?? Decode(1303, 18104, 11);
+        public static string GetString1305() => Cache[1305] ?? Decode(1305, 18115, 11);
+        public static string GetString1307() => Cache[1307] ?? Decode(1307, 18126, 7);
+        public static string GetString1310() => Cache[1310] ?? Decode(1310, 18133, 10);
+        public static string GetString1314() => Cache[1314] ?? Decode(1314, 18143, 13);
+        public static string GetString1317() => Cache[1317] ?? Decode(1317, 18156, 11);
+        public static string GetString1319() => Cache[1319] ?? Decode(1319, 18167, 11);
+        public static string GetString1322() => Cache[1322] ?? Decode(1322, 18178, 9);
+        public static string GetString1324() => Cache[1324] ?? Decode(1324, 18187, 10);
+        public static string GetString1326() => Cache[1326] ?? Decode(1326, 18197, 8);
+        public static string GetString1328() => Cache[1328] ?? Decode(1328, 18205, 7);
+        public static string GetString1330() => Cache[1330] ?? Decode(1330, 18212, 12);
+        public static string GetString1332() => Cache[1332] ?? Decode(1332, 18224, 9);
+        public static string GetString1334() => Cache[1334] ?? Decode(1334, 18233, 12);
+        public static string GetString1337() => Cache[1337] ?? Decode(1337, 18245, 13);
+        public static string GetString1339() => Cache[1339] ?? Decode(1339, 18258, 10);
+        public static string GetString1341() => Cache[1341] ?? Decode(1341, 18268, 11);
+        public static string GetString1345() => Cache[1345] ?? Decode(1345, 18279, 10);
+        public static string GetString1643() => Cache[1643] ?? Decode(1643, 18289, 2);
+        public static string GetString1644() => Cache[1644] ?? Decode(1644, 18291, 7);
+        public static string GetText1705() => Cache[1705] ?? Decode(1705, 18298, 1);
+        public static string GetText1706() => Cache[1706] ?? Decode(1706, 18299, 1);
+        public static string GetText1707() => Cache[1707] ?? Decode(1707, 18300, 1);
+        public static string GetText1708() => Cache[1708] ?? Decode(1708, 18301, 1);
+        public static string GetText1709() => Cache[1709] ?? Decode(1709, 18302, 1);
+        public static string GetText1710() => Cache[1710] ?? Decode(1710, 18303, 1);
+        public static string GetText1711() => Cache[1711] ?? Decode(1711, 18304, 1);
+        public static string GetText1712() => Cache[1712] ?? Decode(1712, 18305, 1);
+        public static string GetString1713() => Cache[1713] ?? Decode(1713, 18306, 32);
+        public static string GetString1730() => Cache[1730] ?? Decode(1730, 18338, 4);
+        public static string GetString1731() => Cache[1731] ?? Decode(1731, 18342, 10);
+        public static string GetString1732() => Cache[1732] ?? Decode(1732, 18352, 3);
+        public static string GetString1733() => Cache[1733] ?? Decode(1733, 18355, 1);
+        public static string GetString1734() => Cache[1734] ?? Decode(1734, 18356, 8);
+        public static string GetString1735() => Cache[1735] ?? Decode(1735, 18364, 16);
+        public static string GetString1736() => Cache[1736] ?? Decode(1736, 18380, 17);
+        public static string GetString1737() => Cache[1737] ?? Decode(1737, 18397, 17);
+        public static string GetString1738() => Cache[1738] ?? Decode(1738, 18414, 13);
+        public static string GetString1739() => Cache[1739] ?? Decode(1739, 18427, 21);
+        public static string GetString1740() => Cache[1740] ?? Decode(1740, 18448, 17);
+        public static string GetString1741() => Cache[1741] ?? Decode(1741, 18465, 22);
+        public static string GetString1742() => Cache[1742] ?? Decode(1742, 18487, 17);
+        public static string GetString1743() => Cache[1743] ?? Decode(1743, 18504, 19);
+        public static string GetString1744() => Cache[1744] ?? Decode(1744, 18523, 24);
+        public static string GetString1745() => Cache[1745] ?? Decode(1745, 18547, 16);
+        public static string GetString1746() => Cache[1746] ?? Decode(1746, 18563, 17);
+        public static string GetString1747() => Cache[1747] ?? Decode(1747, 18580, 16);
+        public static string GetString1748() => Cache[1748] ?? Decode(1748, 18596, 14);
+        public static string GetString1749() => Cache[1749] ?? Decode(1749, 18610, 23);
+        public static string GetString1750() => Cache[1750] ?? Decode(1750, 18633, 18);
+        public static string GetString1751() => Cache[1751] ?? Decode(1751, 18651, 23);
+        public static string GetString1752() => Cache[1752] ?? Decode(1752, 18674, 17);
+        public static string GetString1753() => Cache[1753] ?? Decode(1753, 18691, 13);
+        public static string GetString1754() => Cache[1754] ?? Decode(1754, 18704, 18);
+        public static string GetString1770() => Cache[1770] ?? Decode(1770, 18722, 4);
+        public static string GetString1771() => Cache[1771] ?? Decode(1771, 18726, 10);
+        public static string GetString1772() => Cache[1772] ?? Decode(1772, 18736, 10);
+        public static string GetString1773() => Cache[1773] ?? Decode(1773, 18746, 10);
+        public static string GetString1774() => Cache[1774] ?? Decode(1774, 18756, 11);
+        public static string GetString1775() => Cache[1775] ?? Decode(1775, 18767, 9);
+        public static string GetString1776() => Cache[1776] ?? Decode(1776, 18776, 10);
+        public static string GetString1777() => Cache[1777] ?? Decode(1777, 18786, 8);
+        public static string GetString1778() => Cache[1778] ?? Decode(1778, 18794, 9);
+        public static string GetString1779() => Cache[1779] ?? Decode(1779, 18803, 9);
+        public static string GetString1780() => Cache[1780] ?? Decode(1780, 18812, 7);
+        public static string GetString1781() => Cache[1781] ?? Decode(1781, 18819, 4);
+        public static string GetString1782() => Cache[1782] ?? Decode(1782, 18823, 4);
+        public static string GetString1783() => Cache[1783] ?? Decode(1783, 18827, 5);
+        public static string GetString1784() => Cache[1784] ?? Decode(1784, 18832, 6);
+        public static string GetString1785() => Cache[1785] ?? Decode(1785, 18838, 6);
+        public static string GetString1786() => Cache[1786] ?? Decode(1786, 18844, 6);
+        public static string GetString1787() => Cache[1787] ?? Decode(1787, 18850, 5);
+        public static string GetString1788() => Cache[1788] ?? Decode(1788, 18855, 3);
+        public static string GetString1789() => Cache[1789] ?? Decode(1789, 18858, 27);
+        public static string GetString1790() => Cache[1790] ?? Decode(1790, 18885, 25);
+        public static string GetString1791() => Cache[1791] ?? Decode(1791, 18910, 11);
+        public static string GetString1792() => Cache[1792] ?? Decode(1792, 18921, 6);
+        public static string GetString1793() => Cache[1793] ?? Decode(1793, 18927, 19);
+        public static string GetString1794() => Cache[1794] ?? Decode(1794, 18946, 17);
+        public static string GetString1810() => Cache[1810] ?? Decode(1810, 18963, 6);
+        public static string GetString1811() => Cache[1811] ?? Decode(1811, 18969, 20);
+        public static string GetString1812() => Cache[1812] ?? Decode(1812, 18989, 10);
+        public static string GetString1813() => Cache[1813] ?? Decode(1813, 18999, 12);
+        public static string GetString1814() => Cache[1814] ?? Decode(1814, 19011, 9);
+        public static string GetString1815() => Cache[1815] ?? Decode(1815, 19020, 13);
+        public static string GetString1816() => Cache[1816] ?? Decode(1816, 19033, 11);
+        public static string GetString1817() => Cache[1817] ?? Decode(1817, 19044, 14);
+        public static string GetString1818() => Cache[1818] ?? Decode(1818, 19058, 16);
+        public static string GetString1819() => Cache[1819] ?? Decode(1819, 19074, 17);
+        public static string GetString1820() => Cache[1820] ?? Decode(1820, 19091, 13);
+        public static string GetString1821() => Cache[1821] ?? Decode(1821, 19104, 17);
+        public static string GetString1822() => Cache[1822] ?? Decode(1822, 19121, 15);
+        public static string GetString1823() => Cache[1823] ?? Decode(1823, 19136, 12);
+        public static string GetString1824() => Cache[1824] ?? Decode(1824, 19148, 19);
+        public static string GetString1825() => Cache[1825] ?? Decode(1825, 19167, 15);
+        public static string GetString1826() => Cache[1826] ?? Decode(1826, 19182, 14);
+        public static string GetString1827() => Cache[1827] ?? Decode(1827, 19196, 14);
+        public static string GetString1828() => Cache[1828] ?? Decode(1828, 19210, 10);
+        public static string GetString1829() => Cache[1829] ?? Decode(1829, 19220, 13);
+        public static string GetString1830() => Cache[1830] ?? Decode(1830, 19233, 14);
+        public static string GetString1831() => Cache[1831] ?? Decode(1831, 19247, 16);
+        public static string GetString1832() => Cache[1832] ?? Decode(1832, 19263, 14);
+        public static string GetString1833() => Cache[1833] ?? Decode(1833, 19277, 14);
+        public static string GetString1834() => Cache[1834] ?? Decode(1834, 19291, 12);
+        public static string GetString1835() => Cache[1835] ?? Decode(1835, 19303, 13);
+        public static string GetString1836() => Cache[1836] ?? Decode(1836, 19316, 11);
+        public static string GetString1837() => Cache[1837] ?? Decode(1837, 19327, 10);
+        public static string GetString1838() => Cache[1838] ?? Decode(1838, 19337, 15);
+        public static string GetString1839() => Cache[1839] ?? Decode(1839, 19352, 12);
+        public static string GetString1840() => Cache[1840] ?? Decode(1840, 19364, 15);
+        public static string GetString1841() => Cache[1841] ?? Decode(1841, 19379, 16);
+        public static string GetString1842() => Cache[1842] ?? Decode(1842, 19395, 13);
+        public static string GetString1843() => Cache[1843] ?? Decode(1843, 19408, 14);
+        public static string GetString1844() => Cache[1844] ?? Decode(1844, 19422, 14);
+        public static string GetString1845() => Cache[1845] ?? Decode(1845, 19436, 13);
+        public static string BoldValue() => Cache[1846] ?? Decode(1846, 19449, 4);
+        public static string CenterXAttribute() => Cache[1847] ?? Decode(1847, 19453, 2);
+        public static string CenterYAttribute() => Cache[1848] ?? Decode(1848, 19455, 2);
+        public static string CircleTag() => Cache[1849] ?? Decode(1849, 19457, 6);
+        public static string CornerRadiusAttribute() => Cache[1850] ?? Decode(1850, 19463, 2);
+        public static string EndValue() => Cache[1851] ?? Decode(1851, 19465, 3);
+        public static string FillAttribute() => Cache[1852] ?? Decode(1852, 19468, 4);
+        public static string FontSizeAttribute() => Cache[1853] ?? Decode(1853, 19472, 9);
+        public static string FontWeightAttribute() => Cache[1854] ?? Decode(1854, 19481, 11);
+        public static string GetBackgroundPropertyName() => Cache[1855] ?? Decode(1855, 19492, 10);
+        public static string GetBase32Alphabet() => Cache[1856] ?? Decode(1856, 19502, 32);
+        public static string GetBulletPattern() => Cache[1857] ?? Decode(1857, 19534, 9);
+        public static string GetBulletReplacement() => Cache[1858] ?? Decode(1858, 19543, 4);
+        public static string GetCarriageReturnText() => Cache[1859] ?? Decode(1859, 19547, 1);
+        public static string GetConfirmButtonText() => Cache[1860] ?? Decode(1860, 19548, 11);
+        public static string GetContentType() => Cache[1861] ?? Decode(1861, 19559, 33);
+        public static string GetEndpointPlaceholder() => Cache[1862] ?? Decode(1862, 19592, 53);
+        public static string GetFirstMarkupToken() => Cache[1863] ?? Decode(1863, 19645, 2);
+        public static string GetHeaderSeparator() => Cache[1864] ?? Decode(1864, 19647, 5);
+        public static string GetLaterButtonText() => Cache[1865] ?? Decode(1865, 19652, 5);
+        public static string GetLineSeparator() => Cache[1866] ?? Decode(1866, 19657, 1);
+        public static string GetNotesStopMarker() => Cache[1867] ?? Decode(1867, 19658, 18);
+        public static string GetNoticeBannerText() => Cache[1868] ?? Decode(1868, 19676, 93);
+        public static string GetNoticeDialogHeading() => Cache[1869] ?? Decode(1869, 19769, 12);
+        public static string GetNoticeDialogTitle() => Cache[1870] ?? Decode(1870, 19781, 23);
+        public static string GetOkButtonText() => Cache[1871] ?? Decode(1871, 19804, 6);
+        public static string GetProfileReadyLogPrefix() => Cache[1872] ?? Decode(1872, 19810, 17);
+        public static string GetProfileReadyLogSuffix() => Cache[1873] ?? Decode(1873, 19827, 33);
+        public static string GetReportSuffix() => Cache[1874] ?? Decode(1874, 19860, 18);
+        public static string GetSecondMarkupToken() => Cache[1875] ?? Decode(1875, 19878, 1);
+        public static string GetSkipLinePattern() => Cache[1876] ?? Decode(1876, 19879, 75);
+        public static string GetStripPattern() => Cache[1877] ?? Decode(1877, 19954, 41);
+        public static string GetUpdateDialogBody() => Cache[1878] ?? Decode(1878, 19995, 119);
+        public static string GetUpdateDialogFooter() => Cache[1879] ?? Decode(1879, 20114, 62);
+        public static string GetUpdateDialogHeading() => Cache[1880] ?? Decode(1880, 20176, 19);
+        public static string GetUpdateDialogTitle() => Cache[1881] ?? Decode(1881, 20195, 22);
+        public static string HandshakeKeyPattern() => Cache[1882] ?? Decode(1882, 20217, 23);
+        public static string HandshakeResponseEnd() => Cache[1883] ?? Decode(1883, 20240, 4);
+        public static string HandshakeResponseStart() => Cache[1884] ?? Decode(1884, 20244, 97);
+        public static string HeightAttribute() => Cache[1885] ?? Decode(1885, 20341, 6);
+        public static string LineTag() => Cache[1886] ?? Decode(1886, 20347, 4);
+        public static string MiddleValue() => Cache[1887] ?? Decode(1887, 20351, 6);
+        public static string NumberPattern() => Cache[1888] ?? Decode(1888, 20357, 42);
+        public static string PathDataAttribute() => Cache[1889] ?? Decode(1889, 20399, 1);
+        public static string PathTag() => Cache[1890] ?? Decode(1890, 20400, 4);
+        public static string PointsAttribute() => Cache[1891] ?? Decode(1891, 20404, 6);
+        public static string PolygonTag() => Cache[1892] ?? Decode(1892, 20410, 7);
+        public static string RadiusAttribute() => Cache[1893] ?? Decode(1893, 20417, 1);
+        public static string RectTag() => Cache[1894] ?? Decode(1894, 20418, 4);
+        public static string RoundValue() => Cache[1895] ?? Decode(1895, 20422, 5);
+        public static string StartValue() => Cache[1896] ?? Decode(1896, 20427, 5);
+        public static string StrokeAttribute() => Cache[1897] ?? Decode(1897, 20432, 6);
+        public static string StrokeDashArrayAttribute() => Cache[1898] ?? Decode(1898, 20438, 16);
+        public static string StrokeLineCapAttribute() => Cache[1899] ?? Decode(1899, 20454, 14);
+        public static string StrokeLineJoinAttribute() => Cache[1900] ?? Decode(1900, 20468, 15);
+        public static string StrokeWidthAttribute() => Cache[1901] ?? Decode(1901, 20483, 12);
+        public static string SvgAttributePattern() => Cache[1902] ?? Decode(1902, 20495, 25);
+        public static string SvgShapePattern() => Cache[1903] ?? Decode(1903, 20520, 45);
+        public static string SvgTextPattern() => Cache[1904] ?? Decode(1904, 20565, 27);
+        public static string TextAnchorAttribute() => Cache[1905] ?? Decode(1905, 20592, 11);
+        public static string WebSocketGuid() => Cache[1906] ?? Decode(1906, 20603, 36);
+        public static string WidthAttribute() => Cache[1907] ?? Decode(1907, 20639, 5);
+        public static string X1Attribute() => Cache[1908] ?? Decode(1908, 20644, 2);
+        public static string X2Attribute() => Cache[1909] ?? Decode(1909, 20646, 2);
+        public static string XAttribute() => Cache[1910] ?? Decode(1910, 20648, 1);
+        public static string Y1Attribute() => Cache[1911] ?? Decode(1911, 20649, 2);
+        public static string Y2Attribute() => Cache[1912] ?? Decode(1912, 20651, 2);
+        public static string YAttribute() => Cache[1913] ?? Decode(1913, 20653, 1);
+        public static string dgq() => Cache[1914] ?? Decode(1914, 20654, 8);
+        public static string dgx() => Cache[1915] ?? Decode(1915, 20662, 8);
+        public static string dgz() => Cache[1916] ?? Decode(1916, 20670, 8);
+        public static string dha() => Cache[1917] ?? Decode(1917, 20678, 8);
+        public static string dhc() => Cache[1918] ?? Decode(1918, 20686, 8);
+        public static string dhf() => Cache[1919] ?? Decode(1919, 20694, 8);
+        public static string dht() => Cache[1920] ?? Decode(1920, 20702, 8);
+        public static string dig() => Cache[1921] ?? Decode(1921, 20710, 8);
+        public static string djg() => Cache[1922] ?? Decode(1922, 20718, 8);
+        public static string djj() => Cache[1923] ?? Decode(1923, 20726, 8);
+        public static string djn() => Cache[1924] ?? Decode(1924, 20734, 8);
+        public static string dkh() => Cache[1925] ?? Decode(1925, 20742, 7);
+        public static string dpp() => Cache[1926] ?? Decode(1926, 20749, 30);
+        public static string dpq() => Cache[1927] ?? Decode(1927, 20779, 76);
+        public static string dpr() => Cache[1928] ?? Decode(1928, 20855, 8);
+        public static string dps() => Cache[1929] ?? Decode(1929, 20863, 6);
+        public static string dpt() => Cache[1930] ?? Decode(1930, 20869, 4);
+        public static string dpu() => Cache[1931] ?? Decode(1931, 20873, 4);
+        public static string dpv() => Cache[1932] ?? Decode(1932, 20877, 20);
+        public static string dpw() => Cache[1933] ?? Decode(1933, 20897, 4);
+        public static string dpx() => Cache[1934] ?? Decode(1934, 20901, 48);
+        public static string dpy() => Cache[1935] ?? Decode(1935, 20949, 33);
+        public static string dpz() => Cache[1936] ?? Decode(1936, 20982, 5);
+        public static string dqa() => Cache[1937] ?? Decode(1937, 20987, 9);
+        public static string dqb() => Cache[1938] ?? Decode(1938, 20996, 12);
+        public static string dqc() => Cache[1939] ?? Decode(1939, 21008, 9);
+        public static string dqd() => Cache[1940] ?? Decode(1940, 21017, 9);
+        public static string dqe() => Cache[1941] ?? Decode(1941, 21026, 11);
+        public static string dqf() => Cache[1942] ?? Decode(1942, 21037, 19);
+        public static string dqg() => Cache[1943] ?? Decode(1943, 21056, 9);
+        public static string dqh() => Cache[1944] ?? Decode(1944, 21065, 12);
+        public static string dqi() => Cache[1945] ?? Decode(1945, 21077, 7);
+        public static string dqj() => Cache[1946] ?? Decode(1946, 21084, 11);
+        public static string dqk() => Cache[1947] ?? Decode(1947, 21095, 16);
+        public static string dql() => Cache[1948] ?? Decode(1948, 21111, 8);
+        public static string dqm() => Cache[1949] ?? Decode(1949, 21119, 8);
+        public static string dqn() => Cache[1950] ?? Decode(1950, 21127, 8);
+        public static string dqo() => Cache[1951] ?? Decode(1951, 21135, 8);
+        public static string dqp() => Cache[1952] ?? Decode(1952, 21143, 8);
+        public static string dqq() => Cache[1953] ?? Decode(1953, 21151, 14);
     }
 }
