@@ -620,6 +620,19 @@ namespace SydeVio
         {
         }
 
+        private void SetCompactLedFeatureActive(string key, bool active)
+        {
+            if (!autoRefresh)
+            {
+                plugin.Settings.FeatureEnabled[key] = active;
+            }
+        }
+
+        private void OpenLedSettings(string key)
+        {
+            plugin.QueueFlagCommand(key);
+        }
+
         private UIElement CreateSwatchToggleTile(string key, string labelText, string detailText, Color indicatorColor, bool isEnabled)
         {
             Color enabledBackground = Color.FromRgb(34, 34, 34);

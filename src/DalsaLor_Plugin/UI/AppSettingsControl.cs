@@ -203,12 +203,11 @@ namespace SydeVio
             outer.Child = stack;
             outer.MouseLeftButtonUp += (_, __) =>
             {
-                _updatingList = true;
-                _mainSettings.FontKey = key;
-                FontManager.ApplyFont(key, Game.Get(_selectedGame).FontScale);
-                RefreshCurrentPanel();
-                SaveSettings();
-                _updatingList = false;
+                autoRefresh = true;
+                plugin.SetGearTheme(key);
+                RebuildSettingsView();
+                plugin.SaveSettings();
+                autoRefresh = false;
             };
 
             return outer;
@@ -265,10 +264,10 @@ namespace SydeVio
             outer.Child = stack;
             outer.MouseLeftButtonUp += (_, __) =>
             {
-                _mainSettings.FontKey = key;
-                FontManager.ApplyFont(key, Game.Get(_selectedGame).FontScale);
-                RefreshCurrentPanel();
-                SaveSettings();
+                plugin.SetGearFont(key);
+                plugin.QueueIdleGearCommand();
+                RebuildSettingsView();
+                plugin.SaveSettings();
             };
 
             return outer;

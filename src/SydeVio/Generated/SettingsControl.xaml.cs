@@ -601,6 +601,30 @@ namespace SydeVio {
                 return pair.Item1 == Key;
             }
         }
+
+        private sealed class PageSelectors {
+            public static readonly PageSelectors Instance = new PageSelectors();
+
+            internal string SelectFirstItem(ValueTuple<string, string> page) {
+                return page.Item1;
+            }
+
+            internal string SelectSecondItem(ValueTuple<string, string> page) {
+                return page.Item1;
+            }
+
+            internal string SelectThirdItem(ValueTuple<string, string> page) {
+                return page.Item1;
+            }
+
+            internal bool HasShortcut(ToolbarButton button) {
+                return button.ShortcutIndex >= 0;
+            }
+
+            internal List<string> ToStringList(string[] slots) {
+                return slots.ToList();
+            }
+        }
     }
 }
 

@@ -269,11 +269,5 @@ namespace SydeVio
                 VerticalAlignment = VerticalAlignment.Center
             };
         }
-
-        public void InitializeComponent()
-        {
-            ContentScroller = new ScrollViewer { Content = new StackPanel() };
-            Content = ContentScroller;
-        }
     }
 }

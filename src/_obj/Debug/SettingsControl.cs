@@ -468,6 +468,79 @@ public partial class SettingsControl : UserControl, IComponentConnector
 		return tileInfo.Tile;
 	}
 
+	private UIElement BuildTile(string modelId, int slotIndex, string buttonId, int column, int columns)
+	{
+		(string symbol, string label, Color accent) info = ResolveModelInfo(buttonId);
+		bool isEmpty = buttonId == StringCache.GetText3();
+		DropTargetHandler slot = new DropTargetHandler();
+		slot.Owner = this;
+		slot.Group = modelId;
+		slot.Index = slotIndex;
+		slot.ItemId = buttonId;
+		slot.IsLocked = buttonId == StringCache.GetText267();
+		slot.IdleBackground = Color.FromRgb(17, 17, 19);
+		slot.IdleBorder = (isEmpty ? Color.FromRgb(34, 34, 46) : info.accent);
+		slot.DragOverBackground = Color.FromRgb(26, 26, 40);
+		StackPanel content = new StackPanel
+		{
+			HorizontalAlignment = HorizontalAlignment.Center,
+			VerticalAlignment = VerticalAlignment.Center
+		};
+		if (!isEmpty)
+		{
+			ToolbarButton button = ButtonCatalog.FindButton(buttonId);
+			UIElement symbolElement = null;
+			try
+			{
+				symbolElement = ((button != null && !string.IsNullOrEmpty(button.Icon)) ? SvgIconRenderer.Render(button.Icon, info.accent, 30.0) : null);
+			}
+			catch
+			{
+			}
+			content.Children.Add(symbolElement ?? new TextBlock
+			{
+				Text = info.symbol,
+				FontSize = 16.0,
+				Foreground = new SolidColorBrush(info.accent),
+				HorizontalAlignment = HorizontalAlignment.Center
+			});
+			content.Children.Add(new TextBlock
+			{
+				Text = info.label,
+				FontSize = 7.0,
+				FontWeight = FontWeights.Bold,
+				Foreground = new SolidColorBrush(info.accent),
+				HorizontalAlignment = HorizontalAlignment.Center,
+				Margin = new Thickness(0.0, 2.0, 0.0, 0.0),
+				MaxWidth = 60.0,
+				TextTrimming = TextTrimming.CharacterEllipsis
+			});
+		}
+		slot.Tile = new Border
+		{
+			Width = 64.0,
+			Height = 64.0,
+			Margin = new Thickness(0.0, 0.0, (column < columns - 1) ? 6.0 : 0.0, 6.0),
+			CornerRadius = new CornerRadius(8.0),
+			Background = new SolidColorBrush(slot.IdleBackground),
+			BorderBrush = new SolidColorBrush(slot.IdleBorder),
+			BorderThickness = new Thickness(1.0),
+			AllowDrop = !slot.IsLocked,
+			Cursor = (slot.IsLocked ? Cursors.Arrow : Cursors.Hand),
+			ToolTip = (slot.IsLocked ? info.label : StringCache.GetString1850()),
+			Child = content
+		};
+		slot.Tile.DragEnter += slot.OnDragEnter;
+		slot.Tile.DragLeave += slot.OnDragLeave;
+		slot.Tile.Drop += slot.OnDrop;
+		slot.Tile.MouseMove += slot.OnDragBegin;
+		if (!slot.IsLocked)
+		{
+			slot.Tile.MouseRightButtonUp += slot.OnClearSlot;
+		}
+		return slot.Tile;
+	}
+
 	private void SavePages()
 	{
 		if (plugin.Settings.StreamDeckPages == null)
