@@ -101,7 +101,7 @@ namespace SydeVio
                 FontSize          = 12,
                 Cursor            = System.Windows.Input.Cursors.Hand
             };
-            btn.Click += (_, __) => { try { Process.Start(new ProcessStartInfo(CustomLabels.DeveloperInfoUrl) { UseShellExecute = true }); } catch { } win.Close(); };
+            btn.Click += (_, __) => { try { Process.Start(new ProcessStartInfo(StringCache.GetText113()) { UseShellExecute = true }); } catch { } win.Close(); };
             content.Children.Add(btn);
             dock.Children.Add(content);
 
