@@ -1,10 +1,14 @@
 namespace SydeVio.Tests
 {
-    // Property names as the plugin publishes them (without the "SydeVio." prefix the host adds).
+    // Texts of the plugin that the tests check: property names as it publishes them (the host adds "SydeVio."),
+    // its version and messages.
     internal static class Names
     {
-        public const string ProLicensed = "TODO1143";
-        public const string RacelogicLicensed = "TODO1144";
-        public const string LicenceMessage = "TODO1145";
+        public const string ProLicensed = "Licence.Pro";
+        public const string RacelogicLicensed = "Licence.Racelogic";
+        public const string LicenceMessage = "Licence.Message";
+        public const string Version = "1.8.2";
+        public const string UpdateAsset = "SydeVio.dll";
+        public const string NoUpdateMessage = "TODO550";
     }
 }

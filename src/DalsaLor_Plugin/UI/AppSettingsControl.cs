@@ -101,7 +101,7 @@ namespace SydeVio
                 FontSize          = 12,
                 Cursor            = System.Windows.Input.Cursors.Hand
             };
-            btn.Click += (_, __) => { try { Process.Start(new ProcessStartInfo(CustomLabels.DeveloperInfoUrl) { UseShellExecute = true }); } catch { } win.Close(); };
+            btn.Click += (_, __) => { try { Process.Start(new ProcessStartInfo(StringCache.GetText113()) { UseShellExecute = true }); } catch { } win.Close(); };
             content.Children.Add(btn);
             dock.Children.Add(content);
 
@@ -203,12 +203,11 @@ namespace SydeVio
             outer.Child = stack;
             outer.MouseLeftButtonUp += (_, __) =>
             {
-                _updatingList = true;
-                _mainSettings.FontKey = key;
-                FontManager.ApplyFont(key, Game.Get(_selectedGame).FontScale);
-                RefreshCurrentPanel();
-                SaveSettings();
-                _updatingList = false;
+                autoRefresh = true;
+                plugin.SetGearTheme(key);
+                RebuildSettingsView();
+                plugin.SaveSettings();
+                autoRefresh = false;
             };
 
             return outer;
@@ -265,10 +264,10 @@ namespace SydeVio
             outer.Child = stack;
             outer.MouseLeftButtonUp += (_, __) =>
             {
-                _mainSettings.FontKey = key;
-                FontManager.ApplyFont(key, Game.Get(_selectedGame).FontScale);
-                RefreshCurrentPanel();
-                SaveSettings();
+                plugin.SetGearFont(key);
+                plugin.QueueIdleGearCommand();
+                RebuildSettingsView();
+                plugin.SaveSettings();
             };
 
             return outer;

@@ -5,1046 +5,1046 @@ namespace Resources
         // The text of every accessor in index order (a moved text stands last); Data holds their UTF-8 bytes.
         private static readonly string[] Table =
         {
-            "??????????", // GetText0
-            "?????????", // GetText1
-            "?????????", // GetText2
-            "????", // GetText3
-            "??????????", // GetText4
-            "??????????", // GetText5
-            "???", // GetText6
-            "????????????", // GetText7
-            "??????", // GetText8
-            "??????????", // GetText9
-            "???????", // GetText10
-            "????????????????????????????", // GetText11
-            "?????????????????????????????????????????????????????????????????", // GetText12
-            "????", // GetText13
-            "???", // GetText14
-            "????????????????????????????????", // GetText15
-            "????", // GetText16
-            "???????????????", // GetText17
-            "????", // GetText18
-            "?????", // GetText19
-            "???????????", // GetText20
-            "??????", // GetText21
-            "?????", // GetText22
-            "?????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText23
-            "?????????", // GetText24
-            "?????????", // GetText25
-            "????????", // GetText26
-            "????????????????", // GetText27
-            "??????????????????????????????????????????????", // GetText28
-            "???????????????????", // GetText29
-            "?????????", // GetText30
-            "????????????????????", // GetText31
-            "???????????????????????????????????????????????", // GetText32
-            "????????????", // GetText33
-            "???????????????????", // GetText34
-            "??????????????????????", // GetText35
-            "??????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText36
-            "????????", // GetText37
-            "??????????????", // GetText38
-            "???????????????????????", // GetText39
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText40
-            "??????????????????????????????????????????????????????????", // GetText41
-            "?????????????????", // GetText42
-            "?????", // GetText43
-            "?????????????????????", // GetText44
-            "?????????????????????????????????????????????????????", // GetText45
-            "???????????????????????", // GetText46
-            "?????????", // GetText47
-            "???????????", // GetText48
-            "????", // GetText49
-            "?????????????", // GetText50
-            "???????????????????", // GetText51
-            "??????????????????????????????????????????????????????????????????????????", // GetText52
-            "??????????", // GetText53
-            "???????????????", // GetText54
-            "????????????????", // GetText55
-            "??????", // GetText56
-            "????????????????", // GetText57
-            "?????????????????????????????????????????????????????????????????????????", // GetText58
-            "?????????????????????", // GetText59
-            "?????????????????????", // GetText60
-            "????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText61
+            "categories", // GetText0
+            "page_next", // GetText1
+            "page_prev", // GetText2
+            "none", // GetText3
+            "theme_next", // GetText4
+            "theme_prev", // GetText5
+            "sw_", // GetText6
+            "buttons.json", // GetText7
+            "Elgato", // GetText8
+            "StreamDeck", // GetText9
+            "Plugins", // GetText10
+            "com.dalsalor.simhub.sdPlugin", // GetText11
+            "pack://application:,,,/SydeVio;component/Images/DashPagePreviews/", // GetText12
+            ".jpg", // GetText13
+            "✓", // GetText14
+            "Click to add or remove this page", // GetText15
+            " of ", // GetText16
+            " pages selected", // GetText17
+            "All ", // GetText18
+            "Your ", // GetText19
+            " dash with ", // GetText20
+            " pages", // GetText21
+            " page", // GetText22
+            " was saved to your Desktop. Double-click the file to import it into SimHub, then select it from the Dash Studio list.", // GetText23
+            "Exported ", // GetText24
+            "iflag.png", // GetText25
+            "LED Flag", // GetText26
+            "8x8 flag display", // GetText27
+            "https://www.dalsalor.com/products/iflag-matrix", // GetText28
+            "iflag-pro-cover.png", // GetText29
+            "iFlag Pro", // GetText30
+            "Dashboard for SimHub", // GetText31
+            "https://www.dalsalor.com/products/iflagpro-dash", // GetText32
+            "rl-cover.png", // GetText33
+            "Racelogic Dashboard", // GetText34
+            "Lap timing & telemetry", // GetText35
+            "https://www.dalsalor.com/products/racelogic-dashboard-v2?utm_source=simhub&utm_medium=plugin&utm_campaign=home", // GetText36
+            "slim.png", // GetText37
+            "SlimSteer Flag", // GetText38
+            "Wheel-mounted flag LEDs", // GetText39
+            "https://www.dalsalor.com/products/slimsteer-flag-leds?utm_source=simhub&utm_medium=plugin&utm_campaign=home", // GetText40
+            "pack://application:,,,/SydeVio;component/Images/Downloads/", // GetText41
+            "View product page", // GetText42
+            "Open ", // GetText43
+            " in your web browser.", // GetText44
+            "\n\nOpen Licence on the Home page to activate your key.", // GetText45
+            "DalsaLor licence needed", // GetText46
+            "Racelogic", // GetText47
+            "no features", // GetText48
+            " · ", // GetText49
+            "Not activated", // GetText50
+            "Activated and valid", // GetText51
+            "Enter your activation key to unlock the iFlag Pro and the Racelogic pages.", // GetText52
+            "Unlocked: ", // GetText53
+            " — Order no. ", // GetText54
+            "Activate licence", // GetText55
+            "Manage", // GetText56
+            "DalsaLor Licence", // GetText57
+            "pack://application:,,,/SydeVio;component/Images/Dialogs/dalsalor-icon.png", // GetText58
+            "Activate your licence", // GetText59
+            "Your licence is valid", // GetText60
+            "Paste the activation key from your order e-mail and press Activate. Keys start with SW1- and are checked on this PC - no internet connection needed.", // GetText61
             "", // GetText62
-            "????????", // GetText63
-            "?????????????????????????", // GetText64
-            "??????????", // GetText65
-            "?????", // GetText66
-            "????????", // GetText67
-            "????????", // GetText68
-            "?????????????????????????????????????????????????????????????????????????????????????????????????", // GetText69
-            "??????????????????", // GetText70
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText71
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText72
-            "????????????????", // GetText73
-            "?????", // GetText74
-            "??", // GetText75
-            "?", // GetText76
-            "??????", // GetText77
-            "?????????", // GetText78
-            "???????????????", // GetText79
-            "???????????????????", // GetText80
-            "???", // GetText81
-            "????????", // GetText82
-            "??????????????????????????????????????", // GetText83
-            "????????????????????", // GetText84
-            "??????????????????????", // GetText85
-            "?????", // GetText86
-            "???????", // GetText87
-            "??????", // GetText88
-            "????", // GetText89
-            "??????", // GetText90
-            "????", // GetText91
-            "?????", // GetText92
-            "???", // GetText93
-            "?????????", // GetText94
-            "??????", // GetText95
-            "????", // GetText96
-            "?", // GetText97
-            "????????", // GetText98
-            "???????????????", // GetText99
-            "?????????????????", // GetText100
-            "??????????????????????????????????????????????????????????????", // GetText101
-            "?????????????????????????????????", // GetText102
-            "??????", // GetText103
-            "??????", // GetText104
-            "??", // GetText105
-            "??????", // GetText106
-            "????????????", // GetText107
-            "????????????????????", // GetText108
-            "??????????????????????????????????????????????", // GetText109
-            "?????????????????????????????", // GetText110
-            "??????????????????????????????????????????????", // GetText111
-            "??????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText112
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText113
-            "?????????????????????????????????????????????????????????????????????????????", // GetText114
-            "??????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText115
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText116
-            "????????????????????????????????????????????????????????????????????????????????????????????????", // GetText117
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText118
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText119
-            "???????", // GetText120
-            "????????????????????????????", // GetText121
-            "?????????", // GetText122
-            "??", // GetText123
-            "?", // GetText124
-            "?", // GetText125
-            "?????", // GetText126
-            "????????", // GetText127
-            "????", // GetText128
-            "?????", // GetText129
-            "???????", // GetText130
-            "?????", // GetText131
-            "?????????????????????????", // GetText132
-            "??????????????????????????????????????????????????????????????????", // GetText133
-            "??????????????????????????????????????????????????????????????????", // GetText134
-            "????????????????????????????????????????????????", // GetText135
-            "????????????????????????????????????????????????????????????????????????????????????????????????", // GetText136
-            "????????????????", // GetText137
-            "?????????????????????????????????????????????????????????????????????????????????????????????????", // GetText138
-            "??????????????????", // GetText139
-            "??????????????????????????????????????????????????????????", // GetText140
-            "???????????????????????????????????????????????????????????????????????????????????", // GetText141
-            "??????????????", // GetText142
-            "??????????????????????????????????????????????????????", // GetText143
-            "????", // GetText144
-            "???????", // GetText145
-            "????", // GetText146
-            "????", // GetText147
-            "?????", // GetText148
-            "??????", // GetText149
-            "????????", // GetText150
-            "????????", // GetText151
-            "??????????????", // GetText152
-            "??????????????????????????????", // GetText153
-            "??????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText154
-            "?????????????????????", // GetText155
-            "??????????", // GetText156
-            "??????????????????", // GetText157
-            "?", // GetText158
-            "???????????????????", // GetText159
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText160
-            "?", // GetText161
-            "??????????????????????????", // GetText162
-            "????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText163
-            "?", // GetText164
-            "??????????????", // GetText165
-            "????????????????????????????????????????????????????????????????????????????????????????????????", // GetText166
-            "?", // GetText167
-            "??????????????????????", // GetText168
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText169
-            "?????????????", // GetText170
-            "????????????????????????????????", // GetText171
-            "???????", // GetText172
-            "??????", // GetText173
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText174
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText175
-            "??????????", // GetText176
-            "??????????????????????????????????", // GetText177
-            "??????????????????????????????????????", // GetText178
-            "????", // GetText179
-            "???????????", // GetText180
-            "?????", // GetText181
-            "?????", // GetText182
-            "??????", // GetText183
-            "??????", // GetText184
-            "??????????", // GetText185
-            "??????????", // GetText186
-            "????", // GetText187
-            "????", // GetText188
-            "???", // GetText189
-            "???", // GetText190
-            "?????", // GetText191
-            "?????", // GetText192
-            "?????????", // GetText193
-            "?????", // GetText194
-            "????????", // GetText195
-            "???????", // GetText196
-            "???????", // GetText197
-            "??????", // GetText198
-            "??????", // GetText199
-            "????????????", // GetText200
-            "????????????", // GetText201
-            "??????", // GetText202
-            "??????", // GetText203
-            "??????????", // GetText204
-            "????????", // GetText205
-            "??????????????????????????", // GetText206
-            "?????????????????????????????????????????", // GetText207
-            "???????????", // GetText208
-            "???????????", // GetText209
-            "????????", // GetText210
-            "????????", // GetText211
-            "????????", // GetText212
-            "????????", // GetText213
-            "?????????", // GetText214
-            "?????????????", // GetText215
-            "??????????", // GetText216
-            "??????????", // GetText217
-            "???????????", // GetText218
-            "???????????", // GetText219
-            "???????", // GetText220
-            "???????????????????????????????????????", // GetText221
-            "????", // GetText222
-            "????", // GetText223
-            "???????????????????????????????????????????????????????????????????????????????????????????", // GetText224
-            "?????????????", // GetText225
-            "??????????????????????????????????????????????????", // GetText226
-            "???????", // GetText227
-            "?????????", // GetText228
-            "??????????????????????????????????????????????", // GetText229
-            "???????", // GetText230
-            "?", // GetText231
-            "????????????", // GetText232
-            "??????????????????????????????????????????", // GetText233
-            "???????", // GetText234
-            "???????????", // GetText235
-            "????????????????????????????????????", // GetText236
-            "?", // GetText237
-            "?", // GetText238
-            "?", // GetText239
-            "?", // GetText240
-            "?", // GetText241
-            "?", // GetText242
-            "???????????", // GetText243
-            "??????", // GetText244
-            "??", // GetText245
-            "???", // GetText246
-            "????????", // GetText247
-            "?????????????", // GetText248
-            "???", // GetText249
-            "????", // GetText250
-            "?????", // GetText251
-            "?????", // GetText252
-            "??????????", // GetText253
-            "?????????????????????????", // GetText254
-            "????", // GetText255
-            "??????????", // GetText256
-            "?????", // GetText257
-            "??????????", // GetText258
-            "??????????", // GetText259
-            "????????????", // GetText260
-            "????????????????", // GetText261
-            "??????????????", // GetText262
-            "?????", // GetText263
-            "??", // GetText264
-            "??????", // GetText265
-            "???", // GetText266
-            "???????", // GetText267
-            "??????????????????????????????????????????", // GetText268
-            "????????????????????????????", // GetText269
-            "?????????????????????????????????", // GetText270
+            "Consolas", // GetText63
+            "Paste your activation key", // GetText64
+            "Deactivate", // GetText65
+            "Close", // GetText66
+            "Activate", // GetText67
+            "Pro Dash", // GetText68
+            "The iFlag Pro dash is not unlocked. Activate a licence that includes iFlag Pro to build the dash.", // GetText69
+            "iFlag Pro dash kit", // GetText70
+            "DalsaLor Plugin was updated. Download your profiles and dashes again so that they get the new features of this version.", // GetText71
+            "Open the page of each DalsaLor product you use in the DalsaLor Plugin and download its profile or dash again. When SimHub asks, choose Replace.", // GetText72
+            "Install update v", // GetText73
+            "Setup", // GetText74
+            ": ", // GetText75
+            "%", // GetText76
+            "Status", // GetText77
+            "SD Layout", // GetText78
+            "Editor failed: ", // GetText79
+            "Downloading update ", // GetText80
+            "…", // GetText81
+            "Version ", // GetText82
+            " will install when you close the game.", // GetText83
+            "Restarting SimHub…", // GetText84
+            "Retry the install of v", // GetText85
+            "Flags", // GetText86
+            "Spotter", // GetText87
+            "Themes", // GetText88
+            "Font", // GetText89
+            "Device", // GetText90
+            "Home", // GetText91
+            "iFlag", // GetText92
+            "RPM", // GetText93
+            "SlimSteer", // GetText94
+            "Keymap", // GetText95
+            "Logs", // GetText96
+            "-", // GetText97
+            "DalsaLor", // GetText98
+            "Password needed", // GetText99
+            "Advanced settings", // GetText100
+            "This page is for advanced users. Enter the password to see it.", // GetText101
+            "Wrong password, please try again.", // GetText102
+            "Cancel", // GetText103
+            "Unlock", // GetText104
+            "Bd", // GetText105
+            "NavBtn", // GetText106
+            "NavBtnActive", // GetText107
+            "https://dalsalor.com", // GetText108
+            "https://www.youtube.com/@DalsaLorRacing/videos", // GetText109
+            "https://discord.gg/DalsaLorHQ", // GetText110
+            "https://www.facebook.com/groups/dalsalorracing", // GetText111
+            "https://www.dalsalor.com/support/guides/a-complete-user-guide-to-the-dalsalor-plugin?utm_source=simhub&utm_medium=plugin&utm_campaign=plugin_links", // GetText112
+            "https://www.dalsalor.com/support/guides/how-to-set-up-an-iflag-matrix?utm_source=simhub&utm_medium=plugin&utm_campaign=plugin_links", // GetText113
+            "https://www.dalsalor.com/support/contact/?utm_source=simhub&utm_medium=plugin", // GetText114
+            "https://www.dalsalor.com/support/guides/installing-the-streamdeck-plugin?utm_source=simhub&utm_medium=plugin&utm_campaign=plugin_links", // GetText115
+            "https://www.dalsalor.com/support/videos/iflag-matrix-setup-flags-spotter-and-gear-display?utm_source=simhub&utm_medium=plugin&utm_campaign=plugin_links", // GetText116
+            "https://www.dalsalor.com/support/faq?utm_source=simhub&utm_medium=plugin&utm_campaign=plugin_faq", // GetText117
+            "https://www.dalsalor.com/support/videos/rpm-lights-and-slimsteer-led-profiles-walkthrough?utm_source=simhub&utm_medium=plugin&utm_campaign=plugin_links", // GetText118
+            "https://www.dalsalor.com/support/videos/iflag-pro-and-racelogic-dash-packages-walkthrough?utm_source=simhub&utm_medium=plugin&utm_campaign=plugin_links", // GetText119
+            "Enabled", // GetText120
+            "Click to preview on the flag", // GetText121
+            "CHEQUERED", // GetText122
+            "SC", // GetText123
+            "S", // GetText124
+            "C", // GetText125
+            "BLACK", // GetText126
+            "MEATBALL", // GetText127
+            "Left", // GetText128
+            "Right", // GetText129
+            "Turn on", // GetText130
+            "Error", // GetText131
+            "DalsaLor RPM & Slim Flags", // GetText132
+            "pack://application:,,,/SydeVio;component/Images/Dialogs/clouds.png", // GetText133
+            "pack://application:,,,/SydeVio;component/Images/Dialogs/simhub.png", // GetText134
+            "Your LED profile is ready in SimHub's LED editor", // GetText135
+            "In SimHub, open Devices, select your LED device and choose the DalsaLor profile in its settings.", // GetText136
+            "OK, close window", // GetText137
+            "The Racelogic dash is not unlocked. Activate a licence that includes Racelogic to build the dash.", // GetText138
+            "Racelogic dash kit", // GetText139
+            "Your Racelogic dash has been saved to the Windows Desktop.", // GetText140
+            "Double-click the .simhubdash file on the Desktop and SimHub adds it to Dash Studio.", // GetText141
+            "DalsaLor iFlag", // GetText142
+            "The iFlag matrix profile has been written into SimHub.", // GetText143
+            "Glow", // GetText144
+            "N 1 2 3", // GetText145
+            "BOLD", // GetText146
+            "THIN", // GetText147
+            "BLOCK", // GetText148
+            "SQUARE", // GetText149
+            "Segoe UI", // GetText150
+            "TabStyle", // GetText151
+            "TabStyleActive", // GetText152
+            "Set up your iFlag flag display", // GetText153
+            "Install the iFlag matrix profile once, then pick here which flags, features, themes and fonts your matrix shows in SimHub.", // GetText154
+            "Install iFlag profile", // GetText155
+            "PrimaryBtn", // GetText156
+            "HOW TO GET STARTED", // GetText157
+            "1", // GetText158
+            "Install the profile", // GetText159
+            "Press Install iFlag profile above. The plugin writes the DalsaLor iFlag matrix profile into SimHub, so you don't have to import a file.", // GetText160
+            "2", // GetText161
+            "Choose it for your display", // GetText162
+            "In SimHub, open the Devices tab, select your iFlag matrix and pick DalsaLor iFlag as its LED profile. If you use two matrices, set that profile for both the left and the right one.", // GetText163
+            "3", // GetText164
+            "Tune the flags", // GetText165
+            "Use the Flags, Spotter, Themes, Font and Device tabs to pick what is shown and how it will look.", // GetText166
+            "4", // GetText167
+            "Jump in and go racing!", // GetText168
+            "Start a session in any sim SimHub supports. Flags, spotter and gear follow the game; use the live test on the Flags tab to check each flag before you race.", // GetText169
+            "FLAG POSITION", // GetText170
+            "Choose where flags are displayed", // GetText171
+            "Show on", // GetText172
+            "Single", // GetText173
+            "Single shows the flags on one matrix. Left and Right send them to the matrix on that side when you run two. You can pick more than one, e.g. Left and Right for mirrored flags.", // GetText174
+            "Flags come from the game: SimHub flags, iRacing session flags, ACC and AMS2 flag codes and flag names. Not every sim sends all the flags below.", // GetText175
+            "TEST FLAGS", // GetText176
+            "Click a flag to turn it on or off.", // GetText177
+            "Click a flag to show it on your device", // GetText178
+            "TEST", // GetText179
+            "● TESTING", // GetText180
+            "GREEN", // GetText181
+            "Green", // GetText182
+            "YELLOW", // GetText183
+            "Yellow", // GetText184
+            "DBL_YELLOW", // GetText185
+            "Dbl Yellow", // GetText186
+            "BLUE", // GetText187
+            "Blue", // GetText188
+            "RED", // GetText189
+            "Red", // GetText190
+            "WHITE", // GetText191
+            "White", // GetText192
+            "Chequered", // GetText193
+            "Black", // GetText194
+            "Meatball", // GetText195
+            "CAUTION", // GetText196
+            "Caution", // GetText197
+            "DEBRIS", // GetText198
+            "Debris", // GetText199
+            "DISQUALIFIED", // GetText200
+            "Disqualified", // GetText201
+            "FURLED", // GetText202
+            "Furled", // GetText203
+            "Safety Car", // GetText204
+            "FEATURES", // GetText205
+            "Click to switch on or off.", // GetText206
+            "Click a feature to show it on your device", // GetText207
+            "PIT_LIMITER", // GetText208
+            "Pit Limiter", // GetText209
+            "PIT_LANE", // GetText210
+            "Pit Lane", // GetText211
+            "LOW_FUEL", // GetText212
+            "Low Fuel", // GetText213
+            "DRS_READY", // GetText214
+            "DRS Available", // GetText215
+            "ABS_ACTIVE", // GetText216
+            "ABS Active", // GetText217
+            "SHIFT_LIGHT", // GetText218
+            "Shift Light", // GetText219
+            "SPOTTER", // GetText220
+            "Cars beside you light up the side bars.", // GetText221
+            "◀ ", // GetText222
+            "▶ ", // GetText223
+            "Click the left or right bar to send a car-alongside warning to that side of the device now.", // GetText224
+            "COLOUR THEMES", // GetText225
+            "Pick the colours used for the gear on your matrix.", // GetText226
+            "CLASSIC", // GetText227
+            "GEAR FONT", // GetText228
+            "Pick how the gear number looks on your matrix.", // GetText229
+            "REGULAR", // GetText230
+            "8", // GetText231
+            "GEAR DISPLAY", // GetText232
+            "Choose where the current gear is displayed", // GetText233
+            "Display", // GetText234
+            "GEAR TESTER", // GetText235
+            "Click a gear to show it on the iFlag", // GetText236
+            "N", // GetText237
+            "R", // GetText238
+            "5", // GetText239
+            "6", // GetText240
+            "7", // GetText241
+            "9", // GetText242
+            "SCREENSAVER", // GetText243
+            "Active", // GetText244
+            "On", // GetText245
+            "Off", // GetText246
+            "ROTATION", // GetText247
+            "Left / Single", // GetText248
+            "0°", // GetText249
+            "90°", // GetText250
+            "180°", // GetText251
+            "270°", // GetText252
+            "BRIGHTNESS", // GetText253
+            "Matrix brightness 1–100", // GetText254
+            "{0}%", // GetText255
+            "DarkSlider", // GetText256
+            "icons", // GetText257
+            "action.png", // GetText258
+            "plugin.png", // GetText259
+            "category.png", // GetText260
+            "key_inactive.png", // GetText261
+            "key_active.png", // GetText262
+            "Arial", // GetText263
+            "DL", // GetText264
+            "SimHub", // GetText265
+            "MK2", // GetText266
+            "sw_logo", // GetText267
+            "{0} Stream Deck plugin instances connected", // GetText268
+            "Stream Deck plugin connected", // GetText269
+            "Stream Deck plugin not connected.", // GetText270
             "??", // GetText271
-            "???", // GetText272
-            "????", // GetText273
-            "????????????????", // GetText274
-            "???", // GetText275
-            "???", // GetText276
-            "????", // GetText277
-            "???", // GetText278
-            "?????", // GetText279
-            "?", // GetText280
-            "??", // GetText281
-            "??????????????????????????????????????", // GetText282
-            "???", // GetText283
-            "????????", // GetText284
-            "????????????????????", // GetText285
-            "???", // GetText286
-            "????????????", // GetText287
-            "???????????????", // GetText288
-            "??????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText289
-            "???????????????????????????????????????????", // GetText290
-            "???????????", // GetText291
-            "?????????????", // GetText292
-            "??????????????", // GetText293
-            "???", // GetText294
-            "????????????????????????????????????????????????", // GetText295
-            "??????????????", // GetText296
-            "???????", // GetText297
-            "??????????", // GetText298
-            "?????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText299
-            "???????????", // GetText300
-            "?????", // GetText301
-            "????", // GetText302
-            "??????????????????????????????????????????????", // GetText303
-            "????", // GetText304
-            "???????????????", // GetText305
-            "?????", // GetText306
-            "???????", // GetText307
-            "???????", // GetText308
-            "???????", // GetText309
-            "???", // GetText310
-            "????????", // GetText311
-            "??????", // GetText312
-            "???????", // GetText313
-            "????????", // GetText314
-            "???????????", // GetText315
-            "?????????", // GetText316
-            "??????", // GetText317
-            "??????????????????????????", // GetText318
-            "???", // GetText319
-            "?????????", // GetText320
-            "????????", // GetText321
-            "?????", // GetText322
-            "??????", // GetText323
-            "???????????????????????????????", // GetText324
-            "?????????????", // GetText325
-            "???????????????????????????????????", // GetText326
-            "??????????????", // GetText327
-            "????", // GetText328
-            "??????", // GetText329
-            "???????????????????????????", // GetText330
-            "???????????", // GetText331
-            "???????", // GetText332
-            "????", // GetText333
-            "??????", // GetText334
-            "????", // GetText335
-            "?????????????????????", // GetText336
-            "??????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText337
-            "??????????????", // GetText338
-            "????????", // GetText339
-            "??????????????????", // GetText340
-            "?????????????????????????", // GetText341
-            "???????????????????????????", // GetText342
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText343
-            "??????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText344
-            "??????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetText345
-            "??????????????????????????????????????", // GetText346
-            "??????????????????????", // GetText347
-            "???????????????????????????????????", // GetText348
-            "????????????????????????????????????????????????????????????????????", // GetText349
-            "??????????????????????????????????????????????????????????????????????????????????????????????", // GetString350
-            "??????????????????????", // GetString351
-            "?????????", // GetString352
-            "??????", // GetString353
-            "?????????", // GetString354
-            "???????????????????????????", // GetString355
-            "????????", // GetString356
-            "??????", // GetString357
-            "??????????????????????", // GetString358
-            "???????????????????????????????", // GetString359
-            "????????????????????????????????????????????????????????????????????????????", // GetString360
-            "???????????????????????????", // GetString361
-            "???????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetString362
-            "????????????", // GetString363
-            "??????????????", // GetString364
-            "????????????", // GetString365
-            "?????????", // GetString366
-            "?????????????????????????????????????????????????????????????????????????????????????", // GetString367
-            "?????????????????????", // GetString368
-            "??????????????????????????????????????????????", // GetString369
-            "???????", // GetString370
-            "????", // GetString371
-            "????", // GetString372
-            "???", // GetString373
-            "???", // GetString374
-            "???????", // GetString375
-            "???????", // GetString376
-            "????", // GetString377
-            "????", // GetString378
-            "??????", // GetString379
-            "??????", // GetString380
-            "??????", // GetString381
-            "??????", // GetString382
-            "?????", // GetString383
-            "?????", // GetString384
-            "????", // GetString385
-            "????", // GetString386
-            "????", // GetString387
-            "????", // GetString388
-            "??????", // GetString389
-            "??????", // GetString390
-            "????", // GetString391
-            "????", // GetString392
-            "????????????????", // GetString393
-            "?????????????????", // GetString394
-            "????????????????????", // GetString395
-            "?????????????????", // GetString396
-            "???????????????", // GetString397
-            "?????????????????", // GetString398
-            "???????", // GetString399
-            "???????", // GetString400
-            "?????????????????", // GetString401
-            "???????", // GetString402
-            "?????????????", // GetString403
-            "???????????", // GetString404
-            "??????????", // GetString405
-            "????????????", // GetString406
-            "?????", // GetString407
-            "?????", // GetString408
-            "?????????", // GetString409
-            "????????", // GetString410
-            "????????????", // GetString411
-            "??????", // GetString412
-            "?????????", // GetString413
-            "?????????????", // GetString414
-            "???????????????", // GetString415
-            "????????????????????????????????????????????????????????????????", // GetString416
-            "???????????????????????", // GetString417
-            "?????", // GetString418
-            "??????????????????????????", // GetString419
-            "????", // GetString420
-            "??????????????????????", // GetString421
-            "????", // GetString422
-            "???????????????????????????????", // GetString423
-            "??????", // GetString424
-            "??????", // GetString425
-            "?????", // GetString426
-            "??????", // GetString427
-            "???????", // GetString428
-            "???????", // GetString429
-            "??", // GetString430
-            "???", // GetString431
-            "???", // GetString432
-            "????????", // GetString433
-            "?????", // GetString434
-            "????????", // GetString435
-            "????????", // GetString436
-            "???????", // GetString437
-            "???????", // GetString438
-            "????????????????????????????????????", // GetString439
-            "????????????????????????????????????", // GetString440
-            "????????????????????????????????????", // GetString441
-            "????????????????????????????????????", // GetString442
-            "????????????????????????????????????", // GetString443
-            "????????????????????", // GetString444
-            "????????????????", // GetString445
-            "??????????????", // GetString446
-            "???????????????????", // GetString447
-            "????????????????????", // GetString448
-            "?????????????????????", // GetString449
-            "?????????????", // GetString450
-            "??????????????????????", // GetString451
-            "????????????????????", // GetString452
-            "?????????????????????", // GetString453
-            "????????????????????????", // GetString454
-            "??????????????????????", // GetString455
-            "???????????????????????", // GetString456
-            "?????????????????????", // GetString457
-            "???????????????????", // GetString458
-            "????????????????????", // GetString459
-            "????????????????????", // GetString460
-            "???????????????????????", // GetString461
-            "????????????????????????", // GetString462
-            "???????????????????", // GetString463
-            "??????????????????", // GetString464
-            "????????????????", // GetString465
-            "?????????????????????", // GetString466
-            "??????????????????", // GetString467
-            "???????????????????", // GetString468
-            "???????????????????", // GetString469
-            "??????????????????", // GetString470
-            "?????????", // GetString471
-            "???????", // GetString472
-            "??????????????", // GetString473
-            "???????????????", // GetString474
-            "?????????", // GetString475
-            "????????????????", // GetString476
-            "?????", // GetString477
-            "????", // GetString478
-            "????????????????", // GetString479
-            "?", // GetString480
-            "????????", // GetString481
-            "??", // GetString482
-            "???", // GetString483
-            "???????", // GetString484
-            "???????????", // GetString485
-            "????????", // GetString486
-            "????????", // GetString487
-            "?????", // GetString488
-            "????????????", // GetString489
-            "???", // GetString490
-            "?????????", // GetString491
-            "???", // GetString492
-            "?????????", // GetString493
-            "?", // GetString494
-            "????????", // GetString495
-            "???????????????", // GetString496
-            "???????", // GetString497
-            "??????????????", // GetString498
-            "?????", // GetString499
-            "??????????????????", // GetString500
-            "????????????????????????", // GetString501
-            "?????????", // GetString502
-            "????", // GetString503
-            "????????????????", // GetString504
-            "?????????", // GetString505
-            "??????", // GetString506
-            "?????????", // GetString507
-            "??", // GetString508
-            "?????????", // GetString509
-            "????????????", // GetString510
-            "???????????", // GetString511
-            "????????????", // GetString512
-            "???????????????????????????", // GetString513
-            "????????????", // GetString514
-            "??????????", // GetString515
-            "????", // GetString516
-            "???????", // GetString517
-            "????", // GetString518
-            "????????????????????????????????????", // GetString519
-            "????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetString520
-            "????????????????????", // GetString521
-            "?????????", // GetString522
-            "????????????????????????????????????", // GetString523
-            "?????????????", // GetString524
-            "????????????????", // GetString525
-            "????????????????????", // GetString526
-            "????????????????????????????????????????????????????????????????????????", // GetString527
-            "??????????????????????????", // GetString528
-            "??????????????????????????????????????????????????", // GetString529
-            "????????", // GetString530
-            "??????????????", // GetString531
-            "???????????????", // GetString532
-            "?????????????", // GetString533
-            "?????????????????????????????????????????????????????????????????????????????????", // GetString534
-            "?????????????????????????????????????????????????", // GetString535
-            "??????????????????????????????", // GetString536
-            "????????????????", // GetString537
-            "??????????????????????", // GetString538
-            "??????????", // GetString539
-            "??????????????", // GetString540
-            "???????????????", // GetString541
-            "??????????????????????????????", // GetString542
-            "????????????????????????????", // GetString543
-            "????????????????????????????", // GetString544
-            "??????????????????????????", // GetString545
-            "??????????????????????????????????????????????????", // GetString546
-            "???????????????????????????", // GetString547
-            "???", // GetString548
-            "?????", // GetString549
-            "????????????????????", // GetString550
-            "?????????????", // GetString551
-            "?????????????????????????", // GetString552
-            "??????????????????", // GetString553
-            "???????????????", // GetString554
-            "???", // GetString555
-            "??????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetString556
-            "???", // GetString557
-            "??????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetString558
-            "????????????????", // GetString559
-            "??????????????????????????????????????????????", // GetString560
-            "?????????????????????????????????", // GetString561
-            "??????????????", // GetString562
-            "???????????????????????????????????????????????????", // GetString563
-            "?", // GetString564
-            "?????", // GetString565
-            "??", // GetString566
-            "?????????????????", // GetString567
-            "??????????????????????????????????????????????????????", // GetString568
-            "??????????????????????????????????", // GetString569
-            "????????????????????????????????????", // GetString570
-            "???????????????????????????????????????????????", // GetString571
-            "???????????????????????????????????????????", // GetString572
-            "????????????????????????????????????????????????????", // GetString573
-            "???????????", // GetString574
-            "???????????????????", // GetString575
-            "?????????????????????????????????????", // GetString576
-            "??????????????????????????", // GetString577
-            "???????", // GetString578
-            "????????????", // GetString579
-            "???????", // GetString580
-            "??????????????", // GetString581
-            "??????????", // GetString582
-            "????????????????????????", // GetString583
-            "??????????", // GetString584
-            "???????????????????????", // GetString585
-            "?????", // GetString586
-            "????????????", // GetString587
-            "?????", // GetString588
-            "??????", // GetString589
-            "???", // GetString590
-            "???????????????????????????????????", // GetString591
-            "???????????????????????????", // GetString592
-            "???????", // GetString593
-            "??????????????????????????????", // GetString594
-            "??????????", // GetString595
-            "??????????", // GetString596
-            "??????????", // GetString597
-            "??????????", // GetString598
-            "???????", // GetString599
-            "???????", // GetString600
-            "????????", // GetString601
-            "????????", // GetString602
-            "???????????????", // GetString603
-            "?????????????", // GetString604
-            "?????????????????", // GetString605
-            "?????????????", // GetString606
-            "?????????????", // GetString607
-            "???", // GetString608
-            "?????????", // GetString609
-            "???????????", // GetString610
-            "?????????????????", // GetString611
-            "??????????????????", // GetString612
-            "?????", // GetString613
-            "???????", // GetString614
-            "?????????????", // GetString615
-            "????????????", // GetString616
-            "????????????????????", // GetString617
-            "????????????????", // GetString618
-            "???????", // GetString619
-            "????????????", // GetString620
-            "?????????????????", // GetString621
-            "???????", // GetString622
-            "?????????????", // GetString623
-            "??????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetString624
-            "????????????????????????????????????????????????????", // GetString625
-            "???????", // GetString626
-            "????????????????????????????????????????????????????", // GetString627
-            "????????????????????????????????????????????????", // GetString628
-            "???????????????", // GetString629
-            "?????????????????????????????????????????????????", // GetString630
-            "????????????????", // GetString631
-            "??????????????", // GetString632
-            "??????", // GetString633
-            "?????????????????????????????", // GetString634
-            "???????????", // GetString635
-            "??????????????????????", // GetString636
-            "???????????????", // GetString637
-            "??????????", // GetString638
-            "????????????????????", // GetString639
-            "??????????????????", // GetString640
-            "???????????", // GetString641
-            "??????????????????", // GetString642
-            "??????????", // GetString643
-            "?", // GetString644
-            "????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????????", // GetString645
-            "????????????????????????????????????", // GetString646
-            "????????", // GetString647
-            "?????????", // GetString648
-            "??????", // GetString649
-            "?????????????", // GetString650
-            "?????????", // GetString651
-            "???????", // GetString652
-            "????", // GetString653
-            "??????", // GetString654
-            "????????", // GetString655
-            "???????????????????????????????", // GetString656
-            "?????", // GetString657
-            "???????????", // GetString658
-            "??", // GetString659
-            "???????????", // GetString660
-            "???????????????????", // GetString661
-            "?????????", // GetString662
-            "???????", // GetString663
-            "??????", // GetString664
-            "??????", // GetString665
-            "?????", // GetString666
-            "???", // GetString667
-            "?????", // GetString668
-            "??????????????", // GetString669
-            "??????????", // GetString670
-            "?????", // GetString671
-            "????", // GetString672
-            "???????????????????????????????????", // GetString673
-            "???", // GetString674
-            "???????", // GetString675
-            "???????", // GetString676
-            "???????", // GetString677
-            "???????", // GetString678
-            "???????", // GetString679
-            "???????", // GetString680
-            "???????", // GetString681
-            "???????", // GetString682
-            "???????", // GetString683
-            "???????", // GetString684
-            "??????????????????????????????", // GetString685
-            "?", // GetString686
-            "?????", // GetString687
-            "???????????", // GetString688
-            "???????????????????????????????????????????????????", // GetString689
-            "????????", // GetString690
-            "?????????", // GetString691
-            "???????????????????????????????????????????????????", // GetString692
-            "??????????", // GetString693
-            "???????????????????????????????????????????????????", // GetString694
-            "????????", // GetString695
-            "????????", // GetString696
-            "????????", // GetString697
-            "????????", // GetString698
-            "????????", // GetString699
-            "????????", // GetString700
-            "?", // GetString701
-            "?", // GetString702
-            "?", // GetString703
-            "?", // GetString704
-            "?", // GetString705
-            "?", // GetString706
-            "?", // GetString707
-            "?", // GetString708
-            "?", // GetString709
-            "?", // GetString710
-            "?", // GetString711
-            "?", // GetString712
-            "?", // GetString713
-            "?", // GetString714
-            "?", // GetString715
-            "?", // GetString716
-            "?", // GetString717
-            "?", // GetString718
-            "?", // GetString719
-            "?", // GetString720
-            "?", // GetString721
-            "?", // GetString722
-            "?", // GetString723
-            "?", // GetString724
-            "?", // GetString725
-            "?", // GetString726
-            "?", // GetString727
-            "?", // GetString728
-            "?", // GetString729
-            "?", // GetString730
-            "?", // GetString731
-            "?", // GetString732
-            "?", // GetString733
-            "?", // GetString734
-            "?", // GetString735
-            "?", // GetString736
-            "?", // GetString737
-            "?", // GetString738
-            "?", // GetString739
-            "?", // GetString740
-            "?", // GetString741
-            "?", // GetString742
-            "?", // GetString743
-            "?", // GetString744
-            "?", // GetString745
-            "?", // GetString746
-            "?", // GetString747
-            "?", // GetString748
-            "?", // GetString749
-            "?", // GetString750
-            "?", // GetString751
-            "?", // GetString752
-            "?", // GetString753
-            "?", // GetString754
-            "?", // GetString755
-            "?", // GetString756
-            "?", // GetString757
-            "?", // GetString758
-            "?", // GetString759
-            "?", // GetString760
-            "?", // GetString761
-            "?", // GetString762
-            "?", // GetString763
-            "?", // GetString764
-            "?", // GetString765
-            "?", // GetString766
-            "?", // GetString767
-            "?", // GetString768
-            "?", // GetString769
-            "?", // GetString770
-            "?", // GetString771
-            "?", // GetString772
-            "?", // GetString773
-            "?", // GetString774
-            "?", // GetString775
-            "?", // GetString776
-            "?", // GetString777
-            "?", // GetString778
-            "?", // GetString779
-            "?", // GetString780
-            "?", // GetString781
-            "?", // GetString782
-            "?", // GetString783
-            "?", // GetString784
-            "?", // GetString785
-            "?", // GetString786
-            "?", // GetString787
-            "?", // GetString788
-            "?", // GetString789
-            "?", // GetString790
-            "?", // GetString791
-            "?", // GetString792
-            "?", // GetString793
-            "?", // GetString794
-            "?", // GetString795
-            "?", // GetString796
-            "?", // GetString797
-            "?", // GetString798
-            "?", // GetString799
-            "?", // GetString800
-            "?", // GetString801
-            "?", // GetString802
-            "?", // GetString803
-            "?", // GetString804
-            "?", // GetString805
-            "?", // GetString806
-            "?", // GetString807
-            "?", // GetString808
-            "?", // GetString809
-            "?", // GetString810
-            "?", // GetString811
-            "?", // GetString812
-            "?", // GetString813
-            "?", // GetString814
-            "?", // GetString815
-            "?", // GetString816
-            "?", // GetString817
-            "?", // GetString818
-            "?", // GetString819
-            "?", // GetString820
-            "?", // GetString821
-            "?", // GetString822
-            "?", // GetString823
-            "?", // GetString824
-            "?", // GetString825
-            "?", // GetString826
-            "?", // GetString827
-            "?", // GetString828
-            "?", // GetString829
-            "?", // GetString830
-            "?", // GetString831
-            "?", // GetString832
-            "?", // GetString833
-            "?", // GetString834
-            "?", // GetString835
-            "?", // GetString836
-            "?", // GetString837
-            "?", // GetString838
-            "?", // GetString839
-            "?", // GetString840
-            "?", // GetString841
-            "?", // GetString842
-            "?", // GetString843
-            "?", // GetString844
-            "?", // GetString845
-            "?", // GetString846
-            "?", // GetString847
-            "?", // GetString848
-            "?", // GetString849
-            "?", // GetString850
-            "?", // GetString851
-            "?", // GetString852
-            "?", // GetString853
-            "?", // GetString854
-            "?", // GetString855
-            "?", // GetString856
-            "?", // GetString857
-            "?", // GetString858
-            "?", // GetString859
-            "?", // GetString860
-            "?", // GetString861
-            "?", // GetString862
-            "?", // GetString863
-            "?", // GetString864
-            "?", // GetString865
-            "?", // GetString866
-            "?", // GetString867
-            "?", // GetString868
-            "?", // GetString869
-            "?", // GetString870
-            "?", // GetString871
-            "?", // GetString872
-            "?", // GetString873
-            "?", // GetString874
-            "?", // GetString875
-            "?", // GetString876
-            "?", // GetString877
-            "?", // GetString878
-            "?", // GetString879
-            "?", // GetString880
-            "?", // GetString881
-            "?", // GetString882
-            "?", // GetString883
-            "?", // GetString884
-            "?", // GetString885
-            "?", // GetString886
-            "?", // GetString887
-            "?", // GetString888
-            "?", // GetString889
-            "?", // GetString890
-            "?", // GetString891
-            "?", // GetString892
-            "?", // GetString893
-            "?", // GetString894
-            "?", // GetString895
-            "?", // GetString896
-            "?", // GetString897
-            "?", // GetString898
-            "?", // GetString899
-            "?", // GetString900
-            "?", // GetString901
-            "?", // GetString902
-            "?", // GetString903
-            "?", // GetString904
-            "?", // GetString905
-            "?", // GetString906
-            "?", // GetString907
-            "?", // GetString908
-            "?", // GetString909
-            "?", // GetString910
-            "?", // GetString911
-            "?", // GetString912
-            "?", // GetString913
-            "?", // GetString914
-            "?", // GetString915
-            "?", // GetString916
-            "?", // GetString917
-            "?", // GetString918
-            "?", // GetString919
-            "?", // GetString920
-            "?", // GetString921
-            "?", // GetString922
-            "?", // GetString923
-            "?", // GetString924
-            "?", // GetString925
-            "?", // GetString926
-            "?", // GetString927
-            "?", // GetString928
-            "?", // GetString929
-            "?", // GetString930
-            "?", // GetString931
-            "?", // GetString932
-            "?", // GetString933
-            "?", // GetString934
-            "?", // GetString935
-            "?", // GetString936
-            "?", // GetString937
-            "?", // GetString938
-            "?", // GetString939
-            "?", // GetString940
-            "?", // GetString941
-            "?", // GetString942
-            "?", // GetString943
-            "?", // GetString944
-            "?", // GetString945
-            "?", // GetString946
-            "?", // GetString947
-            "?", // GetString948
-            "?", // GetString949
-            "?", // GetString950
-            "?", // GetString951
-            "?", // GetString952
-            "?", // GetString953
-            "?", // GetString954
-            "?", // GetString955
-            "?", // GetString956
-            "?", // GetString957
-            "?", // GetString958
-            "?", // GetString959
-            "?", // GetString960
-            "?", // GetString961
-            "?", // GetString962
-            "?", // GetString963
-            "?", // GetString964
-            "?", // GetString965
-            "?", // GetString966
-            "?", // GetString967
-            "?", // GetString968
-            "?", // GetString969
-            "?", // GetString970
-            "?", // GetString971
-            "?", // GetString972
-            "?", // GetString973
-            "?", // GetString974
-            "?", // GetString975
-            "?", // GetString976
-            "?", // GetString977
-            "?", // GetString978
-            "?", // GetString979
-            "?", // GetString980
-            "?", // GetString981
-            "?", // GetString982
-            "?", // GetString983
-            "?", // GetString984
-            "?", // GetString985
-            "?", // GetString986
-            "?", // GetString987
-            "?", // GetString988
-            "?", // GetString989
-            "?", // GetString990
-            "?", // GetString991
-            "?", // GetString992
-            "?", // GetString993
-            "?", // GetString994
-            "?", // GetString995
-            "?", // GetString996
-            "?", // GetString997
-            "?", // GetString998
-            "?", // GetString999
-            "?", // GetString1000
-            "?", // GetString1001
-            "?", // GetString1002
-            "?", // GetString1003
-            "?", // GetString1004
-            "?", // GetString1005
-            "?", // GetString1006
-            "?", // GetString1007
-            "?", // GetString1008
-            "?", // GetString1009
-            "?", // GetString1010
-            "?", // GetString1011
-            "?", // GetString1012
-            "?", // GetString1013
-            "?", // GetString1014
-            "?", // GetString1015
-            "?", // GetString1016
-            "?", // GetString1017
-            "?", // GetString1018
-            "?", // GetString1019
-            "?", // GetString1020
-            "?", // GetString1021
-            "?", // GetString1022
-            "?", // GetString1023
-            "?", // GetString1024
-            "?", // GetString1025
-            "?", // GetString1026
-            "?", // GetString1027
-            "?", // GetString1028
-            "?", // GetString1029
-            "?", // GetString1030
-            "?", // GetString1031
-            "?", // GetString1032
-            "?", // GetString1033
-            "?", // GetString1034
-            "?", // GetString1035
-            "?", // GetString1036
-            "?", // GetString1037
-            "?", // GetString1038
-            "?", // GetString1039
+            "—", // GetText272
+            "core", // GetText273
+            "WORK IN PROGRESS", // GetText274
+            "▸", // GetText275
+            "▾", // GetText276
+            "Ctrl", // GetText277
+            "Alt", // GetText278
+            "Shift", // GetText279
+            "+", // GetText280
+            "+F", // GetText281
+            "Coming soon: this button is not ready.", // GetText282
+            "◀", // GetText283
+            "Page {0}", // GetText284
+            "{0}  —  {1} of {2}", // GetText285
+            "▶", // GetText286
+            "+ Add a page", // GetText287
+            "✕ Delete page", // GetText288
+            "<ControlTemplate xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\" TargetType=\"Button\"><Border Name=\"Bd\" Background=\"{TemplateBinding Background}\" BorderBrush=\"{TemplateBinding BorderBrush}\" BorderThickness=\"{TemplateBinding BorderThickness}\" CornerRadius=\"5\" Padding=\"{TemplateBinding Padding}\"><ContentPresenter Name=\"Cp\" HorizontalAlignment=\"Center\" VerticalAlignment=\"Center\"/></Border><ControlTemplate.Triggers><Trigger Property=\"IsMouseOver\" Value=\"True\"><Setter TargetName=\"Bd\" Property=\"Background\" Value=\"#FF22222C\"/></Trigger><Trigger Property=\"IsPressed\" Value=\"True\"><Setter TargetName=\"Bd\" Property=\"Background\" Value=\"#FF14141A\"/></Trigger><Trigger Property=\"IsEnabled\" Value=\"False\"><Setter Property=\"Opacity\" Value=\"0.35\"/></Trigger></ControlTemplate.Triggers></ControlTemplate>", // GetText289
+            "DalsaLor: plugin started, settings loaded: ", // GetText290
+            "DeviceCache", // GetText291
+            "Profiles.json", // GetText292
+            "MatrixProfiles", // GetText293
+            "led", // GetText294
+            "DalsaLor: could not parse your stored settings: ", // GetText295
+            "DeviceSettings", // GetText296
+            "Error: ", // GetText297
+            "LedDevices", // GetText298
+            "DalsaLor: the matrix profile file was not found. Open the iFlag page and press Install iFlag profile to re-create it.", // GetText299
+            "matrix.json", // GetText300
+            "Slot1", // GetText301
+            ".bak", // GetText302
+            "DalsaLor: brightness applied to LED devices - ", // GetText303
+            "Name", // GetText304
+            "ProfileFileName", // GetText305
+            "Slot2", // GetText306
+            "Layer 1", // GetText307
+            "Layer 2", // GetText308
+            "Layer 3", // GetText309
+            "rgb", // GetText310
+            "Profiles", // GetText311
+            "Target", // GetText312
+            "Profile", // GetText313
+            "DeviceId", // GetText314
+            "ProfileName", // GetText315
+            "LedsCount", // GetText316
+            "Matrix", // GetText317
+            "DalsaLor: profile applied ", // GetText318
+            "all", // GetText319
+            "IsEnabled", // GetText320
+            "Settings", // GetText321
+            "State", // GetText322
+            "Colors", // GetText323
+            "DalsaLor: LED device not found.", // GetText324
+            "LedBrightness", // GetText325
+            "DalsaLor: cannot reach SimHub LEDs ", // GetText326
+            "MatrixSettings", // GetText327
+            "Leds", // GetText328
+            "Layers", // GetText329
+            "DalsaLor: profile switched ", // GetText330
+            "ActiveIndex", // GetText331
+            "Visible", // GetText332
+            "Loop", // GetText333
+            "Repeat", // GetText334
+            "Stop", // GetText335
+            "DalsaLor: cycle step ", // GetText336
+            "DalsaLor: the preview cycle is running. The live game data is ignored until the cycle is over or you press Stop on the Flags page.", // GetText337
+            "CyclingEnabled", // GetText338
+            "Interval", // GetText339
+            "DalsaLor: cycling ", // GetText340
+            "DalsaLor: preview stopped", // GetText341
+            "DalsaLor: preview started: ", // GetText342
+            "DalsaLor: no LED device with a DalsaLor profile was found. Check that SimHub sees the device and the profile is set", // GetText343
+            "DalsaLor: the matrix on screen 1 did not accept the profile. Unplug the device, plug it in again and restart SimHub, then export the profile from this plugin.", // GetText344
+            "DalsaLor: the matrix on screen 2 did not accept the profile. Unplug the device, plug it in again and restart SimHub, then export the profile from this plugin.", // GetText345
+            "DalsaLor: could not set brightness to ", // GetText346
+            "DalsaLor: LEDs cleared", // GetText347
+            "At the rev limit the strip flashes.", // GetText348
+            "Pit limiter: the strip blinks blue while the limiter is switched on.", // GetText349
+            "Press TEST LED's to light every LED once in turn and check that your device follows the order.", // GetString350
+            "Rev limiter flash rate", // GetString351
+            "Start RPM", // GetString352
+            "Normal", // GetString353
+            "Backwards", // GetString354
+            "Flash the strip at redline.", // GetString355
+            "Reversed", // GetString356
+            "Master", // GetString357
+            "Enable or disable each", // GetString358
+            "Applies to the screensaver only", // GetString359
+            "Choose which flags light the RPM strip. Flags turned off here will not show.", // GetString360
+            "Changes apply after export.", // GetString361
+            "The Slim panels sit after the RPM strip on the same LED chain. Enter the first LED number of each panel the way SimHub counts it, then export the LED profile again and load it in SimHub's LED editor.", // GetString362
+            "Slim panel 1", // GetString363
+            "Start LED slot", // GetString364
+            "Slim panel 2", // GetString365
+            "Dual Slim", // GetString366
+            "Shows a slow breathing wave on the LEDs while no game is running. Off once you drive.", // GetString367
+            "Screensaver (RPM bar)", // GetString368
+            "Export the LED profile again to apply changes.", // GetString369
+            "Classic", // GetString370
+            "LAVA", // GetString371
+            "Lava", // GetString372
+            "ICE", // GetString373
+            "Ice", // GetString374
+            "TRAFFIC", // GetString375
+            "Traffic", // GetString376
+            "NEON", // GetString377
+            "Neon", // GetString378
+            "SUNSET", // GetString379
+            "Sunset", // GetString380
+            "ORANGE", // GetString381
+            "Orange", // GetString382
+            "AMBER", // GetString383
+            "Amber", // GetString384
+            "LIME", // GetString385
+            "Lime", // GetString386
+            "CYAN", // GetString387
+            "Cyan", // GetString388
+            "VIOLET", // GetString389
+            "Violet", // GetString390
+            "PINK", // GetString391
+            "Pink", // GetString392
+            "Flash on upshift", // GetString393
+            "Ring when engaged", // GetString394
+            "Solid colour in pits", // GetString395
+            "Blink at low fuel", // GetString396
+            "Scrolls when on", // GetString397
+            "Colour letters on", // GetString398
+            "RPM_BAR", // GetString399
+            "RPM Bar", // GetString400
+            "Green to red fill", // GetString401
+            "LIMITER", // GetString402
+            "Speed limiter", // GetString403
+            "White blink", // GetString404
+            "Side alert", // GetString405
+            "Panel blinks", // GetString406
+            "Solid", // GetString407
+            "Flash", // GetString408
+            "Steady on", // GetString409
+            "Checkers", // GetString410
+            "Red & yellow", // GetString411
+            "BANNED", // GetString412
+            "Row flash", // GetString413
+            "Double Yellow", // GetString414
+            "Black (penalty)", // GetString415
+            "80320f024868f5f6a2c5982dfb526b1588868d97299e5c1018f2e4c65b00520b", // GetString416
+            "Stream Deck MK.2 (5×3)", // GetString417
+            "XL-32", // GetString418
+            "Stream Deck XL 2022 (8×4)", // GetString419
+            "MINI", // GetString420
+            "Stream Deck Mini, 3×2", // GetString421
+            "PLUS", // GetString422
+            "Stream Deck Plus and Neo (4×2)", // GetString423
+            "lights", // GetString424
+            "wipers", // GetString425
+            "flash", // GetString426
+            "camera", // GetString427
+            "starter", // GetString428
+            "pit_lim", // GetString429
+            "tc", // GetString430
+            "abs", // GetString431
+            "map", // GetString432
+            "ignition", // GetString433
+            "radio", // GetString434
+            "lookleft", // GetString435
+            "lookback", // GetString436
+            "pitmenu", // GetString437
+            "hazards", // GetString438
+            "f189dba4-de79-4620-89dd-c2f808683ba1", // GetString439
+            "30d74e8d-46e1-47f2-abf4-1e5bee592529", // GetString440
+            "db515799-a6c3-4831-b689-0ed547403508", // GetString441
+            "a1636e83-711b-4de8-b849-85288ffbc2b5", // GetString442
+            "9921a611-d8e2-41db-b7a3-210c4c286c0a", // GetString443
+            "DalsaLor: starting v", // GetString444
+            "DalsaLorSettings", // GetString445
+            "Lights.FlagOn.", // GetString446
+            "Lights.SpotterState", // GetString447
+            "Lights.SpotterLeftOn", // GetString448
+            "Lights.SpotterRightOn", // GetString449
+            "Lights.Gears.", // GetString450
+            "Settings.FlagsOnSingle", // GetString451
+            "Settings.FlagsOnLeft", // GetString452
+            "Settings.FlagsOnRight", // GetString453
+            "Settings.SpotterOnSingle", // GetString454
+            "Settings.SpotterOnLeft", // GetString455
+            "Settings.SpotterOnRight", // GetString456
+            "Settings.GearOnSingle", // GetString457
+            "Settings.GearOnLeft", // GetString458
+            "Settings.GearOnRight", // GetString459
+            "Settings.GearEnabled", // GetString460
+            "Settings.SpotterEnabled", // GetString461
+            "Settings.FeaturesEnabled", // GetString462
+            "Lights.PitLimiterOn", // GetString463
+            "Lights.InPitLaneOn", // GetString464
+            "Lights.LowFuelOn", // GetString465
+            "Lights.DrsAvailableOn", // GetString466
+            "Lights.AbsActiveOn", // GetString467
+            "Lights.ShiftLightOn", // GetString468
+            "Settings.MatrixFont", // GetString469
+            "Settings.GearTheme", // GetString470
+            "RGB panel", // GetString471
+            "LED bar", // GetString472
+            "SpotterCarLeft", // GetString473
+            "SpotterCarRight", // GetString474
+            "Flag_Blue", // GetString475
+            "Laps remaining: ", // GetString476
+            "Stint", // GetString477
+            "true", // GetString478
+            "One Lap To Green", // GetString479
+            "~", // GetString480
+            "00111100", // GetString481
+            "--", // GetString482
+            "500", // GetString483
+            "Penalty", // GetString484
+            "Flag_Yellow", // GetString485
+            "01100110", // GetString486
+            "11000011", // GetString487
+            "Pit: ", // GetString488
+            "Pit window: ", // GetString489
+            "n/a", // GetString490
+            "Pit speed", // GetString491
+            "0.0", // GetString492
+            "+0.0;-0.0", // GetString493
+            "0", // GetString494
+            "10000001", // GetString495
+            "hh\\:mm\\:ss\\.fff", // GetString496
+            "Warning", // GetString497
+            "Flag_Checkered", // GetString498
+            "#,##0", // GetString499
+            "Full Course Yellow", // GetString500
+            "Fuel to add at next stop", // GetString501
+            "#FFFFFFFF", // GetString502
+            "Pace", // GetString503
+            "Fuel remaining: ", // GetString504
+            "#FF000000", // GetString505
+            "Stints", // GetString506
+            "Last stop", // GetString507
+            "sc", // GetString508
+            "#FFFF8000", // GetString509
+            "SpeedLimiter", // GetString510
+            "ERSDeployed", // GetString511
+            "StallWarning", // GetString512
+            "Brightness saved to profile", // GetString513
+            "PitRequested", // GetString514
+            "IsLapValid", // GetString515
+            "flag", // GetString516
+            "gearkey", // GetString517
+            "dash", // GetString518
+            "DalsaLor: matrix profile written to ", // GetString519
+            "Matrix profile exported. In SimHub open the LED editor of your matrix device, choose Import and pick the exported file. Set rotation and brightness here first: they are written to the file and used when you export again.", // GetString520
+            "Saving matrix file: ", // GetString521
+            "ProfileId", // GetString522
+            "ce3e3107-8979-40bb-b3a7-42aec2dc3753", // GetString523
+            "LedContainers", // GetString524
+            "TestModeSettings", // GetString525
+            "UseProfileBrightness", // GetString526
+            "DalsaLor: rotation and brightness copied to SimHub's matrix device file.", // GetString527
+            "Could not patch the file: ", // GetString528
+            "SimHub.Plugins.OutputPlugins.Devices.DeviceManager", // GetString529
+            "Instance", // GetString530
+            "GlobalSettings", // GetString531
+            "RgbMatrixDevice", // GetString532
+            "RgbLedsDevice", // GetString533
+            "DalsaLor: brightness hooks located (settings: {0}, matrix: {1}, LED devices: {2})", // GetString534
+            "DalsaLor: no brightness hooks, try {0}, wait {1}s", // GetString535
+            "DalsaLor: reflection failure: ", // GetString536
+            "GlobalBrightness", // GetString537
+            "GlobalBrightnessConfig", // GetString538
+            "Brightness", // GetString539
+            "CurrentProfile", // GetString540
+            "BrightnessLevel", // GetString541
+            "DalsaLor: panel brightness {0}", // GetString542
+            "DalsaLor: panel brightness: ", // GetString543
+            "DalsaLor: LED brightness {0}", // GetString544
+            "DalsaLor: LED brightness: ", // GetString545
+            "DalsaLor: {0} brightness {1} saved in {2} profiles", // GetString546
+            "DalsaLor: failed to patch '", // GetString547
+            "': ", // GetString548
+            "1.8.2", // GetString549
+            "No update available.", // GetString550
+            "DalsaLor.json", // GetString551
+            "SydeVio-update-latest.dll", // GetString552
+            "SydeVio-update.ps1", // GetString553
+            "  Remove-Item '", // GetString554
+            "'\r\n", // GetString555
+            "$ErrorActionPreference = 'SilentlyContinue'\r\nWrite-Host 'Waiting for SimHub to close.'\r\nwhile (Get-Process SimHubWPF) { Start-Sleep -Seconds 2 }\r\nStart-Sleep -Seconds 1\r\nCopy-Item -LiteralPath '", // GetString556
+            "' '", // GetString557
+            "' -Force\r\n$ok = $?\r\nif (-not $ok) { Write-Host 'DalsaLor: the plugin could not be copied.' }\r\nif ($ok) {\r\n", // GetString558
+            "}\r\nRemove-Item '", // GetString559
+            "' -Force\r\nWrite-Host 'Updated.'\r\nRemove-Item '", // GetString560
+            "'\r\nif ($ok) { exit 0 }\r\nexit -1\r\n", // GetString561
+            "powershell.exe", // GetString562
+            "-ExecutionPolicy Bypass -WindowStyle Hidden -File \"", // GetString563
+            "\"", // GetString564
+            "runas", // GetString565
+            "OK", // GetString566
+            "DalsaLor update: ", // GetString567
+            "SydeVio.Resources.Dashes.DalsaLor Racelogic.simhubdash", // GetString568
+            "The Racelogic dash is not embedded", // GetString569
+            "DalsaLor Racelogic/preview_large.png", // GetString570
+            "DalsaLor Racelogic/DalsaLor Racelogic.djson.png", // GetString571
+            "DalsaLor Racelogic/DalsaLor Racelogic.djson", // GetString572
+            "DalsaLor Racelogic/DalsaLor Racelogic.djson.metadata", // GetString573
+            "ScreenCount", // GetString574
+            "InGameScreensIndexs", // GetString575
+            "DalsaLor: Racelogic dash written to: ", // GetString576
+            "DalsaLor: Racelogic dash: ", // GetString577
+            "Screens", // GetString578
+            "InGameScreen", // GetString579
+            "Overlay", // GetString580
+            "IsOverlayLayer", // GetString581
+            "IdleScreen", // GetString582
+            "OverlayTriggerExpression", // GetString583
+            "Expression", // GetString584
+            "ScreenEnabledExpression", // GetString585
+            "Items", // GetString586
+            "DalsaLorLogo", // GetString587
+            "Width", // GetString588
+            "Height", // GetString589
+            "Top", // GetString590
+            "DalsaLor: LED profile exported to: ", // GetString591
+            "Saving LED profile failed: ", // GetString592
+            "RpmMode", // GetString593
+            "UseGameRpmInsteadOfCarSettings", // GetString594
+            "MinPercent", // GetString595
+            "MaxPercent", // GetString596
+            "BlinkDelay", // GetString597
+            "StartColor", // GetString598
+            "#00E000", // GetString599
+            "#FF0000", // GetString600
+            "EndColor", // GetString601
+            "LedCount", // GetString602
+            "UseRedlineBlink", // GetString603
+            "SmoothFilling", // GetString604
+            "ShowFullOnRedline", // GetString605
+            "StartPosition", // GetString606
+            "ContainerType", // GetString607
+            "Rpm", // GetString608
+            "Direction", // GetString609
+            "LeftToRight", // GetString610
+            "BlinkingDirection", // GetString611
+            "IsBackgroundEffect", // GetString612
+            "Color", // GetString613
+            "#F8F8F8", // GetString614
+            "FillDirection", // GetString615
+            "BlinkEnabled", // GetString616
+            "PitLaneLimiterEffect", // GetString617
+            "[SydeVio.Lights.", // GetString618 (moved)
+            "#0060FF", // GetString619
+            "Spotter left", // GetString620
+            "[SydeVio.Lights.S", // GetString621 (moved)
+            "#0078FF", // GetString622
+            "Spotter right", // GetString623
+            "isnull([SydeVio.Lights.FlagOn.CHEQUERED], false) == true && isnull([DataCorePlugin.GameRunning], false) == true && isnull([DataCorePlugin.GameData.NewData.IsInPitLane], 0) == 0 && isnull([DataCorePlugin.GameData.NewData.SpeedKmh], 0) >= 5 && ![DataCorePlugin.GamePaused]", // GetString624
+            "isnull([SydeVio.Lights.FlagOn.DEBRIS],false) == true", // GetString625
+            "#FFFF00", // GetString626
+            "(isnull([SydeVio.Lights.FlagOn.DISQUALIFIED],false))", // GetString627
+            "isnull([DataCorePlugin.GameRunning],false)!=true", // GetString628
+            "RPM screensaver", // GetString629
+            "isnull([DataCorePlugin.GameRunning],false)==false", // GetString630
+            "Slim screensaver", // GetString631
+            "TriggerFormula", // GetString632
+            "1 == 1", // GetString633
+            "ConditionalLedsGroupContainer", // GetString634
+            "Description", // GetString635
+            "User effects (RPM bar)", // GetString636
+            "Custom overlays", // GetString637
+            "Properties", // GetString638
+            "AllowAutomaticSwitch", // GetString639
+            "InheritedProfileId", // GetString640
+            "DimmingMode", // GetString641
+            "BrightnessBindings", // GetString642
+            "LastLoaded", // GetString643
+            "o", // GetString644
+            "RPM strip and iFlag Slim effects made by the DalsaLor plugin. Export again from the plugin when you change its LED settings.", // GetString645
+            "52885b46-715b-43ce-982a-25f698339145", // GetString646
+            "GameCode", // GetString647
+            "GameState", // GetString648
+            "Pixels", // GetString649
+            "FrameDuration", // GetString650
+            "Animation", // GetString651
+            "Columns", // GetString652
+            "Rows", // GetString653
+            "Frames", // GetString654
+            "PenColor", // GetString655
+            "UnconditionalLedsGroupContainer", // GetString656
+            "Delay", // GetString657
+            "MinDuration", // GetString658
+            "0,", // GetString659
+            "{0},{1},{2}", // GetString660
+            "#{0:X2}{1:X2}{2:X2}", // GetString661
+            "0,{0},{1}", // GetString662
+            "#000000", // GetString663
+            "ITALIC", // GetString664
+            "NARROW", // GetString665
+            "ROUND", // GetString666
+            "SEG", // GetString667
+            "--:--", // GetString668
+            "{0}:{1:00}.{2}", // GetString669
+            "{0}:{1:00}", // GetString670
+            "0.000", // GetString671
+            "0.00", // GetString672
+            "DalsaLor: key command {0} down: {1}", // GetString673
+            "_lp", // GetString674
+            "#00FF00", // GetString675
+            "#FFC800", // GetString676
+            "#0050FF", // GetString677
+            "#F0F0F0", // GetString678
+            "#646464", // GetString679
+            "#FF6400", // GetString680
+            "#FFB400", // GetString681
+            "#FFD000", // GetString682
+            "#A00000", // GetString683
+            "#FF5000", // GetString684
+            "[SydeVio.Lights.FlagOn.       ", // GetString685 (moved)
+            "]", // GetString686
+            "Flag ", // GetString687
+            " — Single", // GetString688
+            "isnull([SydeVio.Settings.FlagsOnSingle], false) && ", // GetString689
+            " == true", // GetString690
+            " — Left", // GetString691
+            "isnull([SydeVio.Settings.FlagsOnLeft], false) &&   ", // GetString692 (moved)
+            " — Right", // GetString693
+            "isnull([SydeVio.Settings.FlagsOnRight], false) &&  ", // GetString694 (moved)
+            "00000011", // GetString695
+            "00000110", // GetString696
+            "00001101", // GetString697
+            "00011010", // GetString698
+            "00110101", // GetString699
+            "01101010", // GetString700
+            "11010100", // GetString701
+            "10100000", // GetString702
+            "01010000", // GetString703
+            "10101000", // GetString704
+            "00000000", // GetString705
+            "01000000", // GetString706
+            "00000001", // GetString707
+            "Spotter Left — Single", // GetString708
+            "isnull([SydeVio.Settings.SpotterOnSingle], false) && [SydeVio.Lights.SpotterLeftOn] == true", // GetString709
+            "Spotter Right — Single", // GetString710
+            "isnull([SydeVio.Settings.SpotterOnSingle], false) && [SydeVio.Lights.SpotterRightOn] == true", // GetString711
+            "Spotter Left — Left", // GetString712
+            "isnull([SydeVio.Settings.SpotterOnLeft], false) && [SydeVio.Lights.SpotterLeftOn] == true", // GetString713
+            "Spotter Right — Right", // GetString714
+            "isnull([SydeVio.Settings.SpotterOnRight], false) && [SydeVio.Lights.SpotterRightOn] == true", // GetString715
+            "([SydeVio.Settings.MatrixFont] == '", // GetString716
+            "')", // GetString717
+            "([SydeVio.Settings.GearTheme] == '", // GetString718
+            "#FFFFFF", // GetString719
+            "[SydeVio.Lights.Gears.", // GetString720
+            " && ", // GetString721
+            " and ", // GetString722
+            "Gear ", // GetString723
+            " — Single — ", // GetString724
+            " / ", // GetString725
+            "isnull([SydeVio.Settings.GearOnSingle], false) && ", // GetString726
+            " — Left — ", // GetString727
+            "isnull([SydeVio.Settings.GearOnLeft], false) && ", // GetString728
+            " — Right — ", // GetString729
+            "isnull([SydeVio.Settings.GearOnRight], false) && ", // GetString730
+            "[SydeVio.Lights.ShiftLightOn] == true and ", // GetString731
+            "Shift Light ", // GetString732
+            "Pit Limiter — Single — ", // GetString733
+            "isnull([SydeVio.Settings.GearOnSingle], false) && [SydeVio.Lights.PitLimiterOn] == true && ", // GetString734
+            "Pit Limiter — Left — ", // GetString735
+            "isnull([SydeVio.Settings.GearOnLeft], false) && [SydeVio.Lights.PitLimiterOn] == true && ", // GetString736
+            "Pit Limiter — Right — ", // GetString737
+            "isnull([SydeVio.Settings.GearOnRight], false) && [SydeVio.Lights.PitLimiterOn] == true && ", // GetString738
+            "#0064FF", // GetString739
+            "Pit Lane — Single", // GetString740
+            "isnull([SydeVio.Settings.GearOnSingle], false) && [SydeVio.Lights.InPitLaneOn] == true", // GetString741
+            "Pit Lane — Left", // GetString742
+            "isnull([SydeVio.Settings.GearOnLeft], false) && [SydeVio.Lights.InPitLaneOn] == true", // GetString743
+            "Pit Lane — Right", // GetString744
+            "isnull([SydeVio.Settings.GearOnRight], false) && [SydeVio.Lights.InPitLaneOn] == true", // GetString745
+            "#FF7800", // GetString746
+            "Low Fuel — Single", // GetString747
+            "isnull([SydeVio.Settings.GearOnSingle], false) && [SydeVio.Lights.LowFuelOn] == true", // GetString748
+            "Low Fuel — Left", // GetString749
+            "isnull([SydeVio.Settings.GearOnLeft], false) && [SydeVio.Lights.LowFuelOn] == true", // GetString750
+            "Low Fuel — Right", // GetString751
+            "isnull([SydeVio.Settings.GearOnRight], false) && [SydeVio.Lights.LowFuelOn] == true", // GetString752
+            "11111", // GetString753
+            "10000", // GetString754
+            "00001", // GetString755
+            "111", // GetString756
+            "010", // GetString757
+            "10001", // GetString758
+            "11011", // GetString759
+            "10101", // GetString760
+            "01010", // GetString761
+            "11110", // GetString762
+            "10100", // GetString763
+            "10010", // GetString764
+            "11000", // GetString765
+            "#00D2FF", // GetString766
+            "#00FF64", // GetString767
+            "DRS Available — Single", // GetString768
+            "isnull([SydeVio.Settings.GearOnSingle], false) && [SydeVio.Lights.DrsAvailableOn] == true && [DataCorePlugin.GameData.DRSEnabled] != 1", // GetString769
+            "DRS Available — Left", // GetString770
+            "isnull([SydeVio.Settings.GearOnLeft], false) && [SydeVio.Lights.DrsAvailableOn] == true && [DataCorePlugin.GameData.DRSEnabled] != 1", // GetString771
+            "DRS Available — Right", // GetString772
+            "isnull([SydeVio.Settings.GearOnRight], false) && [SydeVio.Lights.DrsAvailableOn] == true && [DataCorePlugin.GameData.DRSEnabled] != 1", // GetString773
+            "DRS Open — Single", // GetString774
+            "isnull([SydeVio.Settings.GearOnSingle], false) && [SydeVio.Lights.DrsAvailableOn] == true && [DataCorePlugin.GameData.DRSEnabled] == 1", // GetString775
+            "DRS Open — Left", // GetString776
+            "isnull([SydeVio.Settings.GearOnLeft], false) && [SydeVio.Lights.DrsAvailableOn] == true && [DataCorePlugin.GameData.DRSEnabled] == 1", // GetString777
+            "DRS Open — Right", // GetString778
+            "isnull([SydeVio.Settings.GearOnRight], false) && [SydeVio.Lights.DrsAvailableOn] == true && [DataCorePlugin.GameData.DRSEnabled] == 1", // GetString779
+            "ABS — Matrix 1 — ", // GetString780
+            "[SydeVio.Lights.AbsActiveOn] == true && ", // GetString781
+            "ABS — Matrix 2 — ", // GetString782
+            "ABS", // GetString783
+            "Gears", // GetString784
+            "DRS", // GetString785
+            "Race Flags", // GetString786
+            "FormatVersion", // GetString787
+            "0001-01-01T00:00:00", // GetString788
+            "CarId", // GetString789
+            "TrackId", // GetString790
+            "Connected", // GetString791
+            "CurrentGear", // GetString792
+            "MaxFuel", // GetString793
+            "CarSettings_MaxRPM", // GetString794
+            "MaxTurbo", // GetString795
+            "IsInPit", // GetString796
+            "IsInPitLane", // GetString797
+            "SpeedKmh", // GetString798
+            "FilteredRpms", // GetString799
+            "ReportedTrackLength", // GetString800
+            "GameRunning", // GetString801
+            "Brake", // GetString802
+            "SessionTypeName", // GetString803
+            "Fuel", // GetString804
+            "OilTemperature", // GetString805
+            "DRSEnabled", // GetString806
+            "WaterTemperature", // GetString807
+            "TurboPercent", // GetString808
+            "SpeedMph", // GetString809
+            "CarSettings_CurrentDisplayedRPMPercent", // GetString810
+            "Gear", // GetString811
+            "DRSAvailable", // GetString812
+            "ABSActive", // GetString813
+            "EngineIgnitionOn", // GetString814
+            "EngineStarted", // GetString815
+            "Spectating", // GetString816
+            "GamePaused", // GetString817
+            "GameInMenu", // GetString818
+            "GameReplay", // GetString819
+            "CarSettings_FuelAlertActive", // GetString820
+            "SampleTime", // GetString821
+            "AirTemperature", // GetString822
+            "RoadTemperature", // GetString823
+            "Flag_Name", // GetString824
+            "FlagBits", // GetString825
+            "SessionFlags", // GetString826
+            "GetRawDataObject", // GetString827
+            "Telemetry", // GetString828
+            "GearNumber", // GetString829
+            "CarSettings_RPMRedLineReached", // GetString830
+            "Rpms", // GetString831
+            "CarSettings_CurrentGearRedLineRPM", // GetString832
+            "CarSettings_RedLineRPM", // GetString833
+            "MaxRpm", // GetString834
+            "Opponents", // GetString835
+            "RelativeCoordinatesToPlayer", // GetString836
+            "IsPlayer", // GetString837
+            "IsCarInPitLane", // GetString838
+            "X", // GetString839
+            "Y", // GetString840
+            "pack://application:,,,/SydeVio;component/Images/menu-icon.png", // GetString841
+            "SydeVio.Resources.Dashes.DalsaLor Pro.simhubdash", // GetString842
+            "DalsaLor Pro.simhubdash", // GetString843
+            "DalsaLor Racelogic.simhubdash", // GetString844
+            "Pick at least one page to export.", // GetString845
+            "The dash template is missing from the plugin.", // GetString846
+            ".djson.metadata", // GetString847
+            "Metadata", // GetString848
+            ".djson.", // GetString849
+            "00", // GetString850
+            ".png", // GetString851
+            ".djson.png", // GetString852
+            "DalsaLor: dash package with ", // GetString853
+            " pages written to ", // GetString854
+            "DalsaLor: dash package export failed: ", // GetString855
+            "None of the picked pages is in the dash.", // GetString856
+            "ScreenId", // GetString857
+            "ClickAction", // GetString858
+            "PrevPageButton", // GetString859
+            "NextPageButton", // GetString860
+            "Spotter Radar", // GetString861
+            "IdleScreensIndexs", // GetString862
+            "MainPreviewIndex", // GetString863
+            "ProDashNextPage", // GetString864
+            "ProDashPreviousPage", // GetString865
+            "DalsaLor: registering page actions failed: ", // GetString866
+            "NextPage", // GetString867
+            "PreviousPage", // GetString868
+            "ControlMapperPlugin", // GetString869
+            "DalsaLor: input pressed '", // GetString870
+            "'", // GetString871
+            "input ", // GetString872
+            "DalsaLor: handling input failed: ", // GetString873
+            "DalsaLor: Pro dash page ", // GetString874
+            "back", // GetString875
+            "forward", // GetString876
+            " (", // GetString877
+            ")", // GetString878
+            " ignored: no Pro licence", // GetString879
+            "HH:mm", // GetString880
+            "DalsaLor: dash update failed: ", // GetString881
+            "polled input", // GetString882
+            "DalsaLor: page switch input seen on a polled property", // GetString883
+            "InputStatus.ControlMapperPlugin.Dash", // GetString884
+            "ControlMapperPlugin.Dash", // GetString885
+            "green", // GetString886
+            "flag_", // GetString887
+            "_", // GetString888
+            "flag_none", // GetString889
+            "red", // GetString890
+            "checkered", // GetString891
+            "#00000000", // GetString892
+            "FFFFFF", // GetString893
+            "#00", // GetString894
+            "#8C", // GetString895
+            "#D9", // GetString896
+            "#FF", // GetString897
+            "DCDCDC", // GetString898
+            "DataCorePlugin.GameRawData.Telemetry.SessionFlags", // GetString899
+            "DataCorePlugin.GameRawData.Graphics.Flag", // GetString900
+            "NO_FLAG", // GetString901
+            "CHECKERED", // GetString902
+            "PENALTY", // GetString903
+            "DataCorePlugin.GameRawData.Graphics.GlobalRed", // GetString904
+            "DataCorePlugin.GameRawData.Graphics.globalRed", // GetString905
+            "DataCorePlugin.GameRawData.mHighestFlagColour", // GetString906
+            "NONE", // GetString907
+            "WHITE_SLOW_CAR", // GetString908
+            "WHITE_FINAL_LAP", // GetString909
+            "DOUBLE_YELLOW", // GetString910
+            "BLACK_AND_WHITE", // GetString911
+            "BLACK_ORANGE_CIRCLE", // GetString912
+            "FLAG_COLOUR_", // GetString913
+            "DataCorePlugin.GameRawData.PacketSessionData.m_safetyCarStatus", // GetString914
+            "DataCorePlugin.GameRawData.SessionData.SafetyCarStatus", // GetString915
+            "FULL", // GetString916
+            "VIRTUAL", // GetString917
+            "disqualify", // GetString918
+            "disqualified", // GetString919
+            "black", // GetString920
+            "penalty", // GetString921
+            "repair", // GetString922
+            "REPAIR", // GetString923
+            "meatball", // GetString924
+            "furled", // GetString925
+            "FURLED", // GetString926
+            "blackwhite", // GetString927
+            "caution", // GetString928
+            "cautionwaving", // GetString929
+            "safety", // GetString930
+            "vsc", // GetString931
+            "yellowwaving", // GetString932
+            "doubleyellow", // GetString933
+            "yellow", // GetString934
+            "debris", // GetString935
+            "SURFACE", // GetString936
+            "blue", // GetString937
+            "white", // GetString938
+            "lastlap", // GetString939
+            "onelaptogreen", // GetString940
+            "onetogreen", // GetString941
+            "CarLeftRight", // GetString942
+            "IRSDKLR", // GetString943
+            "2CARSRIGHT", // GetString944
+            "2CARSLEFT", // GetString945
+            "TWOCARSLEFT", // GetString946
+            "TWOCARSRIGHT", // GetString947
+            "DataCorePlugin.CurrentGame", // GetString948
+            "IRACING", // GetString949
+            "LIMIT ", // GetString950
+            " ", // GetString951
+            "TCLevelText", // GetString952
+            "ABSLevelText", // GetString953
+            "brakebias", // GetString954
+            "enginemap", // GetString955
+            "bestlap", // GetString956
+            "RACE", // GetString957
+            "position", // GetString958
+            "DataCorePlugin.Computed.Fuel_RemainingLaps", // GetString959
+            "L", // GetString960
+            "FUEL OK", // GetString961
+            "FUEL LOW", // GetString962
+            "#FFF2F2F2", // GetString963
+            "#FFFF5252", // GetString964
+            "#FF00E5FF", // GetString965
+            "#FF2979FF", // GetString966
+            "#FFFF3D00", // GetString967
+            "#FF262626", // GetString968
+            "#FF448AFF", // GetString969
+            " RPM", // GetString970
+            "P", // GetString971
+            "PersistantTrackerPlugin.SessionBestLiveDeltaSeconds", // GetString972
+            "-.---", // GetString973
+            "#FFE53935", // GetString974
+            "#FF43A047", // GetString975
+            "#FF9E9E9E", // GetString976
+            "▲", // GetString977
+            "▼", // GetString978
+            "#FFFFD54F", // GetString979
+            "#FF00E676", // GetString980
+            "#FFB388FF", // GetString981
+            "#FF2B2B2B", // GetString982
+            "/", // GetString983
+            ":", // GetString984
+            "#", // GetString985
+            "#FF212121", // GetString986
+            "#FF1565C0", // GetString987
+            "#FF757575", // GetString988
+            " L", // GetString989
+            "LEADER", // GetString990
+            "LF", // GetString991
+            "RF", // GetString992
+            "LR", // GetString993
+            "RR", // GetString994
+            "tempCL", // GetString995
+            "tempCM", // GetString996
+            "tempCR", // GetString997
+            "tempL", // GetString998
+            "tempM", // GetString999
+            "tempR", // GetString1000
+            "coldPressure", // GetString1001
+            "PSI", // GetString1002
+            "BAR", // GetString1003
+            "°", // GetString1004
+            "OPTIMAL", // GetString1005
+            "HOT", // GetString1006
+            "COLD", // GetString1007
+            "LAST PIT", // GetString1008
+            "NO DATA", // GetString1009
+            "AWAIT PIT", // GetString1010
+            "#FFFF5722", // GetString1011
+            "#FF29B6F6", // GetString1012
+            "#FF424242", // GetString1013
+            "-- ", // GetString1014
+            "F2", // GetString1015
+            "DataCorePlugin.Computed.Fuel_LitersPerLap", // GetString1016
+            "#FFFFA000", // GetString1017
+            "NO SOURCE", // GetString1018
+            "CarIdxLapDistPct", // GetString1019
+            "DataCorePlugin.GameRawData.Telemetry.CarIdxLapDistPct", // GetString1020
+            "PlayerCarIdx", // GetString1021
+            "DataCorePlugin.GameRawData.SessionData.DriverInfo.DriverCarIdx", // GetString1022
+            "DataCorePlugin.GameRawData.Telemetry.PlayerCarIdx", // GetString1023
+            "CarIdxTrackSurface", // GetString1024
+            "CarIdxOnPitRoad", // GetString1025
+            "|", // GetString1026
+            "SIMHUB", // GetString1027
+            "DalsaLor: radar source ", // GetString1028
+            ", iRacing ", // GetString1029
+            ", player car ", // GetString1030
+            ", cars ", // GetString1031
+            ", track length ", // GetString1032
+            " m", // GetString1033
+            "#FFFFEA00", // GetString1034
+            "#FFFF9100", // GetString1035
+            "#FFFF1744", // GetString1036
+            "m", // GetString1037
+            "SteeringWheelAngle", // GetString1038
+            "DataCorePlugin.GameRawData.Physics.SteerAngle", // GetString1039
             "Pro.Licensed", // GetString1041
             "PageIndex", // GetString1042
             "PageName", // GetString1043
@@ -1098,7 +1098,7 @@ namespace Resources
             "StandingsBestLap", // GetString1091
             "Tower", // GetString1092
             ".", // GetString1093
-            "Visible", // GetString1094
+            "Shown", // GetString1094
             "Pos", // GetString1095
             "Number", // GetString1096
             "Gap", // GetString1097
@@ -1245,14 +1245,14 @@ namespace Resources
             "Race Clock", // GetString1345
             "id", // GetString1643
             "pressed", // GetString1644
-            "?", // GetText1705
-            "?", // GetText1706
-            "?", // GetText1707
-            "?", // GetText1708
-            "?", // GetText1709
-            "?", // GetText1710
-            "?", // GetText1711
-            "?", // GetText1712
+            "  —  ", // GetText1705
+            " Your current licence is still active.", // GetText1706
+            "Activated for ", // GetText1707
+            ", order no. ", // GetText1708
+            "Paste your activation key and press Activate.", // GetText1709
+            "Done", // GetText1710
+            "Deactivate the licence on this PC? The iFlag Pro and Racelogic features stay locked until you activate a key again.", // GetText1711
+            "The licence was removed from this PC.", // GetText1712
             "Stream Deck bridge not started: ", // GetString1713
             "Pro.", // GetString1730
             "Racelogic.", // GetString1731
@@ -1340,6 +1340,7 @@ namespace Resources
             "rl_rival_watch", // GetString1843
             "rl_pit_limiter", // GetString1844
             "rl_race_clock", // GetString1845
+            "Drop a button here. Right-click to clear the key.", // GetString1850
             "bold", // BoldValue
             "cx", // CenterXAttribute
             "cy", // CenterYAttribute
@@ -1430,773 +1431,779 @@ namespace Resources
             "body", // dpw
             "DalsaLor: update check failed: HTTP {0} from {1}", // dpx
             "DalsaLor: update install failed: ", // dpy
-            "false", // dpz
+            "1 == 0", // dpz
             "Layer {0}", // dqa
             "TargetDevice", // dqb
             "LoopCount", // dqc
             "FrameStep", // dqd
             "DisplayName", // dqe
-            "AnimatedMatrixLayer", // dqf
-            "IsEnabled", // dqg
+            "MatrixAnimation", // dqf
+            "IsActive", // dqg
             "UseCondition", // dqh
             "Opacity", // dqi
             "SpeedFactor", // dqj
-            "ConditionalGroup", // dqk
+            "MatrixGroupContainer", // dqk
             "00000100", // dql
             "00000010", // dqm
             "11100111", // dqn
             "10011001", // dqo
-            "SIMWORKS", // dqp
+            "SIM WORKS", // dqp
             "SimHub action ", // dqq
+            "[SydeVio.Lights.SpotterLeftOn]", // GetString618
+            "[SydeVio.Lights.SpotterRightOn]", // GetString621
+            "[SydeVio.Lights.FlagOn.", // GetString685
+            "isnull([SydeVio.Settings.FlagsOnLeft], false) && ", // GetString692
+            "isnull([SydeVio.Settings.FlagsOnRight], false) && ", // GetString694
         };
 
         static StringCache()
         {
             Data = System.Text.Encoding.UTF8.GetBytes(string.Concat(Table));
-            Cache = new string[1954];
+            Cache = new string[1959];
         }
 
-        public static string GetString701() => Cache[701] ?? Decode(701, 15645, 1);
-        public static string GetString702() => Cache[702] ?? Decode(702, 15646, 1);
-        public static string GetString703() => Cache[703] ?? Decode(703, 15647, 1);
-        public static string GetString704() => Cache[704] ?? Decode(704, 15648, 1);
-        public static string GetString705() => Cache[705] ?? Decode(705, 15649, 1);
-        public static string GetString706() => Cache[706] ?? Decode(706, 15650, 1);
-        public static string GetString707() => Cache[707] ?? Decode(707, 15651, 1);
-        public static string GetString708() => Cache[708] ?? Decode(708, 15652, 1);
-        public static string GetString709() => Cache[709] ?? Decode(709, 15653, 1);
-        public static string GetString710() => Cache[710] ?? Decode(710, 15654, 1);
-        public static string GetString711() => Cache[711] ?? Decode(711, 15655, 1);
-        public static string GetString712() => Cache[712] ?? Decode(712, 15656, 1);
-        public static string GetString713() => Cache[713] ?? Decode(713, 15657, 1);
-        public static string GetString714() => Cache[714] ?? Decode(714, 15658, 1);
-        public static string GetString715() => Cache[715] ?? Decode(715, 15659, 1);
-        public static string GetString716() => Cache[716] ?? Decode(716, 15660, 1);
-        public static string GetString717() => Cache[717] ?? Decode(717, 15661, 1);
-        public static string GetString718() => Cache[718] ?? Decode(718, 15662, 1);
-        public static string GetString719() => Cache[719] ?? Decode(719, 15663, 1);
-        public static string GetString720() => Cache[720] ?? Decode(720, 15664, 1);
-        public static string GetString721() => Cache[721] ?? Decode(721, 15665, 1);
-        public static string GetString722() => Cache[722] ?? Decode(722, 15666, 1);
-        public static string GetString723() => Cache[723] ?? Decode(723, 15667, 1);
-        public static string GetString724() => Cache[724] ?? Decode(724, 15668, 1);
-        public static string GetString725() => Cache[725] ?? Decode(725, 15669, 1);
-        public static string GetString726() => Cache[726] ?? Decode(726, 15670, 1);
-        public static string GetString727() => Cache[727] ?? Decode(727, 15671, 1);
-        public static string GetString728() => Cache[728] ?? Decode(728, 15672, 1);
-        public static string GetString729() => Cache[729] ?? Decode(729, 15673, 1);
-        public static string GetString730() => Cache[730] ?? Decode(730, 15674, 1);
-        public static string GetString731() => Cache[731] ?? Decode(731, 15675, 1);
-        public static string GetString732() => Cache[732] ?? Decode(732, 15676, 1);
-        public static string GetString733() => Cache[733] ?? Decode(733, 15677, 1);
-        public static string GetString734() => Cache[734] ?? Decode(734, 15678, 1);
-        public static string GetString735() => Cache[735] ?? Decode(735, 15679, 1);
-        public static string GetString736() => Cache[736] ?? Decode(736, 15680, 1);
-        public static string GetString737() => Cache[737] ?? Decode(737, 15681, 1);
-        public static string GetString738() => Cache[738] ?? Decode(738, 15682, 1);
-        public static string GetString739() => Cache[739] ?? Decode(739, 15683, 1);
-        public static string GetString740() => Cache[740] ?? Decode(740, 15684, 1);
-        public static string GetString741() => Cache[741] ?? Decode(741, 15685, 1);
-        public static string GetString742() => Cache[742] ?? Decode(742, 15686, 1);
-        public static string GetString743() => Cache[743] ?? Decode(743, 15687, 1);
-        public static string GetString744() => Cache[744] ?? Decode(744, 15688, 1);
-        public static string GetString745() => Cache[745] ?? Decode(745, 15689, 1);
-        public static string GetString746() => Cache[746] ?? Decode(746, 15690, 1);
-        public static string GetString747() => Cache[747] ?? Decode(747, 15691, 1);
-        public static string GetString748() => Cache[748] ?? Decode(748, 15692, 1);
-        public static string GetString749() => Cache[749] ?? Decode(749, 15693, 1);
-        public static string GetString750() => Cache[750] ?? Decode(750, 15694, 1);
-        public static string GetString751() => Cache[751] ?? Decode(751, 15695, 1);
-        public static string GetString752() => Cache[752] ?? Decode(752, 15696, 1);
-        public static string GetString753() => Cache[753] ?? Decode(753, 15697, 1);
-        public static string GetString754() => Cache[754] ?? Decode(754, 15698, 1);
-        public static string GetString755() => Cache[755] ?? Decode(755, 15699, 1);
-        public static string GetString756() => Cache[756] ?? Decode(756, 15700, 1);
-        public static string GetString757() => Cache[757] ?? Decode(757, 15701, 1);
-        public static string GetString758() => Cache[758] ?? Decode(758, 15702, 1);
-        public static string GetString759() => Cache[759] ?? Decode(759, 15703, 1);
-        public static string GetString760() => Cache[760] ?? Decode(760, 15704, 1);
-        public static string GetString761() => Cache[761] ?? Decode(761, 15705, 1);
-        public static string GetString762() => Cache[762] ?? Decode(762, 15706, 1);
-        public static string GetString763() => Cache[763] ?? Decode(763, 15707, 1);
-        public static string GetString764() => Cache[764] ?? Decode(764, 15708, 1);
-        public static string GetString765() => Cache[765] ?? Decode(765, 15709, 1);
-        public static string GetString766() => Cache[766] ?? Decode(766, 15710, 1);
-        public static string GetString767() => Cache[767] ?? Decode(767, 15711, 1);
-        public static string GetString768() => Cache[768] ?? Decode(768, 15712, 1);
-        public static string GetString769() => Cache[769] ?? Decode(769, 15713, 1);
-        public static string GetString770() => Cache[770] ?? Decode(770, 15714, 1);
-        public static string GetString771() => Cache[771] ?? Decode(771, 15715, 1);
-        public static string GetString772() => Cache[772] ?? Decode(772, 15716, 1);
-        public static string GetString773() => Cache[773] ?? Decode(773, 15717, 1);
-        public static string GetString774() => Cache[774] ?? Decode(774, 15718, 1);
-        public static string GetString775() => Cache[775] ?? Decode(775, 15719, 1);
-        public static string GetString776() => Cache[776] ?? Decode(776, 15720, 1);
-        public static string GetString777() => Cache[777] ?? Decode(777, 15721, 1);
-        public static string GetString778() => Cache[778] ?? Decode(778, 15722, 1);
-        public static string GetString779() => Cache[779] ?? Decode(779, 15723, 1);
-        public static string GetString780() => Cache[780] ?? Decode(780, 15724, 1);
-        public static string GetString781() => Cache[781] ?? Decode(781, 15725, 1);
-        public static string GetString782() => Cache[782] ?? Decode(782, 15726, 1);
-        public static string GetString783() => Cache[783] ?? Decode(783, 15727, 1);
-        public static string GetString784() => Cache[784] ?? Decode(784, 15728, 1);
-        public static string GetString785() => Cache[785] ?? Decode(785, 15729, 1);
-        public static string GetString786() => Cache[786] ?? Decode(786, 15730, 1);
-        public static string GetString787() => Cache[787] ?? Decode(787, 15731, 1);
-        public static string GetString788() => Cache[788] ?? Decode(788, 15732, 1);
-        public static string GetString789() => Cache[789] ?? Decode(789, 15733, 1);
-        public static string GetString790() => Cache[790] ?? Decode(790, 15734, 1);
-        public static string GetString791() => Cache[791] ?? Decode(791, 15735, 1);
-        public static string GetString792() => Cache[792] ?? Decode(792, 15736, 1);
-        public static string GetString793() => Cache[793] ?? Decode(793, 15737, 1);
-        public static string GetString794() => Cache[794] ?? Decode(794, 15738, 1);
-        public static string GetString795() => Cache[795] ?? Decode(795, 15739, 1);
-        public static string GetString796() => Cache[796] ?? Decode(796, 15740, 1);
-        public static string GetString797() => Cache[797] ?? Decode(797, 15741, 1);
-        public static string GetString798() => Cache[798] ?? Decode(798, 15742, 1);
-        public static string GetString799() => Cache[799] ?? Decode(799, 15743, 1);
-        public static string GetString800() => Cache[800] ?? Decode(800, 15744, 1);
-        public static string GetString801() => Cache[801] ?? Decode(801, 15745, 1);
-        public static string GetString802() => Cache[802] ?? Decode(802, 15746, 1);
-        public static string GetString803() => Cache[803] ?? Decode(803, 15747, 1);
-        public static string GetString804() => Cache[804] ?? Decode(804, 15748, 1);
-        public static string GetString805() => Cache[805] ?? Decode(805, 15749, 1);
-        public static string GetString806() => Cache[806] ?? Decode(806, 15750, 1);
-        public static string GetString807() => Cache[807] ?? Decode(807, 15751, 1);
-        public static string GetString808() => Cache[808] ?? Decode(808, 15752, 1);
-        public static string GetString809() => Cache[809] ?? Decode(809, 15753, 1);
-        public static string GetString810() => Cache[810] ?? Decode(810, 15754, 1);
-        public static string GetString811() => Cache[811] ?? Decode(811, 15755, 1);
-        public static string GetString812() => Cache[812] ?? Decode(812, 15756, 1);
-        public static string GetString813() => Cache[813] ?? Decode(813, 15757, 1);
-        public static string GetString814() => Cache[814] ?? Decode(814, 15758, 1);
-        public static string GetString815() => Cache[815] ?? Decode(815, 15759, 1);
-        public static string GetString816() => Cache[816] ?? Decode(816, 15760, 1);
-        public static string GetString817() => Cache[817] ?? Decode(817, 15761, 1);
-        public static string GetString818() => Cache[818] ?? Decode(818, 15762, 1);
-        public static string GetString819() => Cache[819] ?? Decode(819, 15763, 1);
-        public static string GetString820() => Cache[820] ?? Decode(820, 15764, 1);
-        public static string GetString821() => Cache[821] ?? Decode(821, 15765, 1);
-        public static string GetString822() => Cache[822] ?? Decode(822, 15766, 1);
-        public static string GetString823() => Cache[823] ?? Decode(823, 15767, 1);
-        public static string GetString824() => Cache[824] ?? Decode(824, 15768, 1);
-        public static string GetString825() => Cache[825] ?? Decode(825, 15769, 1);
-        public static string GetString826() => Cache[826] ?? Decode(826, 15770, 1);
-        public static string GetString827() => Cache[827] ?? Decode(827, 15771, 1);
-        public static string GetString828() => Cache[828] ?? Decode(828, 15772, 1);
-        public static string GetString829() => Cache[829] ?? Decode(829, 15773, 1);
-        public static string GetString830() => Cache[830] ?? Decode(830, 15774, 1);
-        public static string GetString831() => Cache[831] ?? Decode(831, 15775, 1);
-        public static string GetString832() => Cache[832] ?? Decode(832, 15776, 1);
-        public static string GetString833() => Cache[833] ?? Decode(833, 15777, 1);
-        public static string GetString834() => Cache[834] ?? Decode(834, 15778, 1);
-        public static string GetString835() => Cache[835] ?? Decode(835, 15779, 1);
-        public static string GetString836() => Cache[836] ?? Decode(836, 15780, 1);
-        public static string GetString837() => Cache[837] ?? Decode(837, 15781, 1);
-        public static string GetString838() => Cache[838] ?? Decode(838, 15782, 1);
-        public static string GetString839() => Cache[839] ?? Decode(839, 15783, 1);
-        public static string GetString840() => Cache[840] ?? Decode(840, 15784, 1);
-        public static string GetString841() => Cache[841] ?? Decode(841, 15785, 1);
-        public static string GetString842() => Cache[842] ?? Decode(842, 15786, 1);
-        public static string GetString843() => Cache[843] ?? Decode(843, 15787, 1);
-        public static string GetString844() => Cache[844] ?? Decode(844, 15788, 1);
-        public static string GetString845() => Cache[845] ?? Decode(845, 15789, 1);
-        public static string GetString846() => Cache[846] ?? Decode(846, 15790, 1);
-        public static string GetString847() => Cache[847] ?? Decode(847, 15791, 1);
-        public static string GetString848() => Cache[848] ?? Decode(848, 15792, 1);
-        public static string GetString849() => Cache[849] ?? Decode(849, 15793, 1);
-        public static string GetString850() => Cache[850] ?? Decode(850, 15794, 1);
-        public static string GetString851() => Cache[851] ?? Decode(851, 15795, 1);
-        public static string GetString852() => Cache[852] ?? Decode(852, 15796, 1);
-        public static string GetString853() => Cache[853] ?? Decode(853, 15797, 1);
-        public static string GetString854() => Cache[854] ?? Decode(854, 15798, 1);
-        public static string GetString855() => Cache[855] ?? Decode(855, 15799, 1);
-        public static string GetString856() => Cache[856] ?? Decode(856, 15800, 1);
-        public static string GetString857() => Cache[857] ?? Decode(857, 15801, 1);
-        public static string GetString858() => Cache[858] ?? Decode(858, 15802, 1);
-        public static string GetString859() => Cache[859] ?? Decode(859, 15803, 1);
-        public static string GetString860() => Cache[860] ?? Decode(860, 15804, 1);
-        public static string GetString861() => Cache[861] ?? Decode(861, 15805, 1);
-        public static string GetString862() => Cache[862] ?? Decode(862, 15806, 1);
-        public static string GetString863() => Cache[863] ?? Decode(863, 15807, 1);
-        public static string GetString864() => Cache[864] ?? Decode(864, 15808, 1);
-        public static string GetString865() => Cache[865] ?? Decode(865, 15809, 1);
-        public static string GetString866() => Cache[866] ?? Decode(866, 15810, 1);
-        public static string GetString867() => Cache[867] ?? Decode(867, 15811, 1);
-        public static string GetString868() => Cache[868] ?? Decode(868, 15812, 1);
-        public static string GetString869() => Cache[869] ?? Decode(869, 15813, 1);
-        public static string GetString870() => Cache[870] ?? Decode(870, 15814, 1);
-        public static string GetString871() => Cache[871] ?? Decode(871, 15815, 1);
-        public static string GetString872() => Cache[872] ?? Decode(872, 15816, 1);
-        public static string GetString873() => Cache[873] ?? Decode(873, 15817, 1);
-        public static string GetString874() => Cache[874] ?? Decode(874, 15818, 1);
-        public static string GetString875() => Cache[875] ?? Decode(875, 15819, 1);
-        public static string GetString876() => Cache[876] ?? Decode(876, 15820, 1);
-        public static string GetString877() => Cache[877] ?? Decode(877, 15821, 1);
-        public static string GetString878() => Cache[878] ?? Decode(878, 15822, 1);
-        public static string GetString879() => Cache[879] ?? Decode(879, 15823, 1);
-        public static string GetString880() => Cache[880] ?? Decode(880, 15824, 1);
-        public static string GetString881() => Cache[881] ?? Decode(881, 15825, 1);
-        public static string GetString882() => Cache[882] ?? Decode(882, 15826, 1);
-        public static string GetString883() => Cache[883] ?? Decode(883, 15827, 1);
-        public static string GetString884() => Cache[884] ?? Decode(884, 15828, 1);
-        public static string GetString885() => Cache[885] ?? Decode(885, 15829, 1);
-        public static string GetString886() => Cache[886] ?? Decode(886, 15830, 1);
-        public static string GetString887() => Cache[887] ?? Decode(887, 15831, 1);
-        public static string GetString888() => Cache[888] ?? Decode(888, 15832, 1);
-        public static string GetString889() => Cache[889] ?? Decode(889, 15833, 1);
-        public static string GetString890() => Cache[890] ?? Decode(890, 15834, 1);
-        public static string GetString891() => Cache[891] ?? Decode(891, 15835, 1);
-        public static string GetString892() => Cache[892] ?? Decode(892, 15836, 1);
-        public static string GetString893() => Cache[893] ?? Decode(893, 15837, 1);
-        public static string GetString894() => Cache[894] ?? Decode(894, 15838, 1);
-        public static string GetString895() => Cache[895] ?? Decode(895, 15839, 1);
-        public static string GetString896() => Cache[896] ?? Decode(896, 15840, 1);
-        public static string GetString897() => Cache[897] ?? Decode(897, 15841, 1);
-        public static string GetString898() => Cache[898] ?? Decode(898, 15842, 1);
-        public static string GetString899() => Cache[899] ?? Decode(899, 15843, 1);
-        public static string GetString900() => Cache[900] ?? Decode(900, 15844, 1);
-        public static string GetString901() => Cache[901] ?? Decode(901, 15845, 1);
-        public static string GetString902() => Cache[902] ?? Decode(902, 15846, 1);
-        public static string GetString903() => Cache[903] ?? Decode(903, 15847, 1);
-        public static string GetString904() => Cache[904] ?? Decode(904, 15848, 1);
-        public static string GetString905() => Cache[905] ?? Decode(905, 15849, 1);
-        public static string GetString906() => Cache[906] ?? Decode(906, 15850, 1);
-        public static string GetString907() => Cache[907] ?? Decode(907, 15851, 1);
-        public static string GetString908() => Cache[908] ?? Decode(908, 15852, 1);
-        public static string GetString909() => Cache[909] ?? Decode(909, 15853, 1);
-        public static string GetString910() => Cache[910] ?? Decode(910, 15854, 1);
-        public static string GetString911() => Cache[911] ?? Decode(911, 15855, 1);
-        public static string GetString912() => Cache[912] ?? Decode(912, 15856, 1);
-        public static string GetString913() => Cache[913] ?? Decode(913, 15857, 1);
-        public static string GetString914() => Cache[914] ?? Decode(914, 15858, 1);
-        public static string GetString915() => Cache[915] ?? Decode(915, 15859, 1);
-        public static string GetString916() => Cache[916] ?? Decode(916, 15860, 1);
-        public static string GetString917() => Cache[917] ?? Decode(917, 15861, 1);
-        public static string GetString918() => Cache[918] ?? Decode(918, 15862, 1);
-        public static string GetString919() => Cache[919] ?? Decode(919, 15863, 1);
-        public static string GetString920() => Cache[920] ?? Decode(920, 15864, 1);
-        public static string GetString921() => Cache[921] ?? Decode(921, 15865, 1);
-        public static string GetString922() => Cache[922] ?? Decode(922, 15866, 1);
-        public static string GetString923() => Cache[923] ?? Decode(923, 15867, 1);
-        public static string GetString924() => Cache[924] ?? Decode(924, 15868, 1);
-        public static string GetString925() => Cache[925] ?? Decode(925, 15869, 1);
-        public static string GetString926() => Cache[926] ?? Decode(926, 15870, 1);
-        public static string GetString927() => Cache[927] ?? Decode(927, 15871, 1);
-        public static string GetString928() => Cache[928] ?? Decode(928, 15872, 1);
-        public static string GetString929() => Cache[929] ?? Decode(929, 15873, 1);
-        public static string GetString930() => Cache[930] ?? Decode(930, 15874, 1);
-        public static string GetString931() => Cache[931] ?? Decode(931, 15875, 1);
-        public static string GetString932() => Cache[932] ?? Decode(932, 15876, 1);
-        public static string GetString933() => Cache[933] ?? Decode(933, 15877, 1);
-        public static string GetString934() => Cache[934] ?? Decode(934, 15878, 1);
-        public static string GetString935() => Cache[935] ?? Decode(935, 15879, 1);
-        public static string GetString936() => Cache[936] ?? Decode(936, 15880, 1);
-        public static string GetString937() => Cache[937] ?? Decode(937, 15881, 1);
-        public static string GetString938() => Cache[938] ?? Decode(938, 15882, 1);
-        public static string GetString939() => Cache[939] ?? Decode(939, 15883, 1);
-        public static string GetString940() => Cache[940] ?? Decode(940, 15884, 1);
-        public static string GetString941() => Cache[941] ?? Decode(941, 15885, 1);
-        public static string GetString942() => Cache[942] ?? Decode(942, 15886, 1);
-        public static string GetString943() => Cache[943] ?? Decode(943, 15887, 1);
-        public static string GetString944() => Cache[944] ?? Decode(944, 15888, 1);
-        public static string GetString945() => Cache[945] ?? Decode(945, 15889, 1);
-        public static string GetString946() => Cache[946] ?? Decode(946, 15890, 1);
-        public static string GetString947() => Cache[947] ?? Decode(947, 15891, 1);
-        public static string GetString948() => Cache[948] ?? Decode(948, 15892, 1);
-        public static string GetString949() => Cache[949] ?? Decode(949, 15893, 1);
-        public static string GetString950() => Cache[950] ?? Decode(950, 15894, 1);
-        public static string GetString951() => Cache[951] ?? Decode(951, 15895, 1);
-        public static string GetString952() => Cache[952] ?? Decode(952, 15896, 1);
-        public static string GetString953() => Cache[953] ?? Decode(953, 15897, 1);
-        public static string GetString954() => Cache[954] ?? Decode(954, 15898, 1);
-        public static string GetString955() => Cache[955] ?? Decode(955, 15899, 1);
-        public static string GetString956() => Cache[956] ?? Decode(956, 15900, 1);
-        public static string GetString957() => Cache[957] ?? Decode(957, 15901, 1);
-        public static string GetString958() => Cache[958] ?? Decode(958, 15902, 1);
-        public static string GetString959() => Cache[959] ?? Decode(959, 15903, 1);
-        public static string GetString960() => Cache[960] ?? Decode(960, 15904, 1);
-        public static string GetString961() => Cache[961] ?? Decode(961, 15905, 1);
-        public static string GetString962() => Cache[962] ?? Decode(962, 15906, 1);
-        public static string GetString963() => Cache[963] ?? Decode(963, 15907, 1);
-        public static string GetString964() => Cache[964] ?? Decode(964, 15908, 1);
-        public static string GetString965() => Cache[965] ?? Decode(965, 15909, 1);
-        public static string GetString966() => Cache[966] ?? Decode(966, 15910, 1);
-        public static string GetString967() => Cache[967] ?? Decode(967, 15911, 1);
-        public static string GetString968() => Cache[968] ?? Decode(968, 15912, 1);
-        public static string GetString969() => Cache[969] ?? Decode(969, 15913, 1);
-        public static string GetString970() => Cache[970] ?? Decode(970, 15914, 1);
-        public static string GetString971() => Cache[971] ?? Decode(971, 15915, 1);
-        public static string GetString972() => Cache[972] ?? Decode(972, 15916, 1);
-        public static string GetString973() => Cache[973] ?? Decode(973, 15917, 1);
-        public static string GetString974() => Cache[974] ?? Decode(974, 15918, 1);
-        public static string GetString975() => Cache[975] ?? Decode(975, 15919, 1);
-        public static string GetString976() => Cache[976] ?? Decode(976, 15920, 1);
-        public static string GetString977() => Cache[977] ?? Decode(977, 15921, 1);
-        public static string GetString978() => Cache[978] ?? Decode(978, 15922, 1);
-        public static string GetString979() => Cache[979] ?? Decode(979, 15923, 1);
-        public static string GetString980() => Cache[980] ?? Decode(980, 15924, 1);
-        public static string GetString981() => Cache[981] ?? Decode(981, 15925, 1);
-        public static string GetString982() => Cache[982] ?? Decode(982, 15926, 1);
-        public static string GetString983() => Cache[983] ?? Decode(983, 15927, 1);
-        public static string GetString984() => Cache[984] ?? Decode(984, 15928, 1);
-        public static string GetString985() => Cache[985] ?? Decode(985, 15929, 1);
-        public static string GetString986() => Cache[986] ?? Decode(986, 15930, 1);
-        public static string GetString987() => Cache[987] ?? Decode(987, 15931, 1);
-        public static string GetString988() => Cache[988] ?? Decode(988, 15932, 1);
-        public static string GetString989() => Cache[989] ?? Decode(989, 15933, 1);
-        public static string GetString990() => Cache[990] ?? Decode(990, 15934, 1);
-        public static string GetString991() => Cache[991] ?? Decode(991, 15935, 1);
-        public static string GetString992() => Cache[992] ?? Decode(992, 15936, 1);
-        public static string GetString993() => Cache[993] ?? Decode(993, 15937, 1);
-        public static string GetString994() => Cache[994] ?? Decode(994, 15938, 1);
-        public static string GetString995() => Cache[995] ?? Decode(995, 15939, 1);
-        public static string GetString996() => Cache[996] ?? Decode(996, 15940, 1);
-        public static string GetString997() => Cache[997] ?? Decode(997, 15941, 1);
-        public static string GetString998() => Cache[998] ?? Decode(998, 15942, 1);
-        public static string GetString999() => Cache[999] ?? Decode(999, 15943, 1);
-        public static string GetString1000() => Cache[1000] ?? Decode(1000, 15944, 1);
-        public static string GetString1001() => Cache[1001] ?? Decode(1001, 15945, 1);
-        public static string GetString1002() => Cache[1002] ?? Decode(1002, 15946, 1);
-        public static string GetString1003() => Cache[1003] ?? Decode(1003, 15947, 1);
-        public static string GetString1004() => Cache[1004] ?? Decode(1004, 15948, 1);
-        public static string GetString1005() => Cache[1005] ?? Decode(1005, 15949, 1);
-        public static string GetString1006() => Cache[1006] ?? Decode(1006, 15950, 1);
-        public static string GetString1007() => Cache[1007] ?? Decode(1007, 15951, 1);
-        public static string GetString1008() => Cache[1008] ?? Decode(1008, 15952, 1);
-        public static string GetString1009() => Cache[1009] ?? Decode(1009, 15953, 1);
-        public static string GetString1010() => Cache[1010] ?? Decode(1010, 15954, 1);
-        public static string GetString1011() => Cache[1011] ?? Decode(1011, 15955, 1);
-        public static string GetString1012() => Cache[1012] ?? Decode(1012, 15956, 1);
-        public static string GetString1013() => Cache[1013] ?? Decode(1013, 15957, 1);
-        public static string GetString1014() => Cache[1014] ?? Decode(1014, 15958, 1);
-        public static string GetString1015() => Cache[1015] ?? Decode(1015, 15959, 1);
-        public static string GetString1016() => Cache[1016] ?? Decode(1016, 15960, 1);
-        public static string GetString1017() => Cache[1017] ?? Decode(1017, 15961, 1);
-        public static string GetString1018() => Cache[1018] ?? Decode(1018, 15962, 1);
-        public static string GetString1019() => Cache[1019] ?? Decode(1019, 15963, 1);
-        public static string GetString1020() => Cache[1020] ?? Decode(1020, 15964, 1);
-        public static string GetString1021() => Cache[1021] ?? Decode(1021, 15965, 1);
-        public static string GetString1022() => Cache[1022] ?? Decode(1022, 15966, 1);
-        public static string GetString1023() => Cache[1023] ?? Decode(1023, 15967, 1);
-        public static string GetString1024() => Cache[1024] ?? Decode(1024, 15968, 1);
-        public static string GetString1025() => Cache[1025] ?? Decode(1025, 15969, 1);
-        public static string GetString1026() => Cache[1026] ?? Decode(1026, 15970, 1);
-        public static string GetString1027() => Cache[1027] ?? Decode(1027, 15971, 1);
-        public static string GetString1028() => Cache[1028] ?? Decode(1028, 15972, 1);
-        public static string GetString1029() => Cache[1029] ?? Decode(1029, 15973, 1);
-        public static string GetString1030() => Cache[1030] ?? Decode(1030, 15974, 1);
-        public static string GetString1031() => Cache[1031] ?? Decode(1031, 15975, 1);
-        public static string GetString1032() => Cache[1032] ?? Decode(1032, 15976, 1);
-        public static string GetString1033() => Cache[1033] ?? Decode(1033, 15977, 1);
-        public static string GetString1034() => Cache[1034] ?? Decode(1034, 15978, 1);
-        public static string GetString1035() => Cache[1035] ?? Decode(1035, 15979, 1);
-        public static string GetString1036() => Cache[1036] ?? Decode(1036, 15980, 1);
-        public static string GetString1037() => Cache[1037] ?? Decode(1037, 15981, 1);
-        public static string GetString1038() => Cache[1038] ?? Decode(1038, 15982, 1);
-        public static string GetString1039() => Cache[1039] ?? Decode(1039, 15983, 1);
-        public static string GetString1041() => Cache[1041] ?? Decode(1041, 15984, 12);
-        public static string GetString1042() => Cache[1042] ?? Decode(1042, 15996, 9);
-        public static string GetString1043() => Cache[1043] ?? Decode(1043, 16005, 8);
-        public static string GetString1044() => Cache[1044] ?? Decode(1044, 16013, 9);
-        public static string GetString1045() => Cache[1045] ?? Decode(1045, 16022, 9);
-        public static string GetString1046() => Cache[1046] ?? Decode(1046, 16031, 9);
-        public static string GetString1047() => Cache[1047] ?? Decode(1047, 16040, 14);
-        public static string GetString1048() => Cache[1048] ?? Decode(1048, 16054, 9);
-        public static string GetString1049() => Cache[1049] ?? Decode(1049, 16063, 13);
-        public static string GetString1050() => Cache[1050] ?? Decode(1050, 16076, 13);
-        public static string GetString1051() => Cache[1051] ?? Decode(1051, 16089, 9);
-        public static string GetString1052() => Cache[1052] ?? Decode(1052, 16098, 12);
-        public static string GetString1053() => Cache[1053] ?? Decode(1053, 16110, 10);
-        public static string GetString1054() => Cache[1054] ?? Decode(1054, 16120, 13);
-        public static string GetString1055() => Cache[1055] ?? Decode(1055, 16133, 13);
-        public static string GetString1056() => Cache[1056] ?? Decode(1056, 16146, 7);
-        public static string GetString1057() => Cache[1057] ?? Decode(1057, 16153, 8);
-        public static string GetString1058() => Cache[1058] ?? Decode(1058, 16161, 12);
-        public static string GetString1059() => Cache[1059] ?? Decode(1059, 16173, 15);
-        public static string GetString1060() => Cache[1060] ?? Decode(1060, 16188, 14);
-        public static string GetString1061() => Cache[1061] ?? Decode(1061, 16202, 12);
-        public static string GetString1062() => Cache[1062] ?? Decode(1062, 16214, 12);
-        public static string GetString1063() => Cache[1063] ?? Decode(1063, 16226, 10);
-        public static string GetString1064() => Cache[1064] ?? Decode(1064, 16236, 10);
-        public static string GetString1065() => Cache[1065] ?? Decode(1065, 16246, 13);
-        public static string GetString1066() => Cache[1066] ?? Decode(1066, 16259, 10);
-        public static string GetString1067() => Cache[1067] ?? Decode(1067, 16269, 9);
-        public static string GetString1068() => Cache[1068] ?? Decode(1068, 16278, 10);
-        public static string GetString1069() => Cache[1069] ?? Decode(1069, 16288, 6);
-        public static string GetString1070() => Cache[1070] ?? Decode(1070, 16294, 8);
-        public static string GetString1071() => Cache[1071] ?? Decode(1071, 16302, 9);
-        public static string GetString1072() => Cache[1072] ?? Decode(1072, 16311, 8);
-        public static string GetString1073() => Cache[1073] ?? Decode(1073, 16319, 8);
-        public static string GetString1074() => Cache[1074] ?? Decode(1074, 16327, 12);
-        public static string GetString1075() => Cache[1075] ?? Decode(1075, 16339, 8);
-        public static string GetString1076() => Cache[1076] ?? Decode(1076, 16347, 13);
-        public static string GetString1077() => Cache[1077] ?? Decode(1077, 16360, 12);
-        public static string GetString1078() => Cache[1078] ?? Decode(1078, 16372, 13);
-        public static string GetString1079() => Cache[1079] ?? Decode(1079, 16385, 10);
-        public static string GetString1080() => Cache[1080] ?? Decode(1080, 16395, 15);
-        public static string GetString1081() => Cache[1081] ?? Decode(1081, 16410, 14);
-        public static string GetString1082() => Cache[1082] ?? Decode(1082, 16424, 11);
-        public static string GetString1083() => Cache[1083] ?? Decode(1083, 16435, 11);
-        public static string GetString1084() => Cache[1084] ?? Decode(1084, 16446, 4);
-        public static string GetString1085() => Cache[1085] ?? Decode(1085, 16450, 5);
-        public static string GetString1086() => Cache[1086] ?? Decode(1086, 16455, 7);
-        public static string GetString1087() => Cache[1087] ?? Decode(1087, 16462, 15);
-        public static string GetString1088() => Cache[1088] ?? Decode(1088, 16477, 10);
-        public static string GetString1089() => Cache[1089] ?? Decode(1089, 16487, 8);
-        public static string GetString1090() => Cache[1090] ?? Decode(1090, 16495, 16);
-        public static string GetString1091() => Cache[1091] ?? Decode(1091, 16511, 16);
-        public static string GetString1092() => Cache[1092] ?? Decode(1092, 16527, 5);
-        public static string GetString1093() => Cache[1093] ?? Decode(1093, 16532, 1);
-        public static string GetString1094() => Cache[1094] ?? Decode(1094, 16533, 7);
-        public static string GetString1095() => Cache[1095] ?? Decode(1095, 16540, 3);
-        public static string GetString1096() => Cache[1096] ?? Decode(1096, 16543, 6);
-        public static string GetString1097() => Cache[1097] ?? Decode(1097, 16549, 3);
-        public static string GetString1098() => Cache[1098] ?? Decode(1098, 16552, 8);
-        public static string GetString1099() => Cache[1099] ?? Decode(1099, 16560, 10);
-        public static string GetString1100() => Cache[1100] ?? Decode(1100, 16570, 5);
-        public static string GetString1101() => Cache[1101] ?? Decode(1101, 16575, 2);
-        public static string GetString1102() => Cache[1102] ?? Decode(1102, 16577, 2);
-        public static string GetString1103() => Cache[1103] ?? Decode(1103, 16579, 2);
-        public static string GetString1104() => Cache[1104] ?? Decode(1104, 16581, 4);
-        public static string GetString1105() => Cache[1105] ?? Decode(1105, 16585, 4);
-        public static string GetString1106() => Cache[1106] ?? Decode(1106, 16589, 8);
-        public static string GetString1107() => Cache[1107] ?? Decode(1107, 16597, 10);
-        public static string GetString1108() => Cache[1108] ?? Decode(1108, 16607, 8);
-        public static string GetString1109() => Cache[1109] ?? Decode(1109, 16615, 8);
-        public static string GetString1110() => Cache[1110] ?? Decode(1110, 16623, 13);
-        public static string GetString1111() => Cache[1111] ?? Decode(1111, 16636, 10);
-        public static string GetString1112() => Cache[1112] ?? Decode(1112, 16646, 7);
-        public static string GetString1113() => Cache[1113] ?? Decode(1113, 16653, 8);
-        public static string GetString1114() => Cache[1114] ?? Decode(1114, 16661, 9);
-        public static string GetString1115() => Cache[1115] ?? Decode(1115, 16670, 9);
-        public static string GetString1116() => Cache[1116] ?? Decode(1116, 16679, 7);
-        public static string GetString1117() => Cache[1117] ?? Decode(1117, 16686, 9);
-        public static string GetString1118() => Cache[1118] ?? Decode(1118, 16695, 5);
-        public static string GetString1119() => Cache[1119] ?? Decode(1119, 16700, 11);
-        public static string GetString1120() => Cache[1120] ?? Decode(1120, 16711, 13);
-        public static string GetString1121() => Cache[1121] ?? Decode(1121, 16724, 14);
-        public static string GetString1122() => Cache[1122] ?? Decode(1122, 16738, 10);
-        public static string GetString1123() => Cache[1123] ?? Decode(1123, 16748, 11);
-        public static string GetString1124() => Cache[1124] ?? Decode(1124, 16759, 8);
-        public static string GetString1125() => Cache[1125] ?? Decode(1125, 16767, 6);
-        public static string GetString1126() => Cache[1126] ?? Decode(1126, 16773, 12);
-        public static string GetString1127() => Cache[1127] ?? Decode(1127, 16785, 9);
-        public static string GetString1128() => Cache[1128] ?? Decode(1128, 16794, 10);
-        public static string GetString1129() => Cache[1129] ?? Decode(1129, 16804, 12);
-        public static string GetString1130() => Cache[1130] ?? Decode(1130, 16816, 15);
-        public static string GetString1131() => Cache[1131] ?? Decode(1131, 16831, 16);
-        public static string GetString1132() => Cache[1132] ?? Decode(1132, 16847, 13);
-        public static string GetString1133() => Cache[1133] ?? Decode(1133, 16860, 10);
-        public static string GetString1134() => Cache[1134] ?? Decode(1134, 16870, 10);
-        public static string GetString1135() => Cache[1135] ?? Decode(1135, 16880, 2);
-        public static string GetString1136() => Cache[1136] ?? Decode(1136, 16882, 8);
-        public static string GetString1137() => Cache[1137] ?? Decode(1137, 16890, 6);
-        public static string GetString1138() => Cache[1138] ?? Decode(1138, 16896, 3);
-        public static string GetString1139() => Cache[1139] ?? Decode(1139, 16899, 4);
-        public static string GetString1140() => Cache[1140] ?? Decode(1140, 16903, 25);
-        public static string GetString1141() => Cache[1141] ?? Decode(1141, 16928, 14);
-        public static string GetString1142() => Cache[1142] ?? Decode(1142, 16942, 20);
-        public static string GetString1143() => Cache[1143] ?? Decode(1143, 16962, 11);
-        public static string GetString1144() => Cache[1144] ?? Decode(1144, 16973, 17);
-        public static string GetString1145() => Cache[1145] ?? Decode(1145, 16990, 15);
-        public static string GetString1146() => Cache[1146] ?? Decode(1146, 17005, 27);
-        public static string GetString1147() => Cache[1147] ?? Decode(1147, 17032, 34);
-        public static string GetString1148() => Cache[1148] ?? Decode(1148, 17066, 42);
-        public static string GetString1149() => Cache[1149] ?? Decode(1149, 17108, 32);
-        public static string GetString1150() => Cache[1150] ?? Decode(1150, 17140, 36);
-        public static string GetString1151() => Cache[1151] ?? Decode(1151, 17176, 7);
-        public static string GetString1152() => Cache[1152] ?? Decode(1152, 17183, 32);
-        public static string GetString1153() => Cache[1153] ?? Decode(1153, 17215, 10);
-        public static string GetString1154() => Cache[1154] ?? Decode(1154, 17225, 49);
-        public static string GetString1155() => Cache[1155] ?? Decode(1155, 17274, 46);
-        public static string GetString1156() => Cache[1156] ?? Decode(1156, 17320, 46);
-        public static string GetString1157() => Cache[1157] ?? Decode(1157, 17366, 40);
-        public static string GetString1158() => Cache[1158] ?? Decode(1158, 17406, 9);
-        public static string GetString1159() => Cache[1159] ?? Decode(1159, 17415, 4);
-        public static string GetString1160() => Cache[1160] ?? Decode(1160, 17419, 3);
-        public static string GetString1161() => Cache[1161] ?? Decode(1161, 17422, 2);
-        public static string GetString1162() => Cache[1162] ?? Decode(1162, 17424, 4);
-        public static string GetString1163() => Cache[1163] ?? Decode(1163, 17428, 9);
-        public static string GetString1164() => Cache[1164] ?? Decode(1164, 17437, 9);
-        public static string GetString1165() => Cache[1165] ?? Decode(1165, 17446, 47);
-        public static string GetString1166() => Cache[1166] ?? Decode(1166, 17493, 35);
-        public static string GetString1167() => Cache[1167] ?? Decode(1167, 17528, 4);
-        public static string GetString1168() => Cache[1168] ?? Decode(1168, 17532, 9);
-        public static string GetString1169() => Cache[1169] ?? Decode(1169, 17541, 9);
-        public static string GetString1170() => Cache[1170] ?? Decode(1170, 17550, 9);
-        public static string GetString1171() => Cache[1171] ?? Decode(1171, 17559, 9);
-        public static string GetString1172() => Cache[1172] ?? Decode(1172, 17568, 9);
-        public static string GetString1173() => Cache[1173] ?? Decode(1173, 17577, 5);
-        public static string GetString1174() => Cache[1174] ?? Decode(1174, 17582, 1);
-        public static string GetString1176() => Cache[1176] ?? Decode(1176, 17583, 18);
-        public static string GetString1177() => Cache[1177] ?? Decode(1177, 17601, 12);
-        public static string GetString1178() => Cache[1178] ?? Decode(1178, 17613, 13);
-        public static string GetString1179() => Cache[1179] ?? Decode(1179, 17626, 11);
-        public static string GetString1180() => Cache[1180] ?? Decode(1180, 17637, 11);
-        public static string GetString1181() => Cache[1181] ?? Decode(1181, 17648, 13);
-        public static string GetString1182() => Cache[1182] ?? Decode(1182, 17661, 12);
-        public static string GetString1183() => Cache[1183] ?? Decode(1183, 17673, 13);
-        public static string GetString1184() => Cache[1184] ?? Decode(1184, 17686, 9);
-        public static string GetString1185() => Cache[1185] ?? Decode(1185, 17695, 12);
-        public static string GetString1186() => Cache[1186] ?? Decode(1186, 17707, 8);
-        public static string GetString1187() => Cache[1187] ?? Decode(1187, 17715, 10);
-        public static string GetString1188() => Cache[1188] ?? Decode(1188, 17725, 14);
-        public static string GetString1189() => Cache[1189] ?? Decode(1189, 17739, 15);
-        public static string GetString1190() => Cache[1190] ?? Decode(1190, 17754, 15);
-        public static string GetString1191() => Cache[1191] ?? Decode(1191, 17769, 10);
-        public static string GetString1192() => Cache[1192] ?? Decode(1192, 17779, 10);
-        public static string GetString1193() => Cache[1193] ?? Decode(1193, 17789, 13);
-        public static string GetString1194() => Cache[1194] ?? Decode(1194, 17802, 10);
-        public static string GetString1195() => Cache[1195] ?? Decode(1195, 17812, 15);
-        public static string GetString1196() => Cache[1196] ?? Decode(1196, 17827, 14);
-        public static string GetString1197() => Cache[1197] ?? Decode(1197, 17841, 11);
-        public static string GetString1198() => Cache[1198] ?? Decode(1198, 17852, 9);
-        public static string GetString1199() => Cache[1199] ?? Decode(1199, 17861, 14);
-        public static string GetString1200() => Cache[1200] ?? Decode(1200, 17875, 11);
-        public static string GetString1201() => Cache[1201] ?? Decode(1201, 17886, 8);
-        public static string GetString1202() => Cache[1202] ?? Decode(1202, 17894, 13);
-        public static string GetString1203() => Cache[1203] ?? Decode(1203, 17907, 13);
-        public static string GetString1204() => Cache[1204] ?? Decode(1204, 17920, 11);
-        public static string GetString1205() => Cache[1205] ?? Decode(1205, 17931, 7);
-        public static string GetString1206() => Cache[1206] ?? Decode(1206, 17938, 15);
-        public static string GetString1207() => Cache[1207] ?? Decode(1207, 17953, 9);
-        public static string GetString1208() => Cache[1208] ?? Decode(1208, 17962, 7);
-        public static string GetString1209() => Cache[1209] ?? Decode(1209, 17969, 10);
-        public static string GetString1210() => Cache[1210] ?? Decode(1210, 17979, 14);
-        public static string GetString1211() => Cache[1211] ?? Decode(1211, 17993, 9);
-        public static string GetString1212() => Cache[1212] ?? Decode(1212, 18002, 9);
-        public static string GetString1213() => Cache[1213] ?? Decode(1213, 18011, 13);
-        public static string GetString1214() => Cache[1214] ?? Decode(1214, 18024, 8);
-        public static string GetString1223() => Cache[1223] ?? Decode(1223, 18032, 9);
-        public static string GetString1225() => Cache[1225] ?? Decode(1225, 18041, 13);
-        public static string GetString1235() => Cache[1235] ?? Decode(1235, 18054, 6);
-        public static string GetString1243() => Cache[1243] ?? Decode(1243, 18060, 7);
-        public static string GetString1295() => Cache[1295] ?? Decode(1295, 18067, 9);
-        public static string GetString1297() => Cache[1297] ?? Decode(1297, 18076, 16);
-        public static string GetString1300() => Cache[1300] ?? Decode(1300, 18092, 12);
-        public static string GetString1303() => Cache[1303] ?? Decode(1303, 18104, 11);
-        public static string GetString1305() => Cache[1305] ?? Decode(1305, 18115, 11);
-        public static string GetString1307() => Cache[1307] ?? Decode(1307, 18126, 7);
-        public static string GetString1310() => Cache[1310] ?? Decode(1310, 18133, 10);
-        public static string GetString1314() => Cache[1314] ?? Decode(1314, 18143, 13);
-        public static string GetString1317() => Cache[1317] ?? Decode(1317, 18156, 11);
-        public static string GetString1319() => Cache[1319] ?? Decode(1319, 18167, 11);
-        public static string GetString1322() => Cache[1322] ?? Decode(1322, 18178, 9);
-        public static string GetString1324() => Cache[1324] ?? Decode(1324, 18187, 10);
-        public static string GetString1326() => Cache[1326] ?? Decode(1326, 18197, 8);
-        public static string GetString1328() => Cache[1328] ?? Decode(1328, 18205, 7);
-        public static string GetString1330() => Cache[1330] ?? Decode(1330, 18212, 12);
-        public static string GetString1332() => Cache[1332] ?? Decode(1332, 18224, 9);
-        public static string GetString1334() => Cache[1334] ?? Decode(1334, 18233, 12);
-        public static string GetString1337() => Cache[1337] ?? Decode(1337, 18245, 13);
-        public static string GetString1339() => Cache[1339] ?? Decode(1339, 18258, 10);
-        public static string GetString1341() => Cache[1341] ?? Decode(1341, 18268, 11);
-        public static string GetString1345() => Cache[1345] ?? Decode(1345, 18279, 10);
-        public static string GetString1643() => Cache[1643] ?? Decode(1643, 18289, 2);
-        public static string GetString1644() => Cache[1644] ?? Decode(1644, 18291, 7);
-        public static string GetText1705() => Cache[1705] ?? Decode(1705, 18298, 1);
-        public static string GetText1706() => Cache[1706] ?? Decode(1706, 18299, 1);
-        public static string GetText1707() => Cache[1707] ?? Decode(1707, 18300, 1);
-        public static string GetText1708() => Cache[1708] ?? Decode(1708, 18301, 1);
-        public static string GetText1709() => Cache[1709] ?? Decode(1709, 18302, 1);
-        public static string GetText1710() => Cache[1710] ?? Decode(1710, 18303, 1);
-        public static string GetText1711() => Cache[1711] ?? Decode(1711, 18304, 1);
-        public static string GetText1712() => Cache[1712] ?? Decode(1712, 18305, 1);
-        public static string GetString1713() => Cache[1713] ?? Decode(1713, 18306, 32);
-        public static string GetString1730() => Cache[1730] ?? Decode(1730, 18338, 4);
-        public static string GetString1731() => Cache[1731] ?? Decode(1731, 18342, 10);
-        public static string GetString1732() => Cache[1732] ?? Decode(1732, 18352, 3);
-        public static string GetString1733() => Cache[1733] ?? Decode(1733, 18355, 1);
-        public static string GetString1734() => Cache[1734] ?? Decode(1734, 18356, 8);
-        public static string GetString1735() => Cache[1735] ?? Decode(1735, 18364, 16);
-        public static string GetString1736() => Cache[1736] ?? Decode(1736, 18380, 17);
-        public static string GetString1737() => Cache[1737] ?? Decode(1737, 18397, 17);
-        public static string GetString1738() => Cache[1738] ?? Decode(1738, 18414, 13);
-        public static string GetString1739() => Cache[1739] ?? Decode(1739, 18427, 21);
-        public static string GetString1740() => Cache[1740] ?? Decode(1740, 18448, 17);
-        public static string GetString1741() => Cache[1741] ?? Decode(1741, 18465, 22);
-        public static string GetString1742() => Cache[1742] ?? Decode(1742, 18487, 17);
-        public static string GetString1743() => Cache[1743] ?? Decode(1743, 18504, 19);
-        public static string GetString1744() => Cache[1744] ?? Decode(1744, 18523, 24);
-        public static string GetString1745() => Cache[1745] ?? Decode(1745, 18547, 16);
-        public static string GetString1746() => Cache[1746] ?? Decode(1746, 18563, 17);
-        public static string GetString1747() => Cache[1747] ?? Decode(1747, 18580, 16);
-        public static string GetString1748() => Cache[1748] ?? Decode(1748, 18596, 14);
-        public static string GetString1749() => Cache[1749] ?? Decode(1749, 18610, 23);
-        public static string GetString1750() => Cache[1750] ?? Decode(1750, 18633, 18);
-        public static string GetString1751() => Cache[1751] ?? Decode(1751, 18651, 23);
-        public static string GetString1752() => Cache[1752] ?? Decode(1752, 18674, 17);
-        public static string GetString1753() => Cache[1753] ?? Decode(1753, 18691, 13);
-        public static string GetString1754() => Cache[1754] ?? Decode(1754, 18704, 18);
-        public static string GetString1770() => Cache[1770] ?? Decode(1770, 18722, 4);
-        public static string GetString1771() => Cache[1771] ?? Decode(1771, 18726, 10);
-        public static string GetString1772() => Cache[1772] ?? Decode(1772, 18736, 10);
-        public static string GetString1773() => Cache[1773] ?? Decode(1773, 18746, 10);
-        public static string GetString1774() => Cache[1774] ?? Decode(1774, 18756, 11);
-        public static string GetString1775() => Cache[1775] ?? Decode(1775, 18767, 9);
-        public static string GetString1776() => Cache[1776] ?? Decode(1776, 18776, 10);
-        public static string GetString1777() => Cache[1777] ?? Decode(1777, 18786, 8);
-        public static string GetString1778() => Cache[1778] ?? Decode(1778, 18794, 9);
-        public static string GetString1779() => Cache[1779] ?? Decode(1779, 18803, 9);
-        public static string GetString1780() => Cache[1780] ?? Decode(1780, 18812, 7);
-        public static string GetString1781() => Cache[1781] ?? Decode(1781, 18819, 4);
-        public static string GetString1782() => Cache[1782] ?? Decode(1782, 18823, 4);
-        public static string GetString1783() => Cache[1783] ?? Decode(1783, 18827, 5);
-        public static string GetString1784() => Cache[1784] ?? Decode(1784, 18832, 6);
-        public static string GetString1785() => Cache[1785] ?? Decode(1785, 18838, 6);
-        public static string GetString1786() => Cache[1786] ?? Decode(1786, 18844, 6);
-        public static string GetString1787() => Cache[1787] ?? Decode(1787, 18850, 5);
-        public static string GetString1788() => Cache[1788] ?? Decode(1788, 18855, 3);
-        public static string GetString1789() => Cache[1789] ?? Decode(1789, 18858, 27);
-        public static string GetString1790() => Cache[1790] ?? Decode(1790, 18885, 25);
-        public static string GetString1791() => Cache[1791] ?? Decode(1791, 18910, 11);
-        public static string GetString1792() => Cache[1792] ?? Decode(1792, 18921, 6);
-        public static string GetString1793() => Cache[1793] ?? Decode(1793, 18927, 19);
-        public static string GetString1794() => Cache[1794] ?? Decode(1794, 18946, 17);
-        public static string GetString1810() => Cache[1810] ?? Decode(1810, 18963, 6);
-        public static string GetString1811() => Cache[1811] ?? Decode(1811, 18969, 20);
-        public static string GetString1812() => Cache[1812] ?? Decode(1812, 18989, 10);
-        public static string GetString1813() => Cache[1813] ?? Decode(1813, 18999, 12);
-        public static string GetString1814() => Cache[1814] ?? Decode(1814, 19011, 9);
-        public static string GetString1815() => Cache[1815] ?? Decode(1815, 19020, 13);
-        public static string GetString1816() => Cache[1816] ?? Decode(1816, 19033, 11);
-        public static string GetString1817() => Cache[1817] ?? Decode(1817, 19044, 14);
-        public static string GetString1818() => Cache[1818] ?? Decode(1818, 19058, 16);
-        public static string GetString1819() => Cache[1819] ?? Decode(1819, 19074, 17);
-        public static string GetString1820() => Cache[1820] ?? Decode(1820, 19091, 13);
-        public static string GetString1821() => Cache[1821] ?? Decode(1821, 19104, 17);
-        public static string GetString1822() => Cache[1822] ?? Decode(1822, 19121, 15);
-        public static string GetString1823() => Cache[1823] ?? Decode(1823, 19136, 12);
-        public static string GetString1824() => Cache[1824] ?? Decode(1824, 19148, 19);
-        public static string GetString1825() => Cache[1825] ?? Decode(1825, 19167, 15);
-        public static string GetString1826() => Cache[1826] ?? Decode(1826, 19182, 14);
-        public static string GetString1827() => Cache[1827] ?? Decode(1827, 19196, 14);
-        public static string GetString1828() => Cache[1828] ?? Decode(1828, 19210, 10);
-        public static string GetString1829() => Cache[1829] ?? Decode(1829, 19220, 13);
-        public static string GetString1830() => Cache[1830] ?? Decode(1830, 19233, 14);
-        public static string GetString1831() => Cache[1831] ?? Decode(1831, 19247, 16);
-        public static string GetString1832() => Cache[1832] ?? Decode(1832, 19263, 14);
-        public static string GetString1833() => Cache[1833] ?? Decode(1833, 19277, 14);
-        public static string GetString1834() => Cache[1834] ?? Decode(1834, 19291, 12);
-        public static string GetString1835() => Cache[1835] ?? Decode(1835, 19303, 13);
-        public static string GetString1836() => Cache[1836] ?? Decode(1836, 19316, 11);
-        public static string GetString1837() => Cache[1837] ?? Decode(1837, 19327, 10);
-        public static string GetString1838() => Cache[1838] ?? Decode(1838, 19337, 15);
-        public static string GetString1839() => Cache[1839] ?? Decode(1839, 19352, 12);
-        public static string GetString1840() => Cache[1840] ?? Decode(1840, 19364, 15);
-        public static string GetString1841() => Cache[1841] ?? Decode(1841, 19379, 16);
-        public static string GetString1842() => Cache[1842] ?? Decode(1842, 19395, 13);
-        public static string GetString1843() => Cache[1843] ?? Decode(1843, 19408, 14);
-        public static string GetString1844() => Cache[1844] ?? Decode(1844, 19422, 14);
-        public static string GetString1845() => Cache[1845] ?? Decode(1845, 19436, 13);
-        public static string BoldValue() => Cache[1846] ?? Decode(1846, 19449, 4);
-        public static string CenterXAttribute() => Cache[1847] ?? Decode(1847, 19453, 2);
-        public static string CenterYAttribute() => Cache[1848] ?? Decode(1848, 19455, 2);
-        public static string CircleTag() => Cache[1849] ?? Decode(1849, 19457, 6);
-        public static string CornerRadiusAttribute() => Cache[1850] ?? Decode(1850, 19463, 2);
-        public static string EndValue() => Cache[1851] ?? Decode(1851, 19465, 3);
-        public static string FillAttribute() => Cache[1852] ?? Decode(1852, 19468, 4);
-        public static string FontSizeAttribute() => Cache[1853] ?? Decode(1853, 19472, 9);
-        public static string FontWeightAttribute() => Cache[1854] ?? Decode(1854, 19481, 11);
-        public static string GetBackgroundPropertyName() => Cache[1855] ?? Decode(1855, 19492, 10);
-        public static string GetBase32Alphabet() => Cache[1856] ?? Decode(1856, 19502, 32);
-        public static string GetBulletPattern() => Cache[1857] ?? Decode(1857, 19534, 9);
-        public static string GetBulletReplacement() => Cache[1858] ?? Decode(1858, 19543, 4);
-        public static string GetCarriageReturnText() => Cache[1859] ?? Decode(1859, 19547, 1);
-        public static string GetConfirmButtonText() => Cache[1860] ?? Decode(1860, 19548, 11);
-        public static string GetContentType() => Cache[1861] ?? Decode(1861, 19559, 33);
-        public static string GetEndpointPlaceholder() => Cache[1862] ?? Decode(1862, 19592, 53);
-        public static string GetFirstMarkupToken() => Cache[1863] ?? Decode(1863, 19645, 2);
-        public static string GetHeaderSeparator() => Cache[1864] ?? Decode(1864, 19647, 5);
-        public static string GetLaterButtonText() => Cache[1865] ?? Decode(1865, 19652, 5);
-        public static string GetLineSeparator() => Cache[1866] ?? Decode(1866, 19657, 1);
-        public static string GetNotesStopMarker() => Cache[1867] ?? Decode(1867, 19658, 18);
-        public static string GetNoticeBannerText() => Cache[1868] ?? Decode(1868, 19676, 93);
-        public static string GetNoticeDialogHeading() => Cache[1869] ?? Decode(1869, 19769, 12);
-        public static string GetNoticeDialogTitle() => Cache[1870] ?? Decode(1870, 19781, 23);
-        public static string GetOkButtonText() => Cache[1871] ?? Decode(1871, 19804, 6);
-        public static string GetProfileReadyLogPrefix() => Cache[1872] ?? Decode(1872, 19810, 17);
-        public static string GetProfileReadyLogSuffix() => Cache[1873] ?? Decode(1873, 19827, 33);
-        public static string GetReportSuffix() => Cache[1874] ?? Decode(1874, 19860, 18);
-        public static string GetSecondMarkupToken() => Cache[1875] ?? Decode(1875, 19878, 1);
-        public static string GetSkipLinePattern() => Cache[1876] ?? Decode(1876, 19879, 75);
-        public static string GetStripPattern() => Cache[1877] ?? Decode(1877, 19954, 41);
-        public static string GetUpdateDialogBody() => Cache[1878] ?? Decode(1878, 19995, 119);
-        public static string GetUpdateDialogFooter() => Cache[1879] ?? Decode(1879, 20114, 62);
-        public static string GetUpdateDialogHeading() => Cache[1880] ?? Decode(1880, 20176, 19);
-        public static string GetUpdateDialogTitle() => Cache[1881] ?? Decode(1881, 20195, 22);
-        public static string HandshakeKeyPattern() => Cache[1882] ?? Decode(1882, 20217, 23);
-        public static string HandshakeResponseEnd() => Cache[1883] ?? Decode(1883, 20240, 4);
-        public static string HandshakeResponseStart() => Cache[1884] ?? Decode(1884, 20244, 97);
-        public static string HeightAttribute() => Cache[1885] ?? Decode(1885, 20341, 6);
-        public static string LineTag() => Cache[1886] ?? Decode(1886, 20347, 4);
-        public static string MiddleValue() => Cache[1887] ?? Decode(1887, 20351, 6);
-        public static string NumberPattern() => Cache[1888] ?? Decode(1888, 20357, 42);
-        public static string PathDataAttribute() => Cache[1889] ?? Decode(1889, 20399, 1);
-        public static string PathTag() => Cache[1890] ?? Decode(1890, 20400, 4);
-        public static string PointsAttribute() => Cache[1891] ?? Decode(1891, 20404, 6);
-        public static string PolygonTag() => Cache[1892] ?? Decode(1892, 20410, 7);
-        public static string RadiusAttribute() => Cache[1893] ?? Decode(1893, 20417, 1);
-        public static string RectTag() => Cache[1894] ?? Decode(1894, 20418, 4);
-        public static string RoundValue() => Cache[1895] ?? Decode(1895, 20422, 5);
-        public static string StartValue() => Cache[1896] ?? Decode(1896, 20427, 5);
-        public static string StrokeAttribute() => Cache[1897] ?? Decode(1897, 20432, 6);
-        public static string StrokeDashArrayAttribute() => Cache[1898] ?? Decode(1898, 20438, 16);
-        public static string StrokeLineCapAttribute() => Cache[1899] ?? Decode(1899, 20454, 14);
-        public static string StrokeLineJoinAttribute() => Cache[1900] ?? Decode(1900, 20468, 15);
-        public static string StrokeWidthAttribute() => Cache[1901] ?? Decode(1901, 20483, 12);
-        public static string SvgAttributePattern() => Cache[1902] ?? Decode(1902, 20495, 25);
-        public static string SvgShapePattern() => Cache[1903] ?? Decode(1903, 20520, 45);
-        public static string SvgTextPattern() => Cache[1904] ?? Decode(1904, 20565, 27);
-        public static string TextAnchorAttribute() => Cache[1905] ?? Decode(1905, 20592, 11);
-        public static string WebSocketGuid() => Cache[1906] ?? Decode(1906, 20603, 36);
-        public static string WidthAttribute() => Cache[1907] ?? Decode(1907, 20639, 5);
-        public static string X1Attribute() => Cache[1908] ?? Decode(1908, 20644, 2);
-        public static string X2Attribute() => Cache[1909] ?? Decode(1909, 20646, 2);
-        public static string XAttribute() => Cache[1910] ?? Decode(1910, 20648, 1);
-        public static string Y1Attribute() => Cache[1911] ?? Decode(1911, 20649, 2);
-        public static string Y2Attribute() => Cache[1912] ?? Decode(1912, 20651, 2);
-        public static string YAttribute() => Cache[1913] ?? Decode(1913, 20653, 1);
-        public static string dgq() => Cache[1914] ?? Decode(1914, 20654, 8);
-        public static string dgx() => Cache[1915] ?? Decode(1915, 20662, 8);
-        public static string dgz() => Cache[1916] ?? Decode(1916, 20670, 8);
-        public static string dha() => Cache[1917] ?? Decode(1917, 20678, 8);
-        public static string dhc() => Cache[1918] ?? Decode(1918, 20686, 8);
-        public static string dhf() => Cache[1919] ?? Decode(1919, 20694, 8);
-        public static string dht() => Cache[1920] ?? Decode(1920, 20702, 8);
-        public static string dig() => Cache[1921] ?? Decode(1921, 20710, 8);
-        public static string djg() => Cache[1922] ?? Decode(1922, 20718, 8);
-        public static string djj() => Cache[1923] ?? Decode(1923, 20726, 8);
-        public static string djn() => Cache[1924] ?? Decode(1924, 20734, 8);
-        public static string dkh() => Cache[1925] ?? Decode(1925, 20742, 7);
-        public static string dpp() => Cache[1926] ?? Decode(1926, 20749, 30);
-        public static string dpq() => Cache[1927] ?? Decode(1927, 20779, 76);
-        public static string dpr() => Cache[1928] ?? Decode(1928, 20855, 8);
-        public static string dps() => Cache[1929] ?? Decode(1929, 20863, 6);
-        public static string dpt() => Cache[1930] ?? Decode(1930, 20869, 4);
-        public static string dpu() => Cache[1931] ?? Decode(1931, 20873, 4);
-        public static string dpv() => Cache[1932] ?? Decode(1932, 20877, 20);
-        public static string dpw() => Cache[1933] ?? Decode(1933, 20897, 4);
-        public static string dpx() => Cache[1934] ?? Decode(1934, 20901, 48);
-        public static string dpy() => Cache[1935] ?? Decode(1935, 20949, 33);
-        public static string dpz() => Cache[1936] ?? Decode(1936, 20982, 5);
-        public static string dqa() => Cache[1937] ?? Decode(1937, 20987, 9);
-        public static string dqb() => Cache[1938] ?? Decode(1938, 20996, 12);
-        public static string dqc() => Cache[1939] ?? Decode(1939, 21008, 9);
-        public static string dqd() => Cache[1940] ?? Decode(1940, 21017, 9);
-        public static string dqe() => Cache[1941] ?? Decode(1941, 21026, 11);
-        public static string dqf() => Cache[1942] ?? Decode(1942, 21037, 19);
-        public static string dqg() => Cache[1943] ?? Decode(1943, 21056, 9);
-        public static string dqh() => Cache[1944] ?? Decode(1944, 21065, 12);
-        public static string dqi() => Cache[1945] ?? Decode(1945, 21077, 7);
-        public static string dqj() => Cache[1946] ?? Decode(1946, 21084, 11);
-        public static string dqk() => Cache[1947] ?? Decode(1947, 21095, 16);
-        public static string dql() => Cache[1948] ?? Decode(1948, 21111, 8);
-        public static string dqm() => Cache[1949] ?? Decode(1949, 21119, 8);
-        public static string dqn() => Cache[1950] ?? Decode(1950, 21127, 8);
-        public static string dqo() => Cache[1951] ?? Decode(1951, 21135, 8);
-        public static string dqp() => Cache[1952] ?? Decode(1952, 21143, 8);
-        public static string dqq() => Cache[1953] ?? Decode(1953, 21151, 14);
+        public static string GetString701() => Cache[701] ?? Decode(701, 15645, 8);
+        public static string GetString702() => Cache[702] ?? Decode(702, 15653, 8);
+        public static string GetString703() => Cache[703] ?? Decode(703, 15661, 8);
+        public static string GetString704() => Cache[704] ?? Decode(704, 15669, 8);
+        public static string GetString705() => Cache[705] ?? Decode(705, 15677, 8);
+        public static string GetString706() => Cache[706] ?? Decode(706, 15685, 8);
+        public static string GetString707() => Cache[707] ?? Decode(707, 15693, 8);
+        public static string GetString708() => Cache[708] ?? Decode(708, 15701, 23);
+        public static string GetString709() => Cache[709] ?? Decode(709, 15724, 91);
+        public static string GetString710() => Cache[710] ?? Decode(710, 15815, 24);
+        public static string GetString711() => Cache[711] ?? Decode(711, 15839, 92);
+        public static string GetString712() => Cache[712] ?? Decode(712, 15931, 21);
+        public static string GetString713() => Cache[713] ?? Decode(713, 15952, 89);
+        public static string GetString714() => Cache[714] ?? Decode(714, 16041, 23);
+        public static string GetString715() => Cache[715] ?? Decode(715, 16064, 91);
+        public static string GetString716() => Cache[716] ?? Decode(716, 16155, 35);
+        public static string GetString717() => Cache[717] ?? Decode(717, 16190, 2);
+        public static string GetString718() => Cache[718] ?? Decode(718, 16192, 34);
+        public static string GetString719() => Cache[719] ?? Decode(719, 16226, 7);
+        public static string GetString720() => Cache[720] ?? Decode(720, 16233, 22);
+        public static string GetString721() => Cache[721] ?? Decode(721, 16255, 4);
+        public static string GetString722() => Cache[722] ?? Decode(722, 16259, 5);
+        public static string GetString723() => Cache[723] ?? Decode(723, 16264, 5);
+        public static string GetString724() => Cache[724] ?? Decode(724, 16269, 16);
+        public static string GetString725() => Cache[725] ?? Decode(725, 16285, 3);
+        public static string GetString726() => Cache[726] ?? Decode(726, 16288, 50);
+        public static string GetString727() => Cache[727] ?? Decode(727, 16338, 14);
+        public static string GetString728() => Cache[728] ?? Decode(728, 16352, 48);
+        public static string GetString729() => Cache[729] ?? Decode(729, 16400, 15);
+        public static string GetString730() => Cache[730] ?? Decode(730, 16415, 49);
+        public static string GetString731() => Cache[731] ?? Decode(731, 16464, 42);
+        public static string GetString732() => Cache[732] ?? Decode(732, 16506, 12);
+        public static string GetString733() => Cache[733] ?? Decode(733, 16518, 27);
+        public static string GetString734() => Cache[734] ?? Decode(734, 16545, 91);
+        public static string GetString735() => Cache[735] ?? Decode(735, 16636, 25);
+        public static string GetString736() => Cache[736] ?? Decode(736, 16661, 89);
+        public static string GetString737() => Cache[737] ?? Decode(737, 16750, 26);
+        public static string GetString738() => Cache[738] ?? Decode(738, 16776, 90);
+        public static string GetString739() => Cache[739] ?? Decode(739, 16866, 7);
+        public static string GetString740() => Cache[740] ?? Decode(740, 16873, 19);
+        public static string GetString741() => Cache[741] ?? Decode(741, 16892, 86);
+        public static string GetString742() => Cache[742] ?? Decode(742, 16978, 17);
+        public static string GetString743() => Cache[743] ?? Decode(743, 16995, 84);
+        public static string GetString744() => Cache[744] ?? Decode(744, 17079, 18);
+        public static string GetString745() => Cache[745] ?? Decode(745, 17097, 85);
+        public static string GetString746() => Cache[746] ?? Decode(746, 17182, 7);
+        public static string GetString747() => Cache[747] ?? Decode(747, 17189, 19);
+        public static string GetString748() => Cache[748] ?? Decode(748, 17208, 84);
+        public static string GetString749() => Cache[749] ?? Decode(749, 17292, 17);
+        public static string GetString750() => Cache[750] ?? Decode(750, 17309, 82);
+        public static string GetString751() => Cache[751] ?? Decode(751, 17391, 18);
+        public static string GetString752() => Cache[752] ?? Decode(752, 17409, 83);
+        public static string GetString753() => Cache[753] ?? Decode(753, 17492, 5);
+        public static string GetString754() => Cache[754] ?? Decode(754, 17497, 5);
+        public static string GetString755() => Cache[755] ?? Decode(755, 17502, 5);
+        public static string GetString756() => Cache[756] ?? Decode(756, 17507, 3);
+        public static string GetString757() => Cache[757] ?? Decode(757, 17510, 3);
+        public static string GetString758() => Cache[758] ?? Decode(758, 17513, 5);
+        public static string GetString759() => Cache[759] ?? Decode(759, 17518, 5);
+        public static string GetString760() => Cache[760] ?? Decode(760, 17523, 5);
+        public static string GetString761() => Cache[761] ?? Decode(761, 17528, 5);
+        public static string GetString762() => Cache[762] ?? Decode(762, 17533, 5);
+        public static string GetString763() => Cache[763] ?? Decode(763, 17538, 5);
+        public static string GetString764() => Cache[764] ?? Decode(764, 17543, 5);
+        public static string GetString765() => Cache[765] ?? Decode(765, 17548, 5);
+        public static string GetString766() => Cache[766] ?? Decode(766, 17553, 7);
+        public static string GetString767() => Cache[767] ?? Decode(767, 17560, 7);
+        public static string GetString768() => Cache[768] ?? Decode(768, 17567, 24);
+        public static string GetString769() => Cache[769] ?? Decode(769, 17591, 134);
+        public static string GetString770() => Cache[770] ?? Decode(770, 17725, 22);
+        public static string GetString771() => Cache[771] ?? Decode(771, 17747, 132);
+        public static string GetString772() => Cache[772] ?? Decode(772, 17879, 23);
+        public static string GetString773() => Cache[773] ?? Decode(773, 17902, 133);
+        public static string GetString774() => Cache[774] ?? Decode(774, 18035, 19);
+        public static string GetString775() => Cache[775] ?? Decode(775, 18054, 134);
+        public static string GetString776() => Cache[776] ?? Decode(776, 18188, 17);
+        public static string GetString777() => Cache[777] ?? Decode(777, 18205, 132);
+        public static string GetString778() => Cache[778] ?? Decode(778, 18337, 18);
+        public static string GetString779() => Cache[779] ?? Decode(779, 18355, 133);
+        public static string GetString780() => Cache[780] ?? Decode(780, 18488, 21);
+        public static string GetString781() => Cache[781] ?? Decode(781, 18509, 40);
+        public static string GetString782() => Cache[782] ?? Decode(782, 18549, 21);
+        public static string GetString783() => Cache[783] ?? Decode(783, 18570, 3);
+        public static string GetString784() => Cache[784] ?? Decode(784, 18573, 5);
+        public static string GetString785() => Cache[785] ?? Decode(785, 18578, 3);
+        public static string GetString786() => Cache[786] ?? Decode(786, 18581, 10);
+        public static string GetString787() => Cache[787] ?? Decode(787, 18591, 13);
+        public static string GetString788() => Cache[788] ?? Decode(788, 18604, 19);
+        public static string GetString789() => Cache[789] ?? Decode(789, 18623, 5);
+        public static string GetString790() => Cache[790] ?? Decode(790, 18628, 7);
+        public static string GetString791() => Cache[791] ?? Decode(791, 18635, 9);
+        public static string GetString792() => Cache[792] ?? Decode(792, 18644, 11);
+        public static string GetString793() => Cache[793] ?? Decode(793, 18655, 7);
+        public static string GetString794() => Cache[794] ?? Decode(794, 18662, 18);
+        public static string GetString795() => Cache[795] ?? Decode(795, 18680, 8);
+        public static string GetString796() => Cache[796] ?? Decode(796, 18688, 7);
+        public static string GetString797() => Cache[797] ?? Decode(797, 18695, 11);
+        public static string GetString798() => Cache[798] ?? Decode(798, 18706, 8);
+        public static string GetString799() => Cache[799] ?? Decode(799, 18714, 12);
+        public static string GetString800() => Cache[800] ?? Decode(800, 18726, 19);
+        public static string GetString801() => Cache[801] ?? Decode(801, 18745, 11);
+        public static string GetString802() => Cache[802] ?? Decode(802, 18756, 5);
+        public static string GetString803() => Cache[803] ?? Decode(803, 18761, 15);
+        public static string GetString804() => Cache[804] ?? Decode(804, 18776, 4);
+        public static string GetString805() => Cache[805] ?? Decode(805, 18780, 14);
+        public static string GetString806() => Cache[806] ?? Decode(806, 18794, 10);
+        public static string GetString807() => Cache[807] ?? Decode(807, 18804, 16);
+        public static string GetString808() => Cache[808] ?? Decode(808, 18820, 12);
+        public static string GetString809() => Cache[809] ?? Decode(809, 18832, 8);
+        public static string GetString810() => Cache[810] ?? Decode(810, 18840, 38);
+        public static string GetString811() => Cache[811] ?? Decode(811, 18878, 4);
+        public static string GetString812() => Cache[812] ?? Decode(812, 18882, 12);
+        public static string GetString813() => Cache[813] ?? Decode(813, 18894, 9);
+        public static string GetString814() => Cache[814] ?? Decode(814, 18903, 16);
+        public static string GetString815() => Cache[815] ?? Decode(815, 18919, 13);
+        public static string GetString816() => Cache[816] ?? Decode(816, 18932, 10);
+        public static string GetString817() => Cache[817] ?? Decode(817, 18942, 10);
+        public static string GetString818() => Cache[818] ?? Decode(818, 18952, 10);
+        public static string GetString819() => Cache[819] ?? Decode(819, 18962, 10);
+        public static string GetString820() => Cache[820] ?? Decode(820, 18972, 27);
+        public static string GetString821() => Cache[821] ?? Decode(821, 18999, 10);
+        public static string GetString822() => Cache[822] ?? Decode(822, 19009, 14);
+        public static string GetString823() => Cache[823] ?? Decode(823, 19023, 15);
+        public static string GetString824() => Cache[824] ?? Decode(824, 19038, 9);
+        public static string GetString825() => Cache[825] ?? Decode(825, 19047, 8);
+        public static string GetString826() => Cache[826] ?? Decode(826, 19055, 12);
+        public static string GetString827() => Cache[827] ?? Decode(827, 19067, 16);
+        public static string GetString828() => Cache[828] ?? Decode(828, 19083, 9);
+        public static string GetString829() => Cache[829] ?? Decode(829, 19092, 10);
+        public static string GetString830() => Cache[830] ?? Decode(830, 19102, 29);
+        public static string GetString831() => Cache[831] ?? Decode(831, 19131, 4);
+        public static string GetString832() => Cache[832] ?? Decode(832, 19135, 33);
+        public static string GetString833() => Cache[833] ?? Decode(833, 19168, 22);
+        public static string GetString834() => Cache[834] ?? Decode(834, 19190, 6);
+        public static string GetString835() => Cache[835] ?? Decode(835, 19196, 9);
+        public static string GetString836() => Cache[836] ?? Decode(836, 19205, 27);
+        public static string GetString837() => Cache[837] ?? Decode(837, 19232, 8);
+        public static string GetString838() => Cache[838] ?? Decode(838, 19240, 14);
+        public static string GetString839() => Cache[839] ?? Decode(839, 19254, 1);
+        public static string GetString840() => Cache[840] ?? Decode(840, 19255, 1);
+        public static string GetString841() => Cache[841] ?? Decode(841, 19256, 61);
+        public static string GetString842() => Cache[842] ?? Decode(842, 19317, 48);
+        public static string GetString843() => Cache[843] ?? Decode(843, 19365, 23);
+        public static string GetString844() => Cache[844] ?? Decode(844, 19388, 29);
+        public static string GetString845() => Cache[845] ?? Decode(845, 19417, 33);
+        public static string GetString846() => Cache[846] ?? Decode(846, 19450, 45);
+        public static string GetString847() => Cache[847] ?? Decode(847, 19495, 15);
+        public static string GetString848() => Cache[848] ?? Decode(848, 19510, 8);
+        public static string GetString849() => Cache[849] ?? Decode(849, 19518, 7);
+        public static string GetString850() => Cache[850] ?? Decode(850, 19525, 2);
+        public static string GetString851() => Cache[851] ?? Decode(851, 19527, 4);
+        public static string GetString852() => Cache[852] ?? Decode(852, 19531, 10);
+        public static string GetString853() => Cache[853] ?? Decode(853, 19541, 28);
+        public static string GetString854() => Cache[854] ?? Decode(854, 19569, 18);
+        public static string GetString855() => Cache[855] ?? Decode(855, 19587, 38);
+        public static string GetString856() => Cache[856] ?? Decode(856, 19625, 40);
+        public static string GetString857() => Cache[857] ?? Decode(857, 19665, 8);
+        public static string GetString858() => Cache[858] ?? Decode(858, 19673, 11);
+        public static string GetString859() => Cache[859] ?? Decode(859, 19684, 14);
+        public static string GetString860() => Cache[860] ?? Decode(860, 19698, 14);
+        public static string GetString861() => Cache[861] ?? Decode(861, 19712, 13);
+        public static string GetString862() => Cache[862] ?? Decode(862, 19725, 17);
+        public static string GetString863() => Cache[863] ?? Decode(863, 19742, 16);
+        public static string GetString864() => Cache[864] ?? Decode(864, 19758, 15);
+        public static string GetString865() => Cache[865] ?? Decode(865, 19773, 19);
+        public static string GetString866() => Cache[866] ?? Decode(866, 19792, 43);
+        public static string GetString867() => Cache[867] ?? Decode(867, 19835, 8);
+        public static string GetString868() => Cache[868] ?? Decode(868, 19843, 12);
+        public static string GetString869() => Cache[869] ?? Decode(869, 19855, 19);
+        public static string GetString870() => Cache[870] ?? Decode(870, 19874, 25);
+        public static string GetString871() => Cache[871] ?? Decode(871, 19899, 1);
+        public static string GetString872() => Cache[872] ?? Decode(872, 19900, 6);
+        public static string GetString873() => Cache[873] ?? Decode(873, 19906, 33);
+        public static string GetString874() => Cache[874] ?? Decode(874, 19939, 24);
+        public static string GetString875() => Cache[875] ?? Decode(875, 19963, 4);
+        public static string GetString876() => Cache[876] ?? Decode(876, 19967, 7);
+        public static string GetString877() => Cache[877] ?? Decode(877, 19974, 2);
+        public static string GetString878() => Cache[878] ?? Decode(878, 19976, 1);
+        public static string GetString879() => Cache[879] ?? Decode(879, 19977, 24);
+        public static string GetString880() => Cache[880] ?? Decode(880, 20001, 5);
+        public static string GetString881() => Cache[881] ?? Decode(881, 20006, 30);
+        public static string GetString882() => Cache[882] ?? Decode(882, 20036, 12);
+        public static string GetString883() => Cache[883] ?? Decode(883, 20048, 53);
+        public static string GetString884() => Cache[884] ?? Decode(884, 20101, 36);
+        public static string GetString885() => Cache[885] ?? Decode(885, 20137, 24);
+        public static string GetString886() => Cache[886] ?? Decode(886, 20161, 5);
+        public static string GetString887() => Cache[887] ?? Decode(887, 20166, 5);
+        public static string GetString888() => Cache[888] ?? Decode(888, 20171, 1);
+        public static string GetString889() => Cache[889] ?? Decode(889, 20172, 9);
+        public static string GetString890() => Cache[890] ?? Decode(890, 20181, 3);
+        public static string GetString891() => Cache[891] ?? Decode(891, 20184, 9);
+        public static string GetString892() => Cache[892] ?? Decode(892, 20193, 9);
+        public static string GetString893() => Cache[893] ?? Decode(893, 20202, 6);
+        public static string GetString894() => Cache[894] ?? Decode(894, 20208, 3);
+        public static string GetString895() => Cache[895] ?? Decode(895, 20211, 3);
+        public static string GetString896() => Cache[896] ?? Decode(896, 20214, 3);
+        public static string GetString897() => Cache[897] ?? Decode(897, 20217, 3);
+        public static string GetString898() => Cache[898] ?? Decode(898, 20220, 6);
+        public static string GetString899() => Cache[899] ?? Decode(899, 20226, 49);
+        public static string GetString900() => Cache[900] ?? Decode(900, 20275, 40);
+        public static string GetString901() => Cache[901] ?? Decode(901, 20315, 7);
+        public static string GetString902() => Cache[902] ?? Decode(902, 20322, 9);
+        public static string GetString903() => Cache[903] ?? Decode(903, 20331, 7);
+        public static string GetString904() => Cache[904] ?? Decode(904, 20338, 45);
+        public static string GetString905() => Cache[905] ?? Decode(905, 20383, 45);
+        public static string GetString906() => Cache[906] ?? Decode(906, 20428, 45);
+        public static string GetString907() => Cache[907] ?? Decode(907, 20473, 4);
+        public static string GetString908() => Cache[908] ?? Decode(908, 20477, 14);
+        public static string GetString909() => Cache[909] ?? Decode(909, 20491, 15);
+        public static string GetString910() => Cache[910] ?? Decode(910, 20506, 13);
+        public static string GetString911() => Cache[911] ?? Decode(911, 20519, 15);
+        public static string GetString912() => Cache[912] ?? Decode(912, 20534, 19);
+        public static string GetString913() => Cache[913] ?? Decode(913, 20553, 12);
+        public static string GetString914() => Cache[914] ?? Decode(914, 20565, 62);
+        public static string GetString915() => Cache[915] ?? Decode(915, 20627, 54);
+        public static string GetString916() => Cache[916] ?? Decode(916, 20681, 4);
+        public static string GetString917() => Cache[917] ?? Decode(917, 20685, 7);
+        public static string GetString918() => Cache[918] ?? Decode(918, 20692, 10);
+        public static string GetString919() => Cache[919] ?? Decode(919, 20702, 12);
+        public static string GetString920() => Cache[920] ?? Decode(920, 20714, 5);
+        public static string GetString921() => Cache[921] ?? Decode(921, 20719, 7);
+        public static string GetString922() => Cache[922] ?? Decode(922, 20726, 6);
+        public static string GetString923() => Cache[923] ?? Decode(923, 20732, 6);
+        public static string GetString924() => Cache[924] ?? Decode(924, 20738, 8);
+        public static string GetString925() => Cache[925] ?? Decode(925, 20746, 6);
+        public static string GetString926() => Cache[926] ?? Decode(926, 20752, 6);
+        public static string GetString927() => Cache[927] ?? Decode(927, 20758, 10);
+        public static string GetString928() => Cache[928] ?? Decode(928, 20768, 7);
+        public static string GetString929() => Cache[929] ?? Decode(929, 20775, 13);
+        public static string GetString930() => Cache[930] ?? Decode(930, 20788, 6);
+        public static string GetString931() => Cache[931] ?? Decode(931, 20794, 3);
+        public static string GetString932() => Cache[932] ?? Decode(932, 20797, 12);
+        public static string GetString933() => Cache[933] ?? Decode(933, 20809, 12);
+        public static string GetString934() => Cache[934] ?? Decode(934, 20821, 6);
+        public static string GetString935() => Cache[935] ?? Decode(935, 20827, 6);
+        public static string GetString936() => Cache[936] ?? Decode(936, 20833, 7);
+        public static string GetString937() => Cache[937] ?? Decode(937, 20840, 4);
+        public static string GetString938() => Cache[938] ?? Decode(938, 20844, 5);
+        public static string GetString939() => Cache[939] ?? Decode(939, 20849, 7);
+        public static string GetString940() => Cache[940] ?? Decode(940, 20856, 13);
+        public static string GetString941() => Cache[941] ?? Decode(941, 20869, 10);
+        public static string GetString942() => Cache[942] ?? Decode(942, 20879, 12);
+        public static string GetString943() => Cache[943] ?? Decode(943, 20891, 7);
+        public static string GetString944() => Cache[944] ?? Decode(944, 20898, 10);
+        public static string GetString945() => Cache[945] ?? Decode(945, 20908, 9);
+        public static string GetString946() => Cache[946] ?? Decode(946, 20917, 11);
+        public static string GetString947() => Cache[947] ?? Decode(947, 20928, 12);
+        public static string GetString948() => Cache[948] ?? Decode(948, 20940, 26);
+        public static string GetString949() => Cache[949] ?? Decode(949, 20966, 7);
+        public static string GetString950() => Cache[950] ?? Decode(950, 20973, 6);
+        public static string GetString951() => Cache[951] ?? Decode(951, 20979, 1);
+        public static string GetString952() => Cache[952] ?? Decode(952, 20980, 11);
+        public static string GetString953() => Cache[953] ?? Decode(953, 20991, 12);
+        public static string GetString954() => Cache[954] ?? Decode(954, 21003, 9);
+        public static string GetString955() => Cache[955] ?? Decode(955, 21012, 9);
+        public static string GetString956() => Cache[956] ?? Decode(956, 21021, 7);
+        public static string GetString957() => Cache[957] ?? Decode(957, 21028, 4);
+        public static string GetString958() => Cache[958] ?? Decode(958, 21032, 8);
+        public static string GetString959() => Cache[959] ?? Decode(959, 21040, 42);
+        public static string GetString960() => Cache[960] ?? Decode(960, 21082, 1);
+        public static string GetString961() => Cache[961] ?? Decode(961, 21083, 7);
+        public static string GetString962() => Cache[962] ?? Decode(962, 21090, 8);
+        public static string GetString963() => Cache[963] ?? Decode(963, 21098, 9);
+        public static string GetString964() => Cache[964] ?? Decode(964, 21107, 9);
+        public static string GetString965() => Cache[965] ?? Decode(965, 21116, 9);
+        public static string GetString966() => Cache[966] ?? Decode(966, 21125, 9);
+        public static string GetString967() => Cache[967] ?? Decode(967, 21134, 9);
+        public static string GetString968() => Cache[968] ?? Decode(968, 21143, 9);
+        public static string GetString969() => Cache[969] ?? Decode(969, 21152, 9);
+        public static string GetString970() => Cache[970] ?? Decode(970, 21161, 4);
+        public static string GetString971() => Cache[971] ?? Decode(971, 21165, 1);
+        public static string GetString972() => Cache[972] ?? Decode(972, 21166, 51);
+        public static string GetString973() => Cache[973] ?? Decode(973, 21217, 5);
+        public static string GetString974() => Cache[974] ?? Decode(974, 21222, 9);
+        public static string GetString975() => Cache[975] ?? Decode(975, 21231, 9);
+        public static string GetString976() => Cache[976] ?? Decode(976, 21240, 9);
+        public static string GetString977() => Cache[977] ?? Decode(977, 21249, 3);
+        public static string GetString978() => Cache[978] ?? Decode(978, 21252, 3);
+        public static string GetString979() => Cache[979] ?? Decode(979, 21255, 9);
+        public static string GetString980() => Cache[980] ?? Decode(980, 21264, 9);
+        public static string GetString981() => Cache[981] ?? Decode(981, 21273, 9);
+        public static string GetString982() => Cache[982] ?? Decode(982, 21282, 9);
+        public static string GetString983() => Cache[983] ?? Decode(983, 21291, 1);
+        public static string GetString984() => Cache[984] ?? Decode(984, 21292, 1);
+        public static string GetString985() => Cache[985] ?? Decode(985, 21293, 1);
+        public static string GetString986() => Cache[986] ?? Decode(986, 21294, 9);
+        public static string GetString987() => Cache[987] ?? Decode(987, 21303, 9);
+        public static string GetString988() => Cache[988] ?? Decode(988, 21312, 9);
+        public static string GetString989() => Cache[989] ?? Decode(989, 21321, 2);
+        public static string GetString990() => Cache[990] ?? Decode(990, 21323, 6);
+        public static string GetString991() => Cache[991] ?? Decode(991, 21329, 2);
+        public static string GetString992() => Cache[992] ?? Decode(992, 21331, 2);
+        public static string GetString993() => Cache[993] ?? Decode(993, 21333, 2);
+        public static string GetString994() => Cache[994] ?? Decode(994, 21335, 2);
+        public static string GetString995() => Cache[995] ?? Decode(995, 21337, 6);
+        public static string GetString996() => Cache[996] ?? Decode(996, 21343, 6);
+        public static string GetString997() => Cache[997] ?? Decode(997, 21349, 6);
+        public static string GetString998() => Cache[998] ?? Decode(998, 21355, 5);
+        public static string GetString999() => Cache[999] ?? Decode(999, 21360, 5);
+        public static string GetString1000() => Cache[1000] ?? Decode(1000, 21365, 5);
+        public static string GetString1001() => Cache[1001] ?? Decode(1001, 21370, 12);
+        public static string GetString1002() => Cache[1002] ?? Decode(1002, 21382, 3);
+        public static string GetString1003() => Cache[1003] ?? Decode(1003, 21385, 3);
+        public static string GetString1004() => Cache[1004] ?? Decode(1004, 21388, 2);
+        public static string GetString1005() => Cache[1005] ?? Decode(1005, 21390, 7);
+        public static string GetString1006() => Cache[1006] ?? Decode(1006, 21397, 3);
+        public static string GetString1007() => Cache[1007] ?? Decode(1007, 21400, 4);
+        public static string GetString1008() => Cache[1008] ?? Decode(1008, 21404, 8);
+        public static string GetString1009() => Cache[1009] ?? Decode(1009, 21412, 7);
+        public static string GetString1010() => Cache[1010] ?? Decode(1010, 21419, 9);
+        public static string GetString1011() => Cache[1011] ?? Decode(1011, 21428, 9);
+        public static string GetString1012() => Cache[1012] ?? Decode(1012, 21437, 9);
+        public static string GetString1013() => Cache[1013] ?? Decode(1013, 21446, 9);
+        public static string GetString1014() => Cache[1014] ?? Decode(1014, 21455, 3);
+        public static string GetString1015() => Cache[1015] ?? Decode(1015, 21458, 2);
+        public static string GetString1016() => Cache[1016] ?? Decode(1016, 21460, 41);
+        public static string GetString1017() => Cache[1017] ?? Decode(1017, 21501, 9);
+        public static string GetString1018() => Cache[1018] ?? Decode(1018, 21510, 9);
+        public static string GetString1019() => Cache[1019] ?? Decode(1019, 21519, 16);
+        public static string GetString1020() => Cache[1020] ?? Decode(1020, 21535, 53);
+        public static string GetString1021() => Cache[1021] ?? Decode(1021, 21588, 12);
+        public static string GetString1022() => Cache[1022] ?? Decode(1022, 21600, 62);
+        public static string GetString1023() => Cache[1023] ?? Decode(1023, 21662, 49);
+        public static string GetString1024() => Cache[1024] ?? Decode(1024, 21711, 18);
+        public static string GetString1025() => Cache[1025] ?? Decode(1025, 21729, 15);
+        public static string GetString1026() => Cache[1026] ?? Decode(1026, 21744, 1);
+        public static string GetString1027() => Cache[1027] ?? Decode(1027, 21745, 6);
+        public static string GetString1028() => Cache[1028] ?? Decode(1028, 21751, 23);
+        public static string GetString1029() => Cache[1029] ?? Decode(1029, 21774, 10);
+        public static string GetString1030() => Cache[1030] ?? Decode(1030, 21784, 13);
+        public static string GetString1031() => Cache[1031] ?? Decode(1031, 21797, 7);
+        public static string GetString1032() => Cache[1032] ?? Decode(1032, 21804, 15);
+        public static string GetString1033() => Cache[1033] ?? Decode(1033, 21819, 2);
+        public static string GetString1034() => Cache[1034] ?? Decode(1034, 21821, 9);
+        public static string GetString1035() => Cache[1035] ?? Decode(1035, 21830, 9);
+        public static string GetString1036() => Cache[1036] ?? Decode(1036, 21839, 9);
+        public static string GetString1037() => Cache[1037] ?? Decode(1037, 21848, 1);
+        public static string GetString1038() => Cache[1038] ?? Decode(1038, 21849, 18);
+        public static string GetString1039() => Cache[1039] ?? Decode(1039, 21867, 45);
+        public static string GetString1041() => Cache[1041] ?? Decode(1041, 21912, 12);
+        public static string GetString1042() => Cache[1042] ?? Decode(1042, 21924, 9);
+        public static string GetString1043() => Cache[1043] ?? Decode(1043, 21933, 8);
+        public static string GetString1044() => Cache[1044] ?? Decode(1044, 21941, 9);
+        public static string GetString1045() => Cache[1045] ?? Decode(1045, 21950, 9);
+        public static string GetString1046() => Cache[1046] ?? Decode(1046, 21959, 9);
+        public static string GetString1047() => Cache[1047] ?? Decode(1047, 21968, 14);
+        public static string GetString1048() => Cache[1048] ?? Decode(1048, 21982, 9);
+        public static string GetString1049() => Cache[1049] ?? Decode(1049, 21991, 13);
+        public static string GetString1050() => Cache[1050] ?? Decode(1050, 22004, 13);
+        public static string GetString1051() => Cache[1051] ?? Decode(1051, 22017, 9);
+        public static string GetString1052() => Cache[1052] ?? Decode(1052, 22026, 12);
+        public static string GetString1053() => Cache[1053] ?? Decode(1053, 22038, 10);
+        public static string GetString1054() => Cache[1054] ?? Decode(1054, 22048, 13);
+        public static string GetString1055() => Cache[1055] ?? Decode(1055, 22061, 13);
+        public static string GetString1056() => Cache[1056] ?? Decode(1056, 22074, 7);
+        public static string GetString1057() => Cache[1057] ?? Decode(1057, 22081, 8);
+        public static string GetString1058() => Cache[1058] ?? Decode(1058, 22089, 12);
+        public static string GetString1059() => Cache[1059] ?? Decode(1059, 22101, 15);
+        public static string GetString1060() => Cache[1060] ?? Decode(1060, 22116, 14);
+        public static string GetString1061() => Cache[1061] ?? Decode(1061, 22130, 12);
+        public static string GetString1062() => Cache[1062] ?? Decode(1062, 22142, 12);
+        public static string GetString1063() => Cache[1063] ?? Decode(1063, 22154, 10);
+        public static string GetString1064() => Cache[1064] ?? Decode(1064, 22164, 10);
+        public static string GetString1065() => Cache[1065] ?? Decode(1065, 22174, 13);
+        public static string GetString1066() => Cache[1066] ?? Decode(1066, 22187, 10);
+        public static string GetString1067() => Cache[1067] ?? Decode(1067, 22197, 9);
+        public static string GetString1068() => Cache[1068] ?? Decode(1068, 22206, 10);
+        public static string GetString1069() => Cache[1069] ?? Decode(1069, 22216, 6);
+        public static string GetString1070() => Cache[1070] ?? Decode(1070, 22222, 8);
+        public static string GetString1071() => Cache[1071] ?? Decode(1071, 22230, 9);
+        public static string GetString1072() => Cache[1072] ?? Decode(1072, 22239, 8);
+        public static string GetString1073() => Cache[1073] ?? Decode(1073, 22247, 8);
+        public static string GetString1074() => Cache[1074] ?? Decode(1074, 22255, 12);
+        public static string GetString1075() => Cache[1075] ?? Decode(1075, 22267, 8);
+        public static string GetString1076() => Cache[1076] ?? Decode(1076, 22275, 13);
+        public static string GetString1077() => Cache[1077] ?? Decode(1077, 22288, 12);
+        public static string GetString1078() => Cache[1078] ?? Decode(1078, 22300, 13);
+        public static string GetString1079() => Cache[1079] ?? Decode(1079, 22313, 10);
+        public static string GetString1080() => Cache[1080] ?? Decode(1080, 22323, 15);
+        public static string GetString1081() => Cache[1081] ?? Decode(1081, 22338, 14);
+        public static string GetString1082() => Cache[1082] ?? Decode(1082, 22352, 11);
+        public static string GetString1083() => Cache[1083] ?? Decode(1083, 22363, 11);
+        public static string GetString1084() => Cache[1084] ?? Decode(1084, 22374, 4);
+        public static string GetString1085() => Cache[1085] ?? Decode(1085, 22378, 5);
+        public static string GetString1086() => Cache[1086] ?? Decode(1086, 22383, 7);
+        public static string GetString1087() => Cache[1087] ?? Decode(1087, 22390, 15);
+        public static string GetString1088() => Cache[1088] ?? Decode(1088, 22405, 10);
+        public static string GetString1089() => Cache[1089] ?? Decode(1089, 22415, 8);
+        public static string GetString1090() => Cache[1090] ?? Decode(1090, 22423, 16);
+        public static string GetString1091() => Cache[1091] ?? Decode(1091, 22439, 16);
+        public static string GetString1092() => Cache[1092] ?? Decode(1092, 22455, 5);
+        public static string GetString1093() => Cache[1093] ?? Decode(1093, 22460, 1);
+        public static string GetString1094() => Cache[1094] ?? Decode(1094, 22461, 5);
+        public static string GetString1095() => Cache[1095] ?? Decode(1095, 22466, 3);
+        public static string GetString1096() => Cache[1096] ?? Decode(1096, 22469, 6);
+        public static string GetString1097() => Cache[1097] ?? Decode(1097, 22475, 3);
+        public static string GetString1098() => Cache[1098] ?? Decode(1098, 22478, 8);
+        public static string GetString1099() => Cache[1099] ?? Decode(1099, 22486, 10);
+        public static string GetString1100() => Cache[1100] ?? Decode(1100, 22496, 5);
+        public static string GetString1101() => Cache[1101] ?? Decode(1101, 22501, 2);
+        public static string GetString1102() => Cache[1102] ?? Decode(1102, 22503, 2);
+        public static string GetString1103() => Cache[1103] ?? Decode(1103, 22505, 2);
+        public static string GetString1104() => Cache[1104] ?? Decode(1104, 22507, 4);
+        public static string GetString1105() => Cache[1105] ?? Decode(1105, 22511, 4);
+        public static string GetString1106() => Cache[1106] ?? Decode(1106, 22515, 8);
+        public static string GetString1107() => Cache[1107] ?? Decode(1107, 22523, 10);
+        public static string GetString1108() => Cache[1108] ?? Decode(1108, 22533, 8);
+        public static string GetString1109() => Cache[1109] ?? Decode(1109, 22541, 8);
+        public static string GetString1110() => Cache[1110] ?? Decode(1110, 22549, 13);
+        public static string GetString1111() => Cache[1111] ?? Decode(1111, 22562, 10);
+        public static string GetString1112() => Cache[1112] ?? Decode(1112, 22572, 7);
+        public static string GetString1113() => Cache[1113] ?? Decode(1113, 22579, 8);
+        public static string GetString1114() => Cache[1114] ?? Decode(1114, 22587, 9);
+        public static string GetString1115() => Cache[1115] ?? Decode(1115, 22596, 9);
+        public static string GetString1116() => Cache[1116] ?? Decode(1116, 22605, 7);
+        public static string GetString1117() => Cache[1117] ?? Decode(1117, 22612, 9);
+        public static string GetString1118() => Cache[1118] ?? Decode(1118, 22621, 5);
+        public static string GetString1119() => Cache[1119] ?? Decode(1119, 22626, 11);
+        public static string GetString1120() => Cache[1120] ?? Decode(1120, 22637, 13);
+        public static string GetString1121() => Cache[1121] ?? Decode(1121, 22650, 14);
+        public static string GetString1122() => Cache[1122] ?? Decode(1122, 22664, 10);
+        public static string GetString1123() => Cache[1123] ?? Decode(1123, 22674, 11);
+        public static string GetString1124() => Cache[1124] ?? Decode(1124, 22685, 8);
+        public static string GetString1125() => Cache[1125] ?? Decode(1125, 22693, 6);
+        public static string GetString1126() => Cache[1126] ?? Decode(1126, 22699, 12);
+        public static string GetString1127() => Cache[1127] ?? Decode(1127, 22711, 9);
+        public static string GetString1128() => Cache[1128] ?? Decode(1128, 22720, 10);
+        public static string GetString1129() => Cache[1129] ?? Decode(1129, 22730, 12);
+        public static string GetString1130() => Cache[1130] ?? Decode(1130, 22742, 15);
+        public static string GetString1131() => Cache[1131] ?? Decode(1131, 22757, 16);
+        public static string GetString1132() => Cache[1132] ?? Decode(1132, 22773, 13);
+        public static string GetString1133() => Cache[1133] ?? Decode(1133, 22786, 10);
+        public static string GetString1134() => Cache[1134] ?? Decode(1134, 22796, 10);
+        public static string GetString1135() => Cache[1135] ?? Decode(1135, 22806, 2);
+        public static string GetString1136() => Cache[1136] ?? Decode(1136, 22808, 8);
+        public static string GetString1137() => Cache[1137] ?? Decode(1137, 22816, 6);
+        public static string GetString1138() => Cache[1138] ?? Decode(1138, 22822, 3);
+        public static string GetString1139() => Cache[1139] ?? Decode(1139, 22825, 4);
+        public static string GetString1140() => Cache[1140] ?? Decode(1140, 22829, 25);
+        public static string GetString1141() => Cache[1141] ?? Decode(1141, 22854, 14);
+        public static string GetString1142() => Cache[1142] ?? Decode(1142, 22868, 20);
+        public static string GetString1143() => Cache[1143] ?? Decode(1143, 22888, 11);
+        public static string GetString1144() => Cache[1144] ?? Decode(1144, 22899, 17);
+        public static string GetString1145() => Cache[1145] ?? Decode(1145, 22916, 15);
+        public static string GetString1146() => Cache[1146] ?? Decode(1146, 22931, 27);
+        public static string GetString1147() => Cache[1147] ?? Decode(1147, 22958, 34);
+        public static string GetString1148() => Cache[1148] ?? Decode(1148, 22992, 42);
+        public static string GetString1149() => Cache[1149] ?? Decode(1149, 23034, 32);
+        public static string GetString1150() => Cache[1150] ?? Decode(1150, 23066, 36);
+        public static string GetString1151() => Cache[1151] ?? Decode(1151, 23102, 7);
+        public static string GetString1152() => Cache[1152] ?? Decode(1152, 23109, 32);
+        public static string GetString1153() => Cache[1153] ?? Decode(1153, 23141, 10);
+        public static string GetString1154() => Cache[1154] ?? Decode(1154, 23151, 49);
+        public static string GetString1155() => Cache[1155] ?? Decode(1155, 23200, 46);
+        public static string GetString1156() => Cache[1156] ?? Decode(1156, 23246, 46);
+        public static string GetString1157() => Cache[1157] ?? Decode(1157, 23292, 40);
+        public static string GetString1158() => Cache[1158] ?? Decode(1158, 23332, 9);
+        public static string GetString1159() => Cache[1159] ?? Decode(1159, 23341, 4);
+        public static string GetString1160() => Cache[1160] ?? Decode(1160, 23345, 3);
+        public static string GetString1161() => Cache[1161] ?? Decode(1161, 23348, 2);
+        public static string GetString1162() => Cache[1162] ?? Decode(1162, 23350, 4);
+        public static string GetString1163() => Cache[1163] ?? Decode(1163, 23354, 9);
+        public static string GetString1164() => Cache[1164] ?? Decode(1164, 23363, 9);
+        public static string GetString1165() => Cache[1165] ?? Decode(1165, 23372, 47);
+        public static string GetString1166() => Cache[1166] ?? Decode(1166, 23419, 35);
+        public static string GetString1167() => Cache[1167] ?? Decode(1167, 23454, 4);
+        public static string GetString1168() => Cache[1168] ?? Decode(1168, 23458, 9);
+        public static string GetString1169() => Cache[1169] ?? Decode(1169, 23467, 9);
+        public static string GetString1170() => Cache[1170] ?? Decode(1170, 23476, 9);
+        public static string GetString1171() => Cache[1171] ?? Decode(1171, 23485, 9);
+        public static string GetString1172() => Cache[1172] ?? Decode(1172, 23494, 9);
+        public static string GetString1173() => Cache[1173] ?? Decode(1173, 23503, 5);
+        public static string GetString1174() => Cache[1174] ?? Decode(1174, 23508, 1);
+        public static string GetString1176() => Cache[1176] ?? Decode(1176, 23509, 18);
+        public static string GetString1177() => Cache[1177] ?? Decode(1177, 23527, 12);
+        public static string GetString1178() => Cache[1178] ?? Decode(1178, 23539, 13);
+        public static string GetString1179() => Cache[1179] ?? Decode(1179, 23552, 11);
+        public static string GetString1180() => Cache[1180] ?? Decode(1180, 23563, 11);
+        public static string GetString1181() => Cache[1181] ?? Decode(1181, 23574, 13);
+        public static string GetString1182() => Cache[1182] ?? Decode(1182, 23587, 12);
+        public static string GetString1183() => Cache[1183] ?? Decode(1183, 23599, 13);
+        public static string GetString1184() => Cache[1184] ?? Decode(1184, 23612, 9);
+        public static string GetString1185() => Cache[1185] ?? Decode(1185, 23621, 12);
+        public static string GetString1186() => Cache[1186] ?? Decode(1186, 23633, 8);
+        public static string GetString1187() => Cache[1187] ?? Decode(1187, 23641, 10);
+        public static string GetString1188() => Cache[1188] ?? Decode(1188, 23651, 14);
+        public static string GetString1189() => Cache[1189] ?? Decode(1189, 23665, 15);
+        public static string GetString1190() => Cache[1190] ?? Decode(1190, 23680, 15);
+        public static string GetString1191() => Cache[1191] ?? Decode(1191, 23695, 10);
+        public static string GetString1192() => Cache[1192] ?? Decode(1192, 23705, 10);
+        public static string GetString1193() => Cache[1193] ?? Decode(1193, 23715, 13);
+        public static string GetString1194() => Cache[1194] ?? Decode(1194, 23728, 10);
+        public static string GetString1195() => Cache[1195] ?? Decode(1195, 23738, 15);
+        public static string GetString1196() => Cache[1196] ?? Decode(1196, 23753, 14);
+        public static string GetString1197() => Cache[1197] ?? Decode(1197, 23767, 11);
+        public static string GetString1198() => Cache[1198] ?? Decode(1198, 23778, 9);
+        public static string GetString1199() => Cache[1199] ?? Decode(1199, 23787, 14);
+        public static string GetString1200() => Cache[1200] ?? Decode(1200, 23801, 11);
+        public static string GetString1201() => Cache[1201] ?? Decode(1201, 23812, 8);
+        public static string GetString1202() => Cache[1202] ?? Decode(1202, 23820, 13);
+        public static string GetString1203() => Cache[1203] ?? Decode(1203, 23833, 13);
+        public static string GetString1204() => Cache[1204] ?? Decode(1204, 23846, 11);
+        public static string GetString1205() => Cache[1205] ?? Decode(1205, 23857, 7);
+        public static string GetString1206() => Cache[1206] ?? Decode(1206, 23864, 15);
+        public static string GetString1207() => Cache[1207] ?? Decode(1207, 23879, 9);
+        public static string GetString1208() => Cache[1208] ?? Decode(1208, 23888, 7);
+        public static string GetString1209() => Cache[1209] ?? Decode(1209, 23895, 10);
+        public static string GetString1210() => Cache[1210] ?? Decode(1210, 23905, 14);
+        public static string GetString1211() => Cache[1211] ?? Decode(1211, 23919, 9);
+        public static string GetString1212() => Cache[1212] ?? Decode(1212, 23928, 9);
+        public static string GetString1213() => Cache[1213] ?? Decode(1213, 23937, 13);
+        public static string GetString1214() => Cache[1214] ?? Decode(1214, 23950, 8);
+        public static string GetString1223() => Cache[1223] ?? Decode(1223, 23958, 9);
+        public static string GetString1225() => Cache[1225] ?? Decode(1225, 23967, 13);
+        public static string GetString1235() => Cache[1235] ?? Decode(1235, 23980, 6);
+        public static string GetString1243() => Cache[1243] ?? Decode(1243, 23986, 7);
+        public static string GetString1295() => Cache[1295] ?? Decode(1295, 23993, 9);
+        public static string GetString1297() => Cache[1297] ?? Decode(1297, 24002, 16);
+        public static string GetString1300() => Cache[1300] ?? Decode(1300, 24018, 12);
+        public static string GetString1303() => Cache[1303] ?? Decode(1303, 24030, 11);
+        public static string GetString1305() => Cache[1305] ?? Decode(1305, 24041, 11);
+        public static string GetString1307() => Cache[1307] ?? Decode(1307, 24052, 7);
+        public static string GetString1310() => Cache[1310] ?? Decode(1310, 24059, 10);
+        public static string GetString1314() => Cache[1314] ?? Decode(1314, 24069, 13);
+        public static string GetString1317() => Cache[1317] ?? Decode(1317, 24082, 11);
+        public static string GetString1319() => Cache[1319] ?? Decode(1319, 24093, 11);
+        public static string GetString1322() => Cache[1322] ?? Decode(1322, 24104, 9);
+        public static string GetString1324() => Cache[1324] ?? Decode(1324, 24113, 10);
+        public static string GetString1326() => Cache[1326] ?? Decode(1326, 24123, 8);
+        public static string GetString1328() => Cache[1328] ?? Decode(1328, 24131, 7);
+        public static string GetString1330() => Cache[1330] ?? Decode(1330, 24138, 12);
+        public static string GetString1332() => Cache[1332] ?? Decode(1332, 24150, 9);
+        public static string GetString1334() => Cache[1334] ?? Decode(1334, 24159, 12);
+        public static string GetString1337() => Cache[1337] ?? Decode(1337, 24171, 13);
+        public static string GetString1339() => Cache[1339] ?? Decode(1339, 24184, 10);
+        public static string GetString1341() => Cache[1341] ?? Decode(1341, 24194, 11);
+        public static string GetString1345() => Cache[1345] ?? Decode(1345, 24205, 10);
+        public static string GetString1643() => Cache[1643] ?? Decode(1643, 24215, 2);
+        public static string GetString1644() => Cache[1644] ?? Decode(1644, 24217, 7);
+        public static string GetText1705() => Cache[1705] ?? Decode(1705, 24224, 7);
+        public static string GetText1706() => Cache[1706] ?? Decode(1706, 24231, 38);
+        public static string GetText1707() => Cache[1707] ?? Decode(1707, 24269, 14);
+        public static string GetText1708() => Cache[1708] ?? Decode(1708, 24283, 12);
+        public static string GetText1709() => Cache[1709] ?? Decode(1709, 24295, 45);
+        public static string GetText1710() => Cache[1710] ?? Decode(1710, 24340, 4);
+        public static string GetText1711() => Cache[1711] ?? Decode(1711, 24344, 115);
+        public static string GetText1712() => Cache[1712] ?? Decode(1712, 24459, 37);
+        public static string GetString1713() => Cache[1713] ?? Decode(1713, 24496, 32);
+        public static string GetString1730() => Cache[1730] ?? Decode(1730, 24528, 4);
+        public static string GetString1731() => Cache[1731] ?? Decode(1731, 24532, 10);
+        public static string GetString1732() => Cache[1732] ?? Decode(1732, 24542, 3);
+        public static string GetString1733() => Cache[1733] ?? Decode(1733, 24545, 1);
+        public static string GetString1734() => Cache[1734] ?? Decode(1734, 24546, 8);
+        public static string GetString1735() => Cache[1735] ?? Decode(1735, 24554, 16);
+        public static string GetString1736() => Cache[1736] ?? Decode(1736, 24570, 17);
+        public static string GetString1737() => Cache[1737] ?? Decode(1737, 24587, 17);
+        public static string GetString1738() => Cache[1738] ?? Decode(1738, 24604, 13);
+        public static string GetString1739() => Cache[1739] ?? Decode(1739, 24617, 21);
+        public static string GetString1740() => Cache[1740] ?? Decode(1740, 24638, 17);
+        public static string GetString1741() => Cache[1741] ?? Decode(1741, 24655, 22);
+        public static string GetString1742() => Cache[1742] ?? Decode(1742, 24677, 17);
+        public static string GetString1743() => Cache[1743] ?? Decode(1743, 24694, 19);
+        public static string GetString1744() => Cache[1744] ?? Decode(1744, 24713, 24);
+        public static string GetString1745() => Cache[1745] ?? Decode(1745, 24737, 16);
+        public static string GetString1746() => Cache[1746] ?? Decode(1746, 24753, 17);
+        public static string GetString1747() => Cache[1747] ?? Decode(1747, 24770, 16);
+        public static string GetString1748() => Cache[1748] ?? Decode(1748, 24786, 14);
+        public static string GetString1749() => Cache[1749] ?? Decode(1749, 24800, 23);
+        public static string GetString1750() => Cache[1750] ?? Decode(1750, 24823, 18);
+        public static string GetString1751() => Cache[1751] ?? Decode(1751, 24841, 23);
+        public static string GetString1752() => Cache[1752] ?? Decode(1752, 24864, 17);
+        public static string GetString1753() => Cache[1753] ?? Decode(1753, 24881, 13);
+        public static string GetString1754() => Cache[1754] ?? Decode(1754, 24894, 18);
+        public static string GetString1770() => Cache[1770] ?? Decode(1770, 24912, 4);
+        public static string GetString1771() => Cache[1771] ?? Decode(1771, 24916, 10);
+        public static string GetString1772() => Cache[1772] ?? Decode(1772, 24926, 10);
+        public static string GetString1773() => Cache[1773] ?? Decode(1773, 24936, 10);
+        public static string GetString1774() => Cache[1774] ?? Decode(1774, 24946, 11);
+        public static string GetString1775() => Cache[1775] ?? Decode(1775, 24957, 9);
+        public static string GetString1776() => Cache[1776] ?? Decode(1776, 24966, 10);
+        public static string GetString1777() => Cache[1777] ?? Decode(1777, 24976, 8);
+        public static string GetString1778() => Cache[1778] ?? Decode(1778, 24984, 9);
+        public static string GetString1779() => Cache[1779] ?? Decode(1779, 24993, 9);
+        public static string GetString1780() => Cache[1780] ?? Decode(1780, 25002, 7);
+        public static string GetString1781() => Cache[1781] ?? Decode(1781, 25009, 4);
+        public static string GetString1782() => Cache[1782] ?? Decode(1782, 25013, 4);
+        public static string GetString1783() => Cache[1783] ?? Decode(1783, 25017, 5);
+        public static string GetString1784() => Cache[1784] ?? Decode(1784, 25022, 6);
+        public static string GetString1785() => Cache[1785] ?? Decode(1785, 25028, 6);
+        public static string GetString1786() => Cache[1786] ?? Decode(1786, 25034, 6);
+        public static string GetString1787() => Cache[1787] ?? Decode(1787, 25040, 5);
+        public static string GetString1788() => Cache[1788] ?? Decode(1788, 25045, 3);
+        public static string GetString1789() => Cache[1789] ?? Decode(1789, 25048, 27);
+        public static string GetString1790() => Cache[1790] ?? Decode(1790, 25075, 25);
+        public static string GetString1791() => Cache[1791] ?? Decode(1791, 25100, 11);
+        public static string GetString1792() => Cache[1792] ?? Decode(1792, 25111, 6);
+        public static string GetString1793() => Cache[1793] ?? Decode(1793, 25117, 19);
+        public static string GetString1794() => Cache[1794] ?? Decode(1794, 25136, 17);
+        public static string GetString1810() => Cache[1810] ?? Decode(1810, 25153, 6);
+        public static string GetString1811() => Cache[1811] ?? Decode(1811, 25159, 20);
+        public static string GetString1812() => Cache[1812] ?? Decode(1812, 25179, 10);
+        public static string GetString1813() => Cache[1813] ?? Decode(1813, 25189, 12);
+        public static string GetString1814() => Cache[1814] ?? Decode(1814, 25201, 9);
+        public static string GetString1815() => Cache[1815] ?? Decode(1815, 25210, 13);
+        public static string GetString1816() => Cache[1816] ?? Decode(1816, 25223, 11);
+        public static string GetString1817() => Cache[1817] ?? Decode(1817, 25234, 14);
+        public static string GetString1818() => Cache[1818] ?? Decode(1818, 25248, 16);
+        public static string GetString1819() => Cache[1819] ?? Decode(1819, 25264, 17);
+        public static string GetString1820() => Cache[1820] ?? Decode(1820, 25281, 13);
+        public static string GetString1821() => Cache[1821] ?? Decode(1821, 25294, 17);
+        public static string GetString1822() => Cache[1822] ?? Decode(1822, 25311, 15);
+        public static string GetString1823() => Cache[1823] ?? Decode(1823, 25326, 12);
+        public static string GetString1824() => Cache[1824] ?? Decode(1824, 25338, 19);
+        public static string GetString1825() => Cache[1825] ?? Decode(1825, 25357, 15);
+        public static string GetString1826() => Cache[1826] ?? Decode(1826, 25372, 14);
+        public static string GetString1827() => Cache[1827] ?? Decode(1827, 25386, 14);
+        public static string GetString1828() => Cache[1828] ?? Decode(1828, 25400, 10);
+        public static string GetString1829() => Cache[1829] ?? Decode(1829, 25410, 13);
+        public static string GetString1830() => Cache[1830] ?? Decode(1830, 25423, 14);
+        public static string GetString1831() => Cache[1831] ?? Decode(1831, 25437, 16);
+        public static string GetString1832() => Cache[1832] ?? Decode(1832, 25453, 14);
+        public static string GetString1833() => Cache[1833] ?? Decode(1833, 25467, 14);
+        public static string GetString1834() => Cache[1834] ?? Decode(1834, 25481, 12);
+        public static string GetString1835() => Cache[1835] ?? Decode(1835, 25493, 13);
+        public static string GetString1836() => Cache[1836] ?? Decode(1836, 25506, 11);
+        public static string GetString1837() => Cache[1837] ?? Decode(1837, 25517, 10);
+        public static string GetString1838() => Cache[1838] ?? Decode(1838, 25527, 15);
+        public static string GetString1839() => Cache[1839] ?? Decode(1839, 25542, 12);
+        public static string GetString1840() => Cache[1840] ?? Decode(1840, 25554, 15);
+        public static string GetString1841() => Cache[1841] ?? Decode(1841, 25569, 16);
+        public static string GetString1842() => Cache[1842] ?? Decode(1842, 25585, 13);
+        public static string GetString1843() => Cache[1843] ?? Decode(1843, 25598, 14);
+        public static string GetString1844() => Cache[1844] ?? Decode(1844, 25612, 14);
+        public static string GetString1845() => Cache[1845] ?? Decode(1845, 25626, 13);
+        public static string GetString1850() => Cache[1850] ?? Decode(1850, 25639, 49);
+        public static string BoldValue() => Cache[1851] ?? Decode(1851, 25688, 4);
+        public static string CenterXAttribute() => Cache[1852] ?? Decode(1852, 25692, 2);
+        public static string CenterYAttribute() => Cache[1853] ?? Decode(1853, 25694, 2);
+        public static string CircleTag() => Cache[1854] ?? Decode(1854, 25696, 6);
+        public static string CornerRadiusAttribute() => Cache[1855] ?? Decode(1855, 25702, 2);
+        public static string EndValue() => Cache[1856] ?? Decode(1856, 25704, 3);
+        public static string FillAttribute() => Cache[1857] ?? Decode(1857, 25707, 4);
+        public static string FontSizeAttribute() => Cache[1858] ?? Decode(1858, 25711, 9);
+        public static string FontWeightAttribute() => Cache[1859] ?? Decode(1859, 25720, 11);
+        public static string GetBackgroundPropertyName() => Cache[1860] ?? Decode(1860, 25731, 10);
+        public static string GetBase32Alphabet() => Cache[1861] ?? Decode(1861, 25741, 32);
+        public static string GetBulletPattern() => Cache[1862] ?? Decode(1862, 25773, 9);
+        public static string GetBulletReplacement() => Cache[1863] ?? Decode(1863, 25782, 4);
+        public static string GetCarriageReturnText() => Cache[1864] ?? Decode(1864, 25786, 1);
+        public static string GetConfirmButtonText() => Cache[1865] ?? Decode(1865, 25787, 11);
+        public static string GetContentType() => Cache[1866] ?? Decode(1866, 25798, 33);
+        public static string GetEndpointPlaceholder() => Cache[1867] ?? Decode(1867, 25831, 53);
+        public static string GetFirstMarkupToken() => Cache[1868] ?? Decode(1868, 25884, 2);
+        public static string GetHeaderSeparator() => Cache[1869] ?? Decode(1869, 25886, 5);
+        public static string GetLaterButtonText() => Cache[1870] ?? Decode(1870, 25891, 5);
+        public static string GetLineSeparator() => Cache[1871] ?? Decode(1871, 25896, 1);
+        public static string GetNotesStopMarker() => Cache[1872] ?? Decode(1872, 25897, 18);
+        public static string GetNoticeBannerText() => Cache[1873] ?? Decode(1873, 25915, 93);
+        public static string GetNoticeDialogHeading() => Cache[1874] ?? Decode(1874, 26008, 12);
+        public static string GetNoticeDialogTitle() => Cache[1875] ?? Decode(1875, 26020, 23);
+        public static string GetOkButtonText() => Cache[1876] ?? Decode(1876, 26043, 6);
+        public static string GetProfileReadyLogPrefix() => Cache[1877] ?? Decode(1877, 26049, 17);
+        public static string GetProfileReadyLogSuffix() => Cache[1878] ?? Decode(1878, 26066, 33);
+        public static string GetReportSuffix() => Cache[1879] ?? Decode(1879, 26099, 18);
+        public static string GetSecondMarkupToken() => Cache[1880] ?? Decode(1880, 26117, 1);
+        public static string GetSkipLinePattern() => Cache[1881] ?? Decode(1881, 26118, 75);
+        public static string GetStripPattern() => Cache[1882] ?? Decode(1882, 26193, 41);
+        public static string GetUpdateDialogBody() => Cache[1883] ?? Decode(1883, 26234, 119);
+        public static string GetUpdateDialogFooter() => Cache[1884] ?? Decode(1884, 26353, 62);
+        public static string GetUpdateDialogHeading() => Cache[1885] ?? Decode(1885, 26415, 19);
+        public static string GetUpdateDialogTitle() => Cache[1886] ?? Decode(1886, 26434, 22);
+        public static string HandshakeKeyPattern() => Cache[1887] ?? Decode(1887, 26456, 23);
+        public static string HandshakeResponseEnd() => Cache[1888] ?? Decode(1888, 26479, 4);
+        public static string HandshakeResponseStart() => Cache[1889] ?? Decode(1889, 26483, 97);
+        public static string HeightAttribute() => Cache[1890] ?? Decode(1890, 26580, 6);
+        public static string LineTag() => Cache[1891] ?? Decode(1891, 26586, 4);
+        public static string MiddleValue() => Cache[1892] ?? Decode(1892, 26590, 6);
+        public static string NumberPattern() => Cache[1893] ?? Decode(1893, 26596, 42);
+        public static string PathDataAttribute() => Cache[1894] ?? Decode(1894, 26638, 1);
+        public static string PathTag() => Cache[1895] ?? Decode(1895, 26639, 4);
+        public static string PointsAttribute() => Cache[1896] ?? Decode(1896, 26643, 6);
+        public static string PolygonTag() => Cache[1897] ?? Decode(1897, 26649, 7);
+        public static string RadiusAttribute() => Cache[1898] ?? Decode(1898, 26656, 1);
+        public static string RectTag() => Cache[1899] ?? Decode(1899, 26657, 4);
+        public static string RoundValue() => Cache[1900] ?? Decode(1900, 26661, 5);
+        public static string StartValue() => Cache[1901] ?? Decode(1901, 26666, 5);
+        public static string StrokeAttribute() => Cache[1902] ?? Decode(1902, 26671, 6);
+        public static string StrokeDashArrayAttribute() => Cache[1903] ?? Decode(1903, 26677, 16);
+        public static string StrokeLineCapAttribute() => Cache[1904] ?? Decode(1904, 26693, 14);
+        public static string StrokeLineJoinAttribute() => Cache[1905] ?? Decode(1905, 26707, 15);
+        public static string StrokeWidthAttribute() => Cache[1906] ?? Decode(1906, 26722, 12);
+        public static string SvgAttributePattern() => Cache[1907] ?? Decode(1907, 26734, 25);
+        public static string SvgShapePattern() => Cache[1908] ?? Decode(1908, 26759, 45);
+        public static string SvgTextPattern() => Cache[1909] ?? Decode(1909, 26804, 27);
+        public static string TextAnchorAttribute() => Cache[1910] ?? Decode(1910, 26831, 11);
+        public static string WebSocketGuid() => Cache[1911] ?? Decode(1911, 26842, 36);
+        public static string WidthAttribute() => Cache[1912] ?? Decode(1912, 26878, 5);
+        public static string X1Attribute() => Cache[1913] ?? Decode(1913, 26883, 2);
+        public static string X2Attribute() => Cache[1914] ?? Decode(1914, 26885, 2);
+        public static string XAttribute() => Cache[1915] ?? Decode(1915, 26887, 1);
+        public static string Y1Attribute() => Cache[1916] ?? Decode(1916, 26888, 2);
+        public static string Y2Attribute() => Cache[1917] ?? Decode(1917, 26890, 2);
+        public static string YAttribute() => Cache[1918] ?? Decode(1918, 26892, 1);
+        public static string dgq() => Cache[1919] ?? Decode(1919, 26893, 8);
+        public static string dgx() => Cache[1920] ?? Decode(1920, 26901, 8);
+        public static string dgz() => Cache[1921] ?? Decode(1921, 26909, 8);
+        public static string dha() => Cache[1922] ?? Decode(1922, 26917, 8);
+        public static string dhc() => Cache[1923] ?? Decode(1923, 26925, 8);
+        public static string dhf() => Cache[1924] ?? Decode(1924, 26933, 8);
+        public static string dht() => Cache[1925] ?? Decode(1925, 26941, 8);
+        public static string dig() => Cache[1926] ?? Decode(1926, 26949, 8);
+        public static string djg() => Cache[1927] ?? Decode(1927, 26957, 8);
+        public static string djj() => Cache[1928] ?? Decode(1928, 26965, 8);
+        public static string djn() => Cache[1929] ?? Decode(1929, 26973, 8);
+        public static string dkh() => Cache[1930] ?? Decode(1930, 26981, 7);
+        public static string dpp() => Cache[1931] ?? Decode(1931, 26988, 30);
+        public static string dpq() => Cache[1932] ?? Decode(1932, 27018, 76);
+        public static string dpr() => Cache[1933] ?? Decode(1933, 27094, 8);
+        public static string dps() => Cache[1934] ?? Decode(1934, 27102, 6);
+        public static string dpt() => Cache[1935] ?? Decode(1935, 27108, 4);
+        public static string dpu() => Cache[1936] ?? Decode(1936, 27112, 4);
+        public static string dpv() => Cache[1937] ?? Decode(1937, 27116, 20);
+        public static string dpw() => Cache[1938] ?? Decode(1938, 27136, 4);
+        public static string dpx() => Cache[1939] ?? Decode(1939, 27140, 48);
+        public static string dpy() => Cache[1940] ?? Decode(1940, 27188, 33);
+        public static string dpz() => Cache[1941] ?? Decode(1941, 27221, 6);
+        public static string dqa() => Cache[1942] ?? Decode(1942, 27227, 9);
+        public static string dqb() => Cache[1943] ?? Decode(1943, 27236, 12);
+        public static string dqc() => Cache[1944] ?? Decode(1944, 27248, 9);
+        public static string dqd() => Cache[1945] ?? Decode(1945, 27257, 9);
+        public static string dqe() => Cache[1946] ?? Decode(1946, 27266, 11);
+        public static string dqf() => Cache[1947] ?? Decode(1947, 27277, 15);
+        public static string dqg() => Cache[1948] ?? Decode(1948, 27292, 8);
+        public static string dqh() => Cache[1949] ?? Decode(1949, 27300, 12);
+        public static string dqi() => Cache[1950] ?? Decode(1950, 27312, 7);
+        public static string dqj() => Cache[1951] ?? Decode(1951, 27319, 11);
+        public static string dqk() => Cache[1952] ?? Decode(1952, 27330, 20);
+        public static string dql() => Cache[1953] ?? Decode(1953, 27350, 8);
+        public static string dqm() => Cache[1954] ?? Decode(1954, 27358, 8);
+        public static string dqn() => Cache[1955] ?? Decode(1955, 27366, 8);
+        public static string dqo() => Cache[1956] ?? Decode(1956, 27374, 8);
+        public static string dqp() => Cache[1957] ?? Decode(1957, 27382, 9);
+        public static string dqq() => Cache[1958] ?? Decode(1958, 27391, 14);
     }
 }
