@@ -9,6 +9,6 @@ namespace SydeVio.Tests
         public const string LicenceMessage = "Licence.Message";
         public const string Version = "1.8.2";
         public const string UpdateAsset = "SydeVio.dll";
-        public const string NoUpdateMessage = "TODO550";
+        public const string NoUpdateMessage = "No update available.";
     }
 }
