@@ -87,7 +87,7 @@ namespace Example
             foreach (var property in (JObject)frame["host"] ?? new JObject())
                 manager.SetHostProperty(property.Key, ((JValue)property.Value).Value);
             var data = frame["data"]?.ToObject<StatusDataBase>();
-            return new GameData { GameRunning = (bool?)frame["running"] ?? true, GameName = (string)frame["game"], NewData = data };
+            return new GameData { GameRunning = (bool?)frame["running"] ?? true, NewData = data };
         }
 
         private static void PrintChanged(PluginManager manager, bool all)

@@ -8,8 +8,6 @@ namespace GameReaderCommon
     public class GameData
     {
         public bool GameRunning { get; set; }
-        public string GameName { get; set; }
-        public StatusDataBase OldData { get; set; }
         public StatusDataBase NewData { get; set; }
     }
 
@@ -34,7 +32,6 @@ namespace GameReaderCommon
 
     public class StatusDataBase
     {
-        public string GameName { get; set; }
         public string SessionTypeName { get; set; }
         public string CarModel { get; set; }
         public string TrackName { get; set; }

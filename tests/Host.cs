@@ -34,7 +34,7 @@ namespace SydeVio.Tests
 
         public void Frame(StatusDataBase data, bool running = true)
         {
-            var frame = new GameData { GameRunning = running, GameName = "IRacing", NewData = data };
+            var frame = new GameData { GameRunning = running, NewData = data };
             Plugin.DataUpdate(Manager, ref frame);
         }
 

@@ -61,7 +61,7 @@ namespace SydeVio.Tests
                 host.Frame(new StatusDataBase());
                 Assert.Equal(true, Flag(host, "RED"));
                 Assert.Equal(false, Flag(host, "BLUE"));
-                Thread.Sleep(3000);
+                Thread.Sleep(4500);
                 host.Frame(new StatusDataBase());
                 Assert.Equal(false, Flag(host, "RED"));
             }

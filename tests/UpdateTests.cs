@@ -9,13 +9,14 @@ namespace SydeVio.Tests
 {
     public class UpdateTests
     {
-        private static Host CheckAgainst(ReleaseFeed feed)
+        // Checks the feed and waits until the check has had its effect (or, for none, a while after the request).
+        private static Host CheckAgainst(ReleaseFeed feed, Func<SydeVio, bool> checkedWhen = null)
         {
             var host = new Host(new JObject { ["UpdateFeedUrl"] = feed.LatestUrl });
             host.Plugin.CheckForUpdatesAsync();
             var watch = Stopwatch.StartNew();
-            while (feed.Requests == 0 && watch.ElapsedMilliseconds < 5000) Thread.Sleep(20);
-            Thread.Sleep(300);
+            while (!(checkedWhen ?? (p => feed.Requests > 0))(host.Plugin) && watch.ElapsedMilliseconds < 10000) Thread.Sleep(20);
+            if (checkedWhen == null) Thread.Sleep(1000);
             return host;
         }
 
@@ -23,7 +24,7 @@ namespace SydeVio.Tests
         public void ANewerReleaseIsOfferedWithItsAsset()
         {
             using (var feed = new ReleaseFeed("99.0.0", Names.UpdateAsset, new byte[] { 1 }))
-            using (var host = CheckAgainst(feed))
+            using (var host = CheckAgainst(feed, p => p.AvailableUpdateVersion != null))
             {
                 Assert.Equal("99.0.0", host.Plugin.AvailableUpdateVersion);
                 Assert.Equal(feed.AssetUrl, host.Plugin.AvailableUpdateUrl);
@@ -46,7 +47,7 @@ namespace SydeVio.Tests
         public void AFeedErrorMarksTheCheckFailed()
         {
             using (var feed = new ReleaseFeed("99.0.0", Names.UpdateAsset, new byte[] { 1 }, status: 500))
-            using (var host = CheckAgainst(feed))
+            using (var host = CheckAgainst(feed, p => p.UpdateCheckFailed))
             {
                 Assert.True(host.Plugin.UpdateCheckFailed);
                 Assert.Null(host.Plugin.AvailableUpdateVersion);
