@@ -805,9 +805,9 @@ namespace SydeVio
 
             internal int GetOpponentRacePosition(Opponent opponent) => opponent.Position;
 
-            internal Notification CreateInfoItem(string value) => new Notification { Priority = 1, Title = StringCache.GetString952(), Message = value, Style = StringCache.GetString963(), DurationSeconds = 2.0 };
+            internal Notification CreateInfoItem(string value) => new Notification { Priority = 1, Title = StringCache.GetString1755(), Message = value, Style = StringCache.GetString963(), DurationSeconds = 2.0 };
 
-            internal Notification CreateWarningItem(string value) => new Notification { Priority = 1, Title = StringCache.GetString953(), Message = value, Style = StringCache.GetString963(), DurationSeconds = 2.0 };
+            internal Notification CreateWarningItem(string value) => new Notification { Priority = 1, Title = StringCache.GetString783(), Message = value, Style = StringCache.GetString963(), DurationSeconds = 2.0 };
 
             internal Notification CreateAlertItem(string value) => new Notification { Priority = 1, Title = StringCache.GetString955(), Message = value, Style = StringCache.GetString963(), DurationSeconds = 2.0 };
 
