@@ -1212,12 +1212,12 @@ namespace Resources
             "PositionOfField", // GetString1206
             "TrackName", // GetString1207
             "BestLap", // GetString1208
-            "BehindName", // GetString1209
-            "BehindPosition", // GetString1210
-            "BehindGap", // GetString1211
-            "AheadName", // GetString1212
-            "AheadPosition", // GetString1213
-            "AheadGap", // GetString1214
+            "AheadName", // GetString1209
+            "AheadPosition", // GetString1210
+            "AheadGap", // GetString1211
+            "BehindName", // GetString1212
+            "BehindPosition", // GetString1213
+            "BehindGap", // GetString1214
             "LAPS LEFT", // GetString1223
             "FUEL STRATEGY", // GetString1225
             "TO ADD", // GetString1235
@@ -1969,12 +1969,12 @@ namespace Resources
         public static string GetString1206() => Cache[1206] ?? Decode(1206, 23860, 15);
         public static string GetString1207() => Cache[1207] ?? Decode(1207, 23875, 9);
         public static string GetString1208() => Cache[1208] ?? Decode(1208, 23884, 7);
-        public static string GetString1209() => Cache[1209] ?? Decode(1209, 23891, 10);
-        public static string GetString1210() => Cache[1210] ?? Decode(1210, 23901, 14);
-        public static string GetString1211() => Cache[1211] ?? Decode(1211, 23915, 9);
-        public static string GetString1212() => Cache[1212] ?? Decode(1212, 23924, 9);
-        public static string GetString1213() => Cache[1213] ?? Decode(1213, 23933, 13);
-        public static string GetString1214() => Cache[1214] ?? Decode(1214, 23946, 8);
+        public static string GetString1209() => Cache[1209] ?? Decode(1209, 23891, 9);
+        public static string GetString1210() => Cache[1210] ?? Decode(1210, 23900, 13);
+        public static string GetString1211() => Cache[1211] ?? Decode(1211, 23913, 8);
+        public static string GetString1212() => Cache[1212] ?? Decode(1212, 23921, 10);
+        public static string GetString1213() => Cache[1213] ?? Decode(1213, 23931, 14);
+        public static string GetString1214() => Cache[1214] ?? Decode(1214, 23945, 9);
         public static string GetString1223() => Cache[1223] ?? Decode(1223, 23954, 9);
         public static string GetString1225() => Cache[1225] ?? Decode(1225, 23963, 13);
         public static string GetString1235() => Cache[1235] ?? Decode(1235, 23976, 6);
