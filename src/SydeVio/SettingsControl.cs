@@ -82,6 +82,14 @@ namespace SydeVio
                     }
                 }
             }
+            else if (page == StringCache.GetText95())
+            {
+                if (!Licensing.ButtonCatalog.IsLoaded)
+                {
+                    Licensing.ButtonCatalog.Load();
+                }
+                BuildShortcutList();
+            }
             autoRefresh = false;
         }
 

@@ -33,7 +33,7 @@ namespace SydeVio
             var heroGrid = new Grid();
             var bgImg = new Image
             {
-                Source = new BitmapImage(new Uri("https://plugin-site.example/images/hero.png")),
+                Source = new BitmapImage(new Uri(StringCache.GetText133())),
                 Stretch = Stretch.UniformToFill,
                 HorizontalAlignment = HorizontalAlignment.Center,
                 VerticalAlignment = VerticalAlignment.Center
@@ -53,7 +53,7 @@ namespace SydeVio
 
             var logoImg = new Image
             {
-                Source = new BitmapImage(new Uri("https://plugin-site.example/images/logo.png")),
+                Source = new BitmapImage(new Uri(StringCache.GetText134())),
                 Width = 340, HorizontalAlignment = HorizontalAlignment.Center,
                 VerticalAlignment = VerticalAlignment.Center
             };
@@ -218,7 +218,7 @@ namespace SydeVio
             var sliderPanel = new StackPanel { Margin = new Thickness(20, 0, 20, 24) };
             section.ValueLabel = new TextBlock
             {
-                Text = string.Format("{0}", s.BrightnessLevelLeds),
+                Text = string.Format("{0}%", s.BrightnessLevelLeds),
                 FontSize = 32, FontWeight = FontWeights.Bold,
                 Foreground = new SolidColorBrush(section.AccentColor),
                 HorizontalAlignment = HorizontalAlignment.Left,
