@@ -391,7 +391,7 @@ namespace SydeVio
         {
             var adjacency = new OpponentAdjacencyFilter { Position = data.Position };
             var opponents = data.Opponents ?? new List<Opponent>();
-            var ordered = opponents.Where(DelegateCache.Instance.IsOpponentRaceValid).OrderBy(DelegateCache.Instance.GetOpponentRacePosition).ToList();
+            var ordered = opponents.Where(DelegateCache.Instance.IsOpponentValid).OrderBy(DelegateCache.Instance.GetOpponentPosition).ToList();
             bool isRace = (data.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant().Contains(StringCache.GetString957());
             int count = ordered.Count;
             int firstPosition = Math.Max(1, Math.Min(adjacency.Position - 2, count - 4));

@@ -204,7 +204,7 @@ namespace SydeVio
             }
 
             double ah = targets.Where(DelegateCache.Instance.IsFirstBeyondLimit).Select(m => m[0]).DefaultIfEmpty(-1).Min(DelegateCache.Instance.ClampNegative);
-            double ai = targets.Where(DelegateCache.Instance.IsFirstBelowLimit).Select(DelegateCache.Instance.NegateFirst).DefaultIfEmpty(-1).Min(DelegateCache.Instance.ClampNegativeValue);
+            double ai = targets.Where(DelegateCache.Instance.IsFirstBelowLimit).Select(DelegateCache.Instance.NegateFirst).DefaultIfEmpty(-1).Min(DelegateCache.Instance.ClampNegative);
             dashboard.RaceFlagText = ah < double.MaxValue ? ah.ToString(StringCache.GetString492(), Culture) + StringCache.GetString1037() : StringCache.GetText62();
             dashboard.SpotterFlagText = ai < double.MaxValue ? ai.ToString(StringCache.GetString492(), Culture) + StringCache.GetString1037() : StringCache.GetText62();
             dashboard.IsOnline = vehicles.Count == 0;

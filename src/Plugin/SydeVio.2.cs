@@ -324,6 +324,9 @@ namespace SydeVio
             (StringCache.GetString1816(), StringCache.GetString1822())
         };
 
+        // Pro dash page names, by Settings.IFlagProPage
+        private static readonly string[] FlagProNames = SpotterFontOptions.Select(DelegateCache.Instance.IsEnabledEntry).ToArray();
+
         // Pages of the embedded Racelogic dash (screen Name = RacelogicScreenEnabled key, settings tile image)
         public static readonly (string key, string image)[] ScreensaverOptions =
         {
@@ -351,9 +354,6 @@ namespace SydeVio
             (StringCache.GetText209(), StringCache.GetString1844()),
             (StringCache.GetString1345(), StringCache.GetString1845())
         };
-
-        // The Racelogic screens the user can switch off (RacelogicScreenEnabled)
-        private static (string key, string image)[] ProfileEntries => ScreensaverOptions;
 
         // Per-screen preview entry "<dash>.djson.NN.png", group 1 = screen index
         private static readonly Regex numberedEntryPattern = new Regex(StringCache.GetString1811(), RegexOptions.IgnoreCase);

@@ -637,7 +637,7 @@ namespace SydeVio
                     stream.Read(templateZip, 0, templateZip.Length);
                 }
 
-                var selectedKeys = new HashSet<string>(ProfileEntries.Select(DelegateCache.Instance.IsEnabledEntry));
+                var selectedKeys = new HashSet<string>(ScreensaverOptions.Select(DelegateCache.Instance.IsEnabledEntry));
 
                 int[] selectedIndexes;
                 int total;

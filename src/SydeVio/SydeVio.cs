@@ -49,7 +49,6 @@ namespace SydeVio
             StringCache.GetString1169(), StringCache.GetString1169(), StringCache.GetString1169(), StringCache.GetString1169(), StringCache.GetString1169()
         };
 
-        private static readonly string[] FlagProNames = { StringCache.GetString1812(), StringCache.GetString1813(), StringCache.GetString861(), StringCache.GetString1814(), StringCache.GetString1815(), StringCache.GetString1816() };
 
         private readonly DashboardState dashboard = new DashboardState();
         private readonly DashboardView dashboard2 = new DashboardView();
@@ -801,10 +800,6 @@ namespace SydeVio
 
             internal int GetOpponentPosition(Opponent opponent) => opponent.Position;
 
-            internal bool IsOpponentRaceValid(Opponent opponent) => opponent != null && opponent.Position > 0;
-
-            internal int GetOpponentRacePosition(Opponent opponent) => opponent.Position;
-
             internal Notification CreateInfoItem(string value) => new Notification { Priority = 1, Title = StringCache.GetString1755(), Message = value, Style = StringCache.GetString963(), DurationSeconds = 2.0 };
 
             internal Notification CreateWarningItem(string value) => new Notification { Priority = 1, Title = StringCache.GetString783(), Message = value, Style = StringCache.GetString963(), DurationSeconds = 2.0 };
@@ -826,8 +821,6 @@ namespace SydeVio
             internal double NegateFirst(double[] target) => -target[0];
 
             internal double ClampNegative(double distance) => distance < 0.0 ? double.MaxValue : distance;
-
-            internal double ClampNegativeValue(double distance) => distance < 0.0 ? double.MaxValue : distance;
         }
     }
 }
