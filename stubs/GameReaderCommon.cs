@@ -48,6 +48,8 @@ namespace GameReaderCommon
         public int Flag_White { get; set; }
         public int Flag_Green { get; set; }
         public int PitLimiterOn { get; set; }
+        public int IsInPitLane { get; set; }
+        public int CarSettings_FuelAlertActive { get; set; }
         public double? PitLimiterSpeed { get; set; }
         public double SpeedLocal { get; set; }
         public string Gear { get; set; }

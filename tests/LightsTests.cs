@@ -23,9 +23,28 @@ namespace SydeVio.Tests
                 Assert.Equal(false, Flag(host, "GREEN"));
                 host.Frame(new StatusDataBase());
                 Assert.Equal(false, Flag(host, "YELLOW"));
+                host.Frame(new StatusDataBase { Flag_Name = "red" });
+                Assert.Equal(true, Flag(host, "RED"));
                 host.Plugin.SetFlagEnabled("YELLOW", false);
                 host.Frame(new StatusDataBase { Flag_Yellow = 1 });
                 Assert.Equal(false, Flag(host, "YELLOW"));
+            }
+        }
+
+        [Fact]
+        public void AFeatureLightFollowsTheGameUnlessTheSettingsDisableIt()
+        {
+            using (var host = new Host())
+            {
+                host.Frame(new StatusDataBase { PitLimiterOn = 1, Rpms = 8500, CarSettings_RedLineRPM = 8500 });
+                Assert.Equal(true, host.Property("Lights.PitLimiterOn"));
+                Assert.Equal(true, host.Property("Lights.ShiftLightOn"));
+                Assert.Equal(false, host.Property("Lights.LowFuelOn"));
+                host.Frame(new StatusDataBase());
+                Assert.Equal(false, host.Property("Lights.PitLimiterOn"));
+                host.Plugin.Settings.FeatureEnabled["PIT_LIMITER"] = false;
+                host.Frame(new StatusDataBase { PitLimiterOn = 1 });
+                Assert.Equal(false, host.Property("Lights.PitLimiterOn"));
             }
         }
 
@@ -75,6 +94,7 @@ namespace SydeVio.Tests
             {
                 host.Frame(new StatusDataBase());
                 var published = host.Manager.PropertyNames.ToList();
+                host.Plugin.SetMatrixBrightness(80);
                 Assert.True(host.Plugin.ExportSettings().ok);
                 Assert.True(host.Plugin.ExportDeviceProfile().ok);
                 foreach (string file in new[] { "DalsaLor Matrix.ledsprofile", "DalsaLor LEDs.ledsprofile" })
@@ -82,7 +102,8 @@ namespace SydeVio.Tests
                     string path = Path.Combine(documents, file);
                     string text = File.ReadAllText(path);
                     File.Delete(path);
-                    JObject.Parse(text);
+                    var profile = JObject.Parse(text);
+                    if (file.Contains("Matrix")) Assert.Equal(80, (int)profile["GlobalBrightness"]);
                     var names = Regex.Matches(text, @"\[(SydeVio\.[^\]]+)\]").Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToList();
                     Assert.NotEmpty(names);
                     Assert.All(names, name => Assert.Contains(name, published));

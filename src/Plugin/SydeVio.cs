@@ -163,7 +163,7 @@ namespace SydeVio
         {
             try
             {
-                string json = BuildProfileJson(Settings.RotationLeft, Settings.RotationRight, Settings.BrightnessLevel).ToString(Newtonsoft.Json.Formatting.Indented);
+                string json = BuildProfileJson(Settings.RotationLeft, Settings.RotationRight, Settings.BrightnessLevelMatrix).ToString(Newtonsoft.Json.Formatting.Indented);
                 File.WriteAllText(dashFileName, json);
                 log.Info(StringCache.GetString519() + dashFileName);
                 return (true, StringCache.GetString520());

@@ -219,7 +219,14 @@ namespace SydeVio
             [StringCache.GetText191()] = new[] { StringCache.GetString1772() },
             [StringCache.GetText122()] = new[] { StringCache.GetString498() },
             [StringCache.GetText126()] = new[] { StringCache.GetString1773() },
-            [StringCache.GetText127()] = new[] { StringCache.GetString1774() }
+            [StringCache.GetText127()] = new[] { StringCache.GetString1774() },
+            [StringCache.GetText185()] = new string[0],
+            [StringCache.GetText189()] = new string[0],
+            [StringCache.GetText196()] = new string[0],
+            [StringCache.GetText198()] = new string[0],
+            [StringCache.GetText200()] = new string[0],
+            [StringCache.GetText202()] = new string[0],
+            [StringCache.GetText123()] = new string[0]
         };
 
         private static readonly Dictionary<string, string> FlagTextMap = new Dictionary<string, string>
@@ -975,12 +982,14 @@ namespace SydeVio
             pluginManager.SetPropertyValue(StringCache.GetString460(), GetType(), Settings.GearEnabled);
             pluginManager.SetPropertyValue(StringCache.GetString461(), GetType(), Settings.SpotterEnabled);
             pluginManager.SetPropertyValue(StringCache.GetString462(), GetType(), Settings.FeaturesEnabled);
-            pluginManager.SetPropertyValue(StringCache.GetString463(), GetType(), profile == StringCache.GetText208() && IsFeatureEnabled(profile));
-            pluginManager.SetPropertyValue(StringCache.GetString464(), GetType(), profile == StringCache.GetText210() && IsFeatureEnabled(profile));
-            pluginManager.SetPropertyValue(StringCache.GetString465(), GetType(), profile == StringCache.GetText212() && IsFeatureEnabled(profile));
-            pluginManager.SetPropertyValue(StringCache.GetString466(), GetType(), profile == StringCache.GetText214() && IsFeatureEnabled(profile));
-            pluginManager.SetPropertyValue(StringCache.GetString467(), GetType(), profile == StringCache.GetText216() && IsFeatureEnabled(profile));
-            pluginManager.SetPropertyValue(StringCache.GetString468(), GetType(), profile == StringCache.GetText218() && IsFeatureEnabled(profile));
+            bool live = status != null && Settings.FeaturesEnabled;
+            Func<string, bool, bool> feature = (key, on) => (on || profile == key) && IsFeatureEnabled(key);
+            pluginManager.SetPropertyValue(StringCache.GetString463(), GetType(), feature(StringCache.GetText208(), live && status.PitLimiterOn > 0));
+            pluginManager.SetPropertyValue(StringCache.GetString464(), GetType(), feature(StringCache.GetText210(), live && GetNullableBool(status, StringCache.GetString797()).GetValueOrDefault()));
+            pluginManager.SetPropertyValue(StringCache.GetString465(), GetType(), feature(StringCache.GetText212(), live && GetNullableBool(status, StringCache.GetString820()).GetValueOrDefault()));
+            pluginManager.SetPropertyValue(StringCache.GetString466(), GetType(), feature(StringCache.GetText214(), live && (status.DRSAvailable > 0 || status.DRSEnabled > 0)));
+            pluginManager.SetPropertyValue(StringCache.GetString467(), GetType(), feature(StringCache.GetText216(), live && status.ABSActive > 0));
+            pluginManager.SetPropertyValue(StringCache.GetString468(), GetType(), feature(StringCache.GetText218(), live && IsSpeedNearLimit(status)));
             pluginManager.SetPropertyValue(StringCache.GetString469(), GetType(), Settings.GearFont ?? StringCache.GetText230());
             pluginManager.SetPropertyValue(StringCache.GetString470(), GetType(), Settings.GearTheme ?? StringCache.GetText227());
         }
