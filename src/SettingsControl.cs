@@ -534,6 +534,12 @@ namespace SydeVio
             UpdateReminder();
         }
 
+        private void OnLaterUpdateClicked(object sender, RoutedEventArgs e)
+        {
+            plugin.ClearUpdateState();
+            RefreshUpdateStatus();
+        }
+
         private bool UpdateUpdateBanner()
         {
             if (!plugin.UpdateAvailable || plugin.UpdateApplyFailed)

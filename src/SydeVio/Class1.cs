@@ -98,7 +98,7 @@ namespace Resources
         public static string GetText81() => Cache[81] ?? Decode(81, 2034, 3);
         public static string GetText82() => Cache[82] ?? Decode(82, 2037, 8);
         public static string GetText83() => Cache[83] ?? Decode(83, 2045, 38);
-        public static string GetText84() => Cache[84] ?? Decode(84, 2083, 20);
+        public static string GetText84() => Cache[84] ?? Decode(84, 27586, 42);
         public static string GetText85() => Cache[85] ?? Decode(85, 2103, 22);
         public static string GetText86() => Cache[86] ?? Decode(86, 2125, 5);
         public static string GetText87() => Cache[87] ?? Decode(87, 2130, 7);

@@ -264,14 +264,14 @@ namespace SydeVio
         {
             if (seenPages.Contains(category))
             {
-                ShowPage(category);
+                RequestCategory(category);
                 return;
             }
 
             if (PromptForPassword(category))
             {
                 seenPages.Add(category);
-                ShowPage(category);
+                RequestCategory(category);
             }
         }
 

@@ -805,7 +805,7 @@ namespace Resources {
 			return Cache[617] ?? Decode(617, 14093, 20);
 		}
 		public static string GetString618() {
-			return Cache[618] ?? Decode(618, 27396, 30);
+			return Cache[618] ?? Decode(618, 27403, 30);
 		}
 		public static string GetString619() {
 			return Cache[619] ?? Decode(619, 14129, 7);
@@ -814,7 +814,7 @@ namespace Resources {
 			return Cache[620] ?? Decode(620, 14136, 12);
 		}
 		public static string GetString621() {
-			return Cache[621] ?? Decode(621, 27426, 31);
+			return Cache[621] ?? Decode(621, 27433, 31);
 		}
 		public static string GetString622() {
 			return Cache[622] ?? Decode(622, 14165, 7);
@@ -1006,7 +1006,7 @@ namespace Resources {
 			return Cache[684] ?? Decode(684, 15363, 7);
 		}
 		public static string GetString685() {
-			return Cache[685] ?? Decode(685, 27457, 23);
+			return Cache[685] ?? Decode(685, 27464, 23);
 		}
 		public static string GetString686() {
 			return Cache[686] ?? Decode(686, 15400, 1);
@@ -1027,13 +1027,13 @@ namespace Resources {
 			return Cache[691] ?? Decode(691, 15476, 9);
 		}
 		public static string GetString692() {
-			return Cache[692] ?? Decode(692, 27480, 49);
+			return Cache[692] ?? Decode(692, 27487, 49);
 		}
 		public static string GetString693() {
 			return Cache[693] ?? Decode(693, 15536, 10);
 		}
 		public static string GetString694() {
-			return Cache[694] ?? Decode(694, 27529, 50);
+			return Cache[694] ?? Decode(694, 27536, 50);
 		}
 		public static string GetString695() {
 			return Cache[695] ?? Decode(695, 15597, 8);
