@@ -70,8 +70,19 @@ namespace Licensing
         private async Task<bool> PerformHandshakeAsync()
         {
             byte[] array = new byte[4096];
-            int num = await this.stream.ReadAsync(array, 0, array.Length);
-            string input = Encoding.UTF8.GetString(array, 0, num);
+            int num = 0;
+            string input;
+            do
+            {
+                int read = await this.stream.ReadAsync(array, num, array.Length - num);
+                if (read <= 0)
+                {
+                    return false;
+                }
+                num += read;
+                input = Encoding.UTF8.GetString(array, 0, num);
+            }
+            while (!input.Contains(StringCache.HandshakeResponseEnd()) && num < array.Length);
             Match match = Regex.Match(input, StringCache.HandshakeKeyPattern());
             if (!match.Success)
             {
@@ -88,6 +99,7 @@ namespace Licensing
         private async Task ReceiveLoopAsync(CancellationToken cancellationToken)
         {
             byte[] array = new byte[8];
+            List<byte> message = null;
             while (!cancellationToken.IsCancellationRequested && this.client.Connected)
             {
                 if (!(await ReadExactAsync(array, 2)))
@@ -99,6 +111,7 @@ namespace Licensing
                 {
                     break;
                 }
+                bool fin = (array[0] & 0x80) != 0;
                 bool flag = (array[1] & 0x80) != 0;
                 long num2 = array[1] & 0x7F;
                 if (num2 == 126)
@@ -140,7 +153,16 @@ namespace Licensing
                 }
                 if (num == 1)
                 {
-                    this.MessageReceived?.Invoke(Encoding.UTF8.GetString(array2));
+                    message = new List<byte>();
+                }
+                if (message != null && num <= 1)
+                {
+                    message.AddRange(array2);
+                    if (fin)
+                    {
+                        this.MessageReceived?.Invoke(Encoding.UTF8.GetString(message.ToArray()));
+                        message = null;
+                    }
                 }
             }
         }

@@ -144,6 +144,7 @@ namespace SydeVio
                 FourthDetailBorder.Visibility = Visibility.Collapsed;
                 SixthDetailBorder.Visibility = Visibility.Collapsed;
                 InstallUpdateButton.Visibility = Visibility.Collapsed;
+                LaterUpdateButton.Visibility = Visibility.Collapsed;
                 FifthDetailBorder.Visibility = Visibility.Visible;
                 return;
             }
@@ -152,6 +153,7 @@ namespace SydeVio
             FifthDetailBorder.Visibility = Visibility.Collapsed;
             SixthDetailBorder.Visibility = Visibility.Collapsed;
             InstallUpdateButton.Visibility = Visibility.Collapsed;
+            LaterUpdateButton.Visibility = Visibility.Collapsed;
             ThirdDetailBorder.Visibility = Visibility.Visible;
         }
 
@@ -749,8 +751,8 @@ namespace SydeVio
                 Foreground = new SolidColorBrush(Color.FromRgb(85, 85, 85)),
                 HorizontalAlignment = HorizontalAlignment.Center
             };
-            activeCheck.Checked += (s, e) => cell.Background = new SolidColorBrush(enabledBackground);
-            activeCheck.Unchecked += (s, e) => cell.Background = new SolidColorBrush(disabledBackground);
+            activeCheck.Checked += (s, e) => { cell.Background = new SolidColorBrush(enabledBackground); SetCompactLedFeatureActive(key, true); };
+            activeCheck.Unchecked += (s, e) => { cell.Background = new SolidColorBrush(disabledBackground); SetCompactLedFeatureActive(key, false); };
             content.Children.Add(activeCheck);
 
             cell.Child = content;

@@ -87,13 +87,13 @@ namespace SydeVio
                     FontSize = 11, TextWrapping = TextWrapping.Wrap, LineHeight = 17
                 }
             });
-            hintContent.Children.Add(CreateIconTextRow("✅", " - Private (Create, Save, Favourite, Share) Lighting Effects. /r"));
-            hintContent.Children.Add(CreateIconTextRow("✅", " - Edit and Adapt Flags on the go.  /r"));
-            hintContent.Children.Add(CreateIconTextRow("✅", " - 30+ Various Flags. includes Rescue Flags (Ambulance - Heavy Recovery) /r "));
-            hintContent.Children.Add(CreateIconTextRow("✅", " - In-Cockpit Warnings -  Spin / Blue / Flags / /r"));
-            hintContent.Children.Add(CreateIconTextRow("✅", " - Hazard lighting, Lap Time Lighting, Traffic lighting, /r"));
-            hintContent.Children.Add(CreateIconTextRow("✅", " - 5 Strobes , 3 Seperate Independent Delay effects!  /r"));
-            hintContent.Children.Add(CreateIconTextRow("✅", " - DalsaLor Screensavers -- Doubles as Night-light. /r"));
+            hintContent.Children.Add(CreateIconTextRow("✅", " - Private (Create, Save, Favourite, Share) Lighting Effects. \r"));
+            hintContent.Children.Add(CreateIconTextRow("✅", " - Edit and Adapt Flags on the go.  \r"));
+            hintContent.Children.Add(CreateIconTextRow("✅", " - 30+ Various Flags. includes Rescue Flags (Ambulance - Heavy Recovery) \r "));
+            hintContent.Children.Add(CreateIconTextRow("✅", " - In-Cockpit Warnings -  Spin / Blue / Flags / \r"));
+            hintContent.Children.Add(CreateIconTextRow("✅", " - Hazard lighting, Lap Time Lighting, Traffic lighting, \r"));
+            hintContent.Children.Add(CreateIconTextRow("✅", " - 5 Strobes , 3 Seperate Independent Delay effects!  \r"));
+            hintContent.Children.Add(CreateIconTextRow("✅", " - DalsaLor Screensavers -- Doubles as Night-light. \r"));
             var joinBtn = new Button
             {
                 Content = "Join the BETA",

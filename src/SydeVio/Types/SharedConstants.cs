@@ -90,7 +90,7 @@ namespace Licensing
                 int idx = 0;
                 foreach (var b in AllButtons)
                 {
-                    b.ShortcutIndex = (skipIds.Contains(b.Id) || b.Id == Resources.StringCache.GetText4() || b.Id == Resources.StringCache.GetText5() || b.Id.StartsWith(Resources.StringCache.GetText6())) ? -1 : idx++;
+                    b.ShortcutIndex = (skipIds.Contains(b.Id) || b.Id == Resources.StringCache.GetText4() || b.Id == Resources.StringCache.GetText5() || b.Id?.StartsWith(Resources.StringCache.GetText6()) == true) ? -1 : idx++;
                 }
                 IsLoaded = true;
             }
