@@ -590,11 +590,11 @@ namespace SydeVio
                 }
 
                 string companionLine = File.Exists(companionPath)
-                    ? StringCache.GetString554() + companionPath + StringCache.GetString555()
+                    ? StringCache.GetString554() + QuotedPath(companionPath) + StringCache.GetString555()
                     : StringCache.GetText62();
-                string script = StringCache.GetString556() + downloadPath + StringCache.GetString557() + assemblyPath
-                    + StringCache.GetString558() + companionLine + StringCache.GetString559() + downloadPath
-                    + StringCache.GetString560() + scriptPath + StringCache.GetString561();
+                string script = StringCache.GetString556() + QuotedPath(downloadPath) + StringCache.GetString557() + QuotedPath(assemblyPath)
+                    + StringCache.GetString558() + companionLine + StringCache.GetString559() + QuotedPath(downloadPath)
+                    + StringCache.GetString560() + QuotedPath(scriptPath) + StringCache.GetString561();
                 File.WriteAllText(scriptPath, script, Encoding.UTF8);
 
                 ApplySettingsToConfig();
@@ -614,6 +614,9 @@ namespace SydeVio
                 return (false, ex.Message);
             }
         }
+
+        // A path inside the update script's single quotes, where PowerShell reads '' as one quote.
+        private static string QuotedPath(string path) => path.Replace(StringCache.GetString1959(), StringCache.GetString1960());
 
         // The Racelogic dash filtered by RacelogicScreenEnabled, written by CreateRacelogicArchive
         private readonly string configFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringCache.GetString844());

@@ -149,6 +149,11 @@ namespace SydeVio
                 return;
             }
 
+            if (FourthDetailBorder.Visibility == Visibility.Visible)
+            {
+                return;
+            }
+
             FourthDetailBorder.Visibility = Visibility.Collapsed;
             FifthDetailBorder.Visibility = Visibility.Collapsed;
             SixthDetailBorder.Visibility = Visibility.Collapsed;
