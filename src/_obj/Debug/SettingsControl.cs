@@ -26,14 +26,16 @@ public partial class SettingsControl : UserControl, IComponentConnector
 		using Graphics g = Graphics.FromImage(iconBitmap);
 		g.SmoothingMode = SmoothingMode.AntiAlias;
 		g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-		g.FillRectangle(new SolidBrush(System.Drawing.Color.FromArgb(17, 17, 19)), 0, 0, sizePx, sizePx);
+		using SolidBrush backgroundBrush = new SolidBrush(System.Drawing.Color.FromArgb(17, 17, 19));
+		g.FillRectangle(backgroundBrush, 0, 0, sizePx, sizePx);
 		int accentBarHeight = Math.Max(2, sizePx / 20);
-		g.FillRectangle(new SolidBrush(System.Drawing.Color.FromArgb(204, 68, 0)), 0, 0, sizePx, accentBarHeight);
+		using SolidBrush accentBrush = new SolidBrush(System.Drawing.Color.FromArgb(204, 68, 0));
+		g.FillRectangle(accentBrush, 0, 0, sizePx, accentBarHeight);
 		float symbolSize = (float)sizePx * 0.38f;
 		using (Font symbolFont = new Font(StringCache.GetText263(), symbolSize, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel))
 		{
 			using SolidBrush symbolBrush = new SolidBrush(System.Drawing.Color.FromArgb(204, 68, 0));
-			StringFormat center = new StringFormat
+			using StringFormat center = new StringFormat
 			{
 				Alignment = StringAlignment.Center,
 				LineAlignment = StringAlignment.Center
@@ -46,7 +48,7 @@ public partial class SettingsControl : UserControl, IComponentConnector
 			float labelSize = (float)sizePx * 0.12f;
 			using Font labelFont = new Font(StringCache.GetText263(), labelSize, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel);
 			using SolidBrush labelBrush = new SolidBrush(System.Drawing.Color.FromArgb(68, 68, 68));
-			StringFormat bottom = new StringFormat
+			using StringFormat bottom = new StringFormat
 			{
 				Alignment = StringAlignment.Center,
 				LineAlignment = StringAlignment.Far
@@ -61,10 +63,12 @@ public partial class SettingsControl : UserControl, IComponentConnector
 		Bitmap bmp = new Bitmap(size, size);
 		using (Graphics g = Graphics.FromImage(bmp))
 		{
-			g.FillRectangle(new SolidBrush(System.Drawing.Color.FromArgb(17, 17, 19)), 0, 0, size, size);
+			using SolidBrush backgroundBrush = new SolidBrush(System.Drawing.Color.FromArgb(17, 17, 19));
+			g.FillRectangle(backgroundBrush, 0, 0, size, size);
 			if (accentBar)
 			{
-				g.FillRectangle(new SolidBrush(System.Drawing.Color.FromArgb(204, 68, 0)), 0, 0, size, 3);
+				using SolidBrush accentBrush = new SolidBrush(System.Drawing.Color.FromArgb(204, 68, 0));
+				g.FillRectangle(accentBrush, 0, 0, size, 3);
 			}
 		}
 		return bmp;
