@@ -616,7 +616,7 @@ namespace SydeVio
         }
 
         // A path inside the update script's single quotes, where PowerShell reads '' as one quote.
-        private static string QuotedPath(string path) => path.Replace(StringCache.GetString1959(), StringCache.GetString1960());
+        private static string QuotedPath(string path) => path.Replace(StringCache.GetString871(), StringCache.GetString1959());
 
         // The Racelogic dash filtered by RacelogicScreenEnabled, written by CreateRacelogicArchive
         private readonly string configFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringCache.GetString844());

@@ -1456,14 +1456,13 @@ namespace Resources
             "isnull([SydeVio.Settings.FlagsOnLeft], false) && ", // GetString692
             "isnull([SydeVio.Settings.FlagsOnRight], false) && ", // GetString694
             "The update finishes when SimHub is closed.", // GetText84
-            "'", // GetString1959
-            "''", // GetString1960
+            "''", // GetString1959
         };
 
         static StringCache()
         {
             Data = System.Text.Encoding.UTF8.GetBytes(string.Concat(Table));
-            Cache = new string[1961];
+            Cache = new string[1960];
         }
 
         public static string GetString701() => Cache[701] ?? Decode(701, 15645, 8);
@@ -2210,7 +2209,6 @@ namespace Resources
         public static string dqo() => Cache[1956] ?? Decode(1956, 27372, 8);
         public static string dqp() => Cache[1957] ?? Decode(1957, 27380, 9);
         public static string dqq() => Cache[1958] ?? Decode(1958, 27389, 14);
-        public static string GetString1959() => Cache[1959] ?? Decode(1959, 27628, 1);
-        public static string GetString1960() => Cache[1960] ?? Decode(1960, 27629, 2);
+        public static string GetString1959() => Cache[1959] ?? Decode(1959, 27628, 2);
     }
 }
