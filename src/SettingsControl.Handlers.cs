@@ -283,12 +283,12 @@ namespace SydeVio
             {
             }
 
-            internal void AddSection(UIElement d)
+            internal void AddSection(UIElement element)
             {
-                this.Container.Children.Add(d);
+                this.Container.Children.Add(element);
             }
 
-            internal UIElement CreateHeader(string d, string k = null)
+            internal UIElement CreateHeader(string title, string subtitle = null)
             {
                 StackPanel stackPanel = new StackPanel
                 {
@@ -307,18 +307,18 @@ namespace SydeVio
                 });
                 stackPanel2.Children.Add(new TextBlock
                 {
-                    Text = d,
+                    Text = title,
                     Foreground = new SolidColorBrush(this.TitleColor),
                     FontSize = 11.0,
                     FontWeight = FontWeights.Bold,
                     VerticalAlignment = VerticalAlignment.Center
                 });
                 stackPanel.Children.Add(stackPanel2);
-                if (k != null)
+                if (subtitle != null)
                 {
                     stackPanel.Children.Add(new TextBlock
                     {
-                        Text = k,
+                        Text = subtitle,
                         Foreground = new SolidColorBrush(this.SubtitleColor),
                         FontSize = 10.0,
                         Margin = new Thickness(13.0, 4.0, 0.0, 0.0)
@@ -327,15 +327,15 @@ namespace SydeVio
                 return stackPanel;
             }
 
-            internal Border CreateButton(string d, bool k, Action x, System.Windows.Media.Color? @as = null)
+            internal Border CreateButton(string text, bool active, Action onClick, System.Windows.Media.Color? tint = null)
             {
-                System.Windows.Media.Color color = k
-                    ? (@as.HasValue ? System.Windows.Media.Color.FromArgb(85, @as.Value.R, @as.Value.G, @as.Value.B) : System.Windows.Media.Color.FromRgb(24, 44, 62))
+                System.Windows.Media.Color color = active
+                    ? (tint.HasValue ? System.Windows.Media.Color.FromArgb(85, tint.Value.R, tint.Value.G, tint.Value.B) : System.Windows.Media.Color.FromRgb(24, 44, 62))
                     : System.Windows.Media.Color.FromRgb(22, 22, 22);
-                System.Windows.Media.Color color2 = k
-                    ? (@as.HasValue ? System.Windows.Media.Color.FromArgb(170, @as.Value.R, @as.Value.G, @as.Value.B) : this.AccentColor)
+                System.Windows.Media.Color color2 = active
+                    ? (tint.HasValue ? System.Windows.Media.Color.FromArgb(170, tint.Value.R, tint.Value.G, tint.Value.B) : this.AccentColor)
                     : this.BorderColor;
-                System.Windows.Media.Color color3 = k ? this.TitleColor : this.SubtitleColor;
+                System.Windows.Media.Color color3 = active ? this.TitleColor : this.SubtitleColor;
                 Border border = new Border
                 {
                     Background = new SolidColorBrush(color),
@@ -348,20 +348,20 @@ namespace SydeVio
                 };
                 border.MouseLeftButtonUp += delegate (object d2, MouseButtonEventArgs k2)
                 {
-                    x();
+                    onClick();
                     this.Owner.RebuildSettingsView();
                 };
                 border.Child = new TextBlock
                 {
-                    Text = d,
+                    Text = text,
                     Foreground = new SolidColorBrush(color3),
                     FontSize = 11.0,
-                    FontWeight = (k ? FontWeights.SemiBold : FontWeights.Normal)
+                    FontWeight = (active ? FontWeights.SemiBold : FontWeights.Normal)
                 };
                 return border;
             }
 
-            internal UIElement CreateRow(string d, WrapPanel k)
+            internal UIElement CreateRow(string label, WrapPanel content)
             {
                 Grid grid = new Grid
                 {
@@ -377,18 +377,18 @@ namespace SydeVio
                 });
                 grid.Children.Add(new TextBlock
                 {
-                    Text = d,
+                    Text = label,
                     Foreground = new SolidColorBrush(this.SubtitleColor),
                     FontSize = 11.0,
                     VerticalAlignment = VerticalAlignment.Top,
                     Padding = new Thickness(0.0, 6.0, 0.0, 0.0)
                 });
-                Grid.SetColumn(k, 1);
-                grid.Children.Add(k);
+                Grid.SetColumn(content, 1);
+                grid.Children.Add(content);
                 return grid;
             }
 
-            internal UIElement CreateInfoCard(string d, string k, string x)
+            internal UIElement CreateInfoCard(string step, string title, string description)
             {
                 Border border = new Border
                 {
@@ -418,7 +418,7 @@ namespace SydeVio
                     Margin = new Thickness(0.0, 1.0, 0.0, 0.0),
                     Child = new TextBlock
                     {
-                        Text = d,
+                        Text = step,
                         Foreground = Brushes.White,
                         FontSize = 11.0,
                         FontWeight = FontWeights.Bold,
@@ -431,7 +431,7 @@ namespace SydeVio
                 Grid.SetColumn(stackPanel, 1);
                 stackPanel.Children.Add(new TextBlock
                 {
-                    Text = k,
+                    Text = title,
                     Foreground = new SolidColorBrush(this.TitleColor),
                     FontSize = 11.0,
                     FontWeight = FontWeights.SemiBold,
@@ -439,7 +439,7 @@ namespace SydeVio
                 });
                 stackPanel.Children.Add(new TextBlock
                 {
-                    Text = x,
+                    Text = description,
                     Foreground = new SolidColorBrush(this.SubtitleColor),
                     FontSize = 10.0,
                     TextWrapping = TextWrapping.Wrap,
@@ -961,12 +961,12 @@ namespace SydeVio
             {
             }
 
-            internal void AddRow(UIElement d)
+            internal void AddRow(UIElement element)
             {
-                Container.Children.Add(d);
+                Container.Children.Add(element);
             }
 
-            internal UIElement CreateHeader(string d, string k = null)
+            internal UIElement CreateHeader(string title, string subtitle = null)
             {
                 StackPanel stackPanel = new StackPanel
                 {
@@ -983,17 +983,17 @@ namespace SydeVio
                 });
                 stackPanel.Children.Add(new TextBlock
                 {
-                    Text = d,
+                    Text = title,
                     Foreground = new SolidColorBrush(AccentTextColor),
                     FontSize = 12.0,
                     FontWeight = FontWeights.Bold,
                     VerticalAlignment = VerticalAlignment.Center
                 });
-                if (k != null)
+                if (subtitle != null)
                 {
                     stackPanel.Children.Add(new TextBlock
                     {
-                        Text = StringCache.GetHeaderSeparator() + k,
+                        Text = StringCache.GetHeaderSeparator() + subtitle,
                         Foreground = new SolidColorBrush(SubtitleColor),
                         FontSize = 10.0,
                         VerticalAlignment = VerticalAlignment.Center
@@ -1002,7 +1002,7 @@ namespace SydeVio
                 return stackPanel;
             }
 
-            internal UIElement CreateRow(string d, UIElement k, int x = 140)
+            internal UIElement CreateRow(string label, UIElement content, int labelWidth = 140)
             {
                 Grid grid = new Grid
                 {
@@ -1010,7 +1010,7 @@ namespace SydeVio
                 };
                 grid.ColumnDefinitions.Add(new ColumnDefinition
                 {
-                    Width = new GridLength(x)
+                    Width = new GridLength(labelWidth)
                 });
                 grid.ColumnDefinitions.Add(new ColumnDefinition
                 {
@@ -1018,14 +1018,14 @@ namespace SydeVio
                 });
                 grid.Children.Add(new TextBlock
                 {
-                    Text = d,
+                    Text = label,
                     Foreground = new SolidColorBrush(InactiveTextColor),
                     FontSize = 11.0,
                     VerticalAlignment = VerticalAlignment.Top,
                     Padding = new Thickness(0.0, 5.0, 0.0, 0.0)
                 });
-                Grid.SetColumn(k, 1);
-                grid.Children.Add(k);
+                Grid.SetColumn(content, 1);
+                grid.Children.Add(content);
                 return grid;
             }
         }
