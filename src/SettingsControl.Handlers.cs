@@ -700,32 +700,32 @@ namespace SydeVio
 
         private sealed class ThemeTileContext
         {
-            public string UnitKey;
+            public string ThemeName;
             public SettingsControl.SectionBuilder Section;
 
             public ThemeTileContext()
             {
             }
 
-            internal void OnUnitSelect(object d, System.Windows.Input.MouseButtonEventArgs k)
+            internal void OnThemeSelect(object d, System.Windows.Input.MouseButtonEventArgs k)
             {
-                this.Section.Owner.plugin.SetGearTheme(this.UnitKey);
+                this.Section.Owner.plugin.SetGearTheme(this.ThemeName);
                 this.Section.Owner.RebuildSettingsView();
             }
         }
 
         private sealed class FontTileContext
         {
-            public string UnitKey;
+            public string FontName;
             public SettingsControl.SectionBuilder Section;
 
             public FontTileContext()
             {
             }
 
-            internal void OnUnitReset(object d, System.Windows.Input.MouseButtonEventArgs k)
+            internal void OnFontSelect(object d, System.Windows.Input.MouseButtonEventArgs k)
             {
-                this.Section.Owner.plugin.SetGearFont(this.UnitKey);
+                this.Section.Owner.plugin.SetGearFont(this.FontName);
                 this.Section.Owner.plugin.QueueIdleGearCommand();
                 this.Section.Owner.RebuildSettingsView();
             }
@@ -733,16 +733,16 @@ namespace SydeVio
 
         private sealed class ChipContext
         {
-            public string UnitKey;
+            public string Gear;
             public SettingsControl.SectionBuilder Section;
 
             public ChipContext()
             {
             }
 
-            internal void OnUnitApply(object d, System.Windows.Input.MouseButtonEventArgs k)
+            internal void OnGearClick(object d, System.Windows.Input.MouseButtonEventArgs k)
             {
-                this.Section.Owner.plugin.QueueGearCommand(this.UnitKey);
+                this.Section.Owner.plugin.QueueGearCommand(this.Gear);
             }
         }
 

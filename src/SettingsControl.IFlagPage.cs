@@ -469,7 +469,7 @@ namespace SydeVio
                     var themeTile = new ThemeTileContext();
                     themeTile.Section = section;
                     bool isActive = thName == currentGearTheme;
-                    themeTile.UnitKey = thName;
+                    themeTile.ThemeName = thName;
                     int n = thFwd.Length;
                     var cell = new System.Windows.Controls.Border
                     {
@@ -530,7 +530,7 @@ namespace SydeVio
                     System.Windows.Controls.Grid.SetRow(txtStack, 1);
                     innerGrid.Children.Add(txtStack);
                     cell.Child = innerGrid;
-                    cell.MouseLeftButtonUp += themeTile.OnUnitSelect;
+                    cell.MouseLeftButtonUp += themeTile.OnThemeSelect;
                     themeGrid.Children.Add(cell);
                 }
                 section.AddSection(themeGrid);
@@ -548,7 +548,7 @@ namespace SydeVio
                     var fontTile = new FontTileContext();
                     fontTile.Section = section;
                     bool isActive = fName == currentGearFont;
-                    fontTile.UnitKey = fName;
+                    fontTile.FontName = fName;
                     var cell = new System.Windows.Controls.Border
                     {
                         Width           = 116,
@@ -592,7 +592,7 @@ namespace SydeVio
                             Margin = new Thickness(0, 5, 0, 0)
                         });
                     cell.Child = cellInner;
-                    cell.MouseLeftButtonUp += fontTile.OnUnitReset;
+                    cell.MouseLeftButtonUp += fontTile.OnFontSelect;
                     fontWrap.Children.Add(cell);
                 }
                 section.AddSection(fontWrap);
@@ -625,7 +625,7 @@ namespace SydeVio
                 {
                     var chip = new ChipContext();
                     chip.Section = section;
-                    chip.UnitKey = g;
+                    chip.Gear = g;
                     var cell = new System.Windows.Controls.Border
                     {
                         Width           = 48,
@@ -638,7 +638,7 @@ namespace SydeVio
                         Cursor          = System.Windows.Input.Cursors.Hand,
                         Child = new System.Windows.Controls.TextBlock
                         {
-                            Text                = chip.UnitKey,
+                            Text                = chip.Gear,
                             Foreground          = new SolidColorBrush(cW),
                             FontSize            = 16,
                             FontWeight          = FontWeights.Bold,
@@ -646,7 +646,7 @@ namespace SydeVio
                             VerticalAlignment   = System.Windows.VerticalAlignment.Center
                         }
                     };
-                    cell.MouseLeftButtonUp += chip.OnUnitApply;
+                    cell.MouseLeftButtonUp += chip.OnGearClick;
                     previewWrap.Children.Add(cell);
                 }
                 section.AddSection(previewWrap);
