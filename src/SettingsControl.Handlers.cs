@@ -31,20 +31,20 @@ namespace SydeVio
 
             internal void UpdateVisuals()
             {
-                bool d = Selection.seenKeys.Contains(ItemKey);
-                Frame.BorderBrush = d ? SettingsControl.accentBrush : Frame.IsMouseOver ? SettingsControl.slateBrush : SettingsControl.darkBrush;
-                Frame.Effect = d ? new System.Windows.Media.Effects.DropShadowEffect
+                bool isSelected = Selection.seenKeys.Contains(ItemKey);
+                Frame.BorderBrush = isSelected ? SettingsControl.accentBrush : Frame.IsMouseOver ? SettingsControl.slateBrush : SettingsControl.darkBrush;
+                Frame.Effect = isSelected ? new System.Windows.Media.Effects.DropShadowEffect
                 {
                     Color = SettingsControl.accentColor,
                     BlurRadius = 16,
                     ShadowDepth = 0,
                     Opacity = 0.65
                 } : null;
-                Dimmer.Opacity = d ? 1 : 0.3;
-                Label.Foreground = d ? Brushes.White : new SolidColorBrush(System.Windows.Media.Color.FromRgb(119, 119, 119));
-                Tile.Background = d ? SettingsControl.accentBrush : Brushes.Transparent;
-                Tile.BorderBrush = d ? SettingsControl.accentBrush : new SolidColorBrush(System.Windows.Media.Color.FromRgb(68, 68, 68));
-                Check.Visibility = d ? Visibility.Visible : Visibility.Hidden;
+                Dimmer.Opacity = isSelected ? 1 : 0.3;
+                Label.Foreground = isSelected ? Brushes.White : new SolidColorBrush(System.Windows.Media.Color.FromRgb(119, 119, 119));
+                Tile.Background = isSelected ? SettingsControl.accentBrush : Brushes.Transparent;
+                Tile.BorderBrush = isSelected ? SettingsControl.accentBrush : new SolidColorBrush(System.Windows.Media.Color.FromRgb(68, 68, 68));
+                Check.Visibility = isSelected ? Visibility.Visible : Visibility.Hidden;
             }
 
             internal void OnMouseEnter(object d, System.Windows.Input.MouseEventArgs k)
@@ -637,8 +637,8 @@ namespace SydeVio
                     this.Section.Owner.plugin.QueueFlagCommand(this.FlagName);
                     return;
                 }
-                bool flag = !this.Section.Settings.FlagEnabled.TryGetValue(this.FlagName, out var @as) || @as;
-                this.Section.Settings.FlagEnabled[this.FlagName] = !flag;
+                bool wasEnabled = !this.Section.Settings.FlagEnabled.TryGetValue(this.FlagName, out var stored) || stored;
+                this.Section.Settings.FlagEnabled[this.FlagName] = !wasEnabled;
                 this.Section.Owner.RebuildSettingsView();
             }
         }
