@@ -211,9 +211,9 @@ namespace SydeVio
             UpdateStatus();
         }
 
-        private bool MatchesCurrentKey((string, string, int, int) x)
+        private bool MatchesCurrentKey((string, string, int, int) model)
         {
-            return x.Item1 == currentKey;
+            return model.Item1 == currentKey;
         }
 
         private void OnPreviousClicked(object d, System.Windows.RoutedEventArgs k)
@@ -264,7 +264,7 @@ namespace SydeVio
             return wrap;
         }
 
-        internal static System.Windows.UIElement CreateIconLabelRow(string d, string k)
+        internal static System.Windows.UIElement CreateIconLabelRow(string badge, string description)
         {
             var grid = new System.Windows.Controls.Grid
             {
@@ -279,7 +279,7 @@ namespace SydeVio
                 Width = new System.Windows.GridLength(1, System.Windows.GridUnitType.Star)
             });
 
-            var num = new System.Windows.Controls.Border
+            var badgeBox = new System.Windows.Controls.Border
             {
                 Width = 20, Height = 20,
                 CornerRadius = new System.Windows.CornerRadius(2),
@@ -290,7 +290,7 @@ namespace SydeVio
                 Margin = new System.Windows.Thickness(0, 1, 0, 0),
                 Child = new System.Windows.Controls.TextBlock
                 {
-                    Text = d,
+                    Text = badge,
                     Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(0x77, 0x77, 0x77)),
                     FontSize = 10,
                     FontWeight = System.Windows.FontWeights.Bold,
@@ -301,7 +301,7 @@ namespace SydeVio
 
             var text = new System.Windows.Controls.TextBlock
             {
-                Text = k,
+                Text = description,
                 Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(0xCC, 0xCC, 0xCC)),
                 FontSize = 12,
                 TextWrapping = System.Windows.TextWrapping.Wrap,
@@ -309,7 +309,7 @@ namespace SydeVio
             };
             System.Windows.Controls.Grid.SetColumn(text, 1);
 
-            grid.Children.Add(num);
+            grid.Children.Add(badgeBox);
             grid.Children.Add(text);
             return grid;
         }
@@ -330,7 +330,7 @@ namespace SydeVio
             return wrap;
         }
 
-        internal static System.Windows.UIElement CreateIconTextRow(string d, string k)
+        internal static System.Windows.UIElement CreateIconTextRow(string badge, string description)
         {
             var grid = new System.Windows.Controls.Grid
             {
@@ -345,7 +345,7 @@ namespace SydeVio
                 Width = new System.Windows.GridLength(1, System.Windows.GridUnitType.Star)
             });
 
-            var num = new System.Windows.Controls.Border
+            var badgeBox = new System.Windows.Controls.Border
             {
                 Width = 20, Height = 20,
                 CornerRadius = new System.Windows.CornerRadius(2),
@@ -356,7 +356,7 @@ namespace SydeVio
                 Margin = new System.Windows.Thickness(0, 1, 0, 0),
                 Child = new System.Windows.Controls.TextBlock
                 {
-                    Text = d,
+                    Text = badge,
                     Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(0x77, 0x77, 0x77)),
                     FontSize = 10,
                     FontWeight = System.Windows.FontWeights.Bold,
@@ -367,7 +367,7 @@ namespace SydeVio
 
             var text = new System.Windows.Controls.TextBlock
             {
-                Text = k,
+                Text = description,
                 Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(0xCC, 0xCC, 0xCC)),
                 FontSize = 12,
                 TextWrapping = System.Windows.TextWrapping.Wrap,
@@ -375,7 +375,7 @@ namespace SydeVio
             };
             System.Windows.Controls.Grid.SetColumn(text, 1);
 
-            grid.Children.Add(num);
+            grid.Children.Add(badgeBox);
             grid.Children.Add(text);
             return grid;
         }
