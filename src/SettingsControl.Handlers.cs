@@ -764,9 +764,9 @@ namespace SydeVio
                 {
                     return;
                 }
-                int num = (int)k.NewValue;
-                this.ValueLabel.Text = string.Format(StringCache.GetText255(), num);
-                this.Section.Settings.BrightnessLevelMatrix = num;
+                int level = (int)k.NewValue;
+                this.ValueLabel.Text = string.Format(StringCache.GetText255(), level);
+                this.Section.Settings.BrightnessLevelMatrix = level;
                 this.Section.Owner.refreshTimer?.Stop();
                 this.Section.Owner.refreshTimer = new DispatcherTimer
                 {
