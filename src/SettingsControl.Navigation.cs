@@ -191,37 +191,37 @@ namespace SydeVio
             RefreshUpdateStatus();
         }
 
-        private void SelectPresetOne(object sender, RoutedEventArgs e)
+        private void SelectSetupTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText74();
             RebuildSettingsView();
         }
 
-        private void SelectPresetTwo(object sender, RoutedEventArgs e)
+        private void SelectFlagsTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText86();
             RebuildSettingsView();
         }
 
-        private void SelectPresetThree(object sender, RoutedEventArgs e)
+        private void SelectSpotterTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText87();
             RebuildSettingsView();
         }
 
-        private void SelectPresetFour(object sender, RoutedEventArgs e)
+        private void SelectThemesTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText88();
             RebuildSettingsView();
         }
 
-        private void SelectPresetFive(object sender, RoutedEventArgs e)
+        private void SelectFontTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText89();
             RebuildSettingsView();
         }
 
-        private void SelectPresetSix(object sender, RoutedEventArgs e)
+        private void SelectDeviceTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText90();
             RebuildSettingsView();
