@@ -232,37 +232,37 @@ namespace SydeVio
             ShowPage(StringCache.GetText91());
         }
 
-        private void NavigateSimulator(object sender, RoutedEventArgs e)
+        private void NavigateIFlag(object sender, RoutedEventArgs e)
         {
             ShowPage(StringCache.GetText92());
         }
 
-        private void NavigateLights(object sender, RoutedEventArgs e)
+        private void NavigateRpm(object sender, RoutedEventArgs e)
         {
             ShowPage(StringCache.GetText93());
         }
 
-        private void NavigateDisplay(object sender, RoutedEventArgs e)
+        private void NavigateSlimSteer(object sender, RoutedEventArgs e)
         {
             ShowPage(StringCache.GetText94());
         }
 
-        private void NavigateGeneral(object sender, RoutedEventArgs e)
+        private void NavigateRacelogic(object sender, RoutedEventArgs e)
         {
             ShowPage(StringCache.GetText47());
         }
 
-        private void ShowExtras(object sender, RoutedEventArgs e)
+        private void NavigateStreamDeckLayout(object sender, RoutedEventArgs e)
         {
             ActivateCategory(StringCache.GetText78());
         }
 
-        private void ShowCustom(object sender, RoutedEventArgs e)
+        private void NavigateKeymap(object sender, RoutedEventArgs e)
         {
             ActivateCategory(StringCache.GetText95());
         }
 
-        private void ShowDeveloper(object sender, RoutedEventArgs e)
+        private void NavigateLogs(object sender, RoutedEventArgs e)
         {
             ActivateCategory(StringCache.GetText96());
         }

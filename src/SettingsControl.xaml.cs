@@ -491,7 +491,7 @@ namespace SydeVio
             dialog.Dialog.ShowDialog();
         }
 
-        private void OnHelpClicked(object sender, RoutedEventArgs e)
+        private void NavigateProDash(object sender, RoutedEventArgs e)
         {
             ShowPage(StringCache.GetText68());
         }
