@@ -530,72 +530,72 @@ namespace SydeVio
             NinthButton.Style = (Style)FindResource(page == StringCache.GetText96() ? active : inactive);
         }
 
-        private void OpenLinkOne(object sender, RoutedEventArgs e)
+        private void OpenWebsite(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText108());
         }
 
-        private void OpenLinkTwo(object sender, RoutedEventArgs e)
+        private void OpenYouTube(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText109());
         }
 
-        private void OpenLinkThree(object sender, RoutedEventArgs e)
+        private void OpenDiscord(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText110());
         }
 
-        private void OpenLinkFour(object sender, RoutedEventArgs e)
+        private void OpenFacebookGroup(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText111());
         }
 
-        private void OpenLinkFive(object sender, RoutedEventArgs e)
+        private void OpenUserGuide(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText112());
         }
 
-        private void OpenLinkSix(object sender, RoutedEventArgs e)
+        private void OpenSlimSteerFlagLeds(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText40());
         }
 
-        private void OpenLinkSeven(object sender, RoutedEventArgs e)
+        private void OpenSetupGuide(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText113());
         }
 
-        private void OpenLinkEight(object sender, RoutedEventArgs e)
+        private void OpenRacelogicDashboard(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText36());
         }
 
-        private void OpenLinkNine(object sender, RoutedEventArgs e)
+        private void OpenSupport(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText114());
         }
 
-        private void OpenLinkTen(object sender, RoutedEventArgs e)
+        private void OpenStreamDeckPlugin(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText115());
         }
 
-        private void OpenLinkEleven(object sender, RoutedEventArgs e)
+        private void OpenSetupVideo(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText116());
         }
 
-        private void OpenLinkTwelve(object sender, RoutedEventArgs e)
+        private void OpenFaq(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText117());
         }
 
-        private void OpenLinkThirteen(object sender, RoutedEventArgs e)
+        private void OpenRpmSlimSteerVideo(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText118());
         }
 
-        private void OpenLinkFourteen(object sender, RoutedEventArgs e)
+        private void OpenDashPackagesVideo(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText119());
         }
