@@ -579,7 +579,7 @@ namespace SydeVio
 			dialog.Window.ShowDialog();
 		}
 
-		private void OnApplySelectionClick(object sender, RoutedEventArgs e)
+		private void OnRlBuildClicked(object sender, RoutedEventArgs e)
 		{
 			if (!LicenseValidator.HasFeature(DalsaLor.Features.Racelogic))
 			{

@@ -55,14 +55,14 @@ namespace SydeVio
         {
             ProDashState state = new ProDashState();
             state.Settings = plugin.Settings;
-            ProDashGroup = CreatePageGroup(SydeVio.SpotterFontOptions, state.Settings.ProDashPicked, state.SetProDashPicked, ProTilePanel, EighthDetailText, ProResetButton, 150d, 150d);
+            ProDashGroup = CreatePageGroup(SydeVio.SpotterFontOptions, state.Settings.ProDashPicked, state.SetProDashPicked, ProTilePanel, ProSummaryText, ProBuildButton, 150d, 150d);
         }
 
         private void LoadRlDashGroup()
         {
             RlDashSetter state = new RlDashSetter();
             state.Settings = plugin.Settings;
-            RlDashGroup = CreatePageGroup(SydeVio.ScreensaverOptions, state.Settings.RlDashPicked, state.SetRlDashPicked, FirstWrapPanel, RlSummaryText, RlResetButton, 196d, 126d);
+            RlDashGroup = CreatePageGroup(SydeVio.ScreensaverOptions, state.Settings.RlDashPicked, state.SetRlDashPicked, RlTilePanel, RlSummaryText, RlBuildButton, 196d, 126d);
         }
 
         private PageGroup CreatePageGroup(SyncPage[] pages, List<string> picked, Action<List<string>> onFiltered, Panel host, TextBlock titleText, Button actionButton, double leftWidth, double rightWidth)
@@ -496,7 +496,7 @@ namespace SydeVio
             ShowPage(StringCache.GetText68());
         }
 
-        private void OnValidateClicked(object sender, RoutedEventArgs e)
+        private void OnProBuildClicked(object sender, RoutedEventArgs e)
         {
             if (!LicenseValidator.HasFeature(Features.Pro))
             {
