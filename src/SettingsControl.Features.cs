@@ -177,17 +177,17 @@ namespace SydeVio
 		{
 		}
 
-		private void ApplyRpmPreset(object sender, RoutedEventArgs e)
+		private void OnSpotterLeftTestClick(object sender, RoutedEventArgs e)
 		{
 			plugin.QueueSpotterCommand(StringCache.GetText128());
 		}
 
-		private void ApplySlimPreset(object sender, RoutedEventArgs e)
+		private void OnSpotterRightTestClick(object sender, RoutedEventArgs e)
 		{
 			plugin.QueueSpotterCommand(StringCache.GetText129());
 		}
 
-		private void OnResetDefaultsClick(object sender, RoutedEventArgs e)
+		private void OnEndTestClick(object sender, RoutedEventArgs e)
 		{
 			plugin.RefreshDashBindings();
 		}
