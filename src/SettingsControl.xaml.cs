@@ -342,7 +342,7 @@ namespace SydeVio
             MessageBox.Show(message + StringCache.GetText45(), StringCache.GetText46(), MessageBoxButton.OK, MessageBoxImage.Information);
         }
 
-        private void OnLicenceStatusClicked(object sender, RoutedEventArgs e)
+        private void OnLicenceStatusLoaded(object sender, RoutedEventArgs e)
         {
             UpdateLicenceView();
         }
