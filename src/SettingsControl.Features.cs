@@ -463,7 +463,7 @@ namespace SydeVio
 					{
 						plugin.Settings.iFlagSlim1Start = start;
 					}
-					else if (textBox == GearBox)
+					else if (textBox == Slim2StartTextBox)
 					{
 						plugin.Settings.iFlagSlim2Start = start;
 					}

@@ -17,7 +17,7 @@ namespace SydeVio
         {
             autoRefresh = true;
             DalsaLorSettings s = plugin.Settings;
-            AutoStartCheck.IsChecked = s.DeveloperMode;
+            DeveloperModeCheckBox.IsChecked = s.DeveloperMode;
             FourthOptionCheckBox.IsChecked = s.RsRpmFeaturesEnabled;
             FifthOptionCheckBox.IsChecked = s.RsRpmFlagsEnabled;
             NinthOptionCheckBox.IsChecked = s.RsSlimFeaturesEnabled;
@@ -30,7 +30,7 @@ namespace SydeVio
             EleventhOptionCheckBox.IsChecked = s.SlimScreensaverEnabled;
             SecondTextBox.Text = s.iFlagSlim1Start.ToString();
             EighthOptionCheckBox.IsChecked = s.iFlagSlimDual;
-            GearBox.Text = s.iFlagSlim2Start.ToString();
+            Slim2StartTextBox.Text = s.iFlagSlim2Start.ToString();
             FirstSlider.Value = s.BrightnessLevelLeds;
             SecondSlider.Value = s.BrightnessLevelLeds;
             FifthDetailText.Text = StringCache.GetText75() + s.BrightnessLevelLeds.ToString() + StringCache.GetText76();
@@ -479,7 +479,7 @@ namespace SydeVio
                 return;
             }
 
-            bool enabled = AutoStartCheck.IsChecked.GetValueOrDefault();
+            bool enabled = DeveloperModeCheckBox.IsChecked.GetValueOrDefault();
             plugin.Settings.DeveloperMode = enabled;
             if (enabled && FooterScroller.Visibility == Visibility.Visible && lastMessage != null)
             {
