@@ -61,7 +61,7 @@ namespace SydeVio
             {
                 try
                 {
-                    LoadSettings();
+                    LoadStreamDeckPage();
                 }
                 catch (Exception ex)
                 {
@@ -456,7 +456,7 @@ namespace SydeVio
             ContentScroller.Visibility = Visibility.Collapsed;
             FourthOptionsScroll.Visibility = Visibility.Collapsed;
             FifthOptionsScroll.Visibility = Visibility.Collapsed;
-            ProScroller.Visibility = Visibility.Collapsed;
+            StreamDeckScroller.Visibility = Visibility.Collapsed;
             EighthOptionsScroll.Visibility = Visibility.Collapsed;
             LogScroller.Visibility = Visibility.Collapsed;
             FooterScroller.Visibility = Visibility.Visible;
@@ -512,7 +512,7 @@ namespace SydeVio
             ContentScroller.Visibility = page == StringCache.GetText94() ? Visibility.Visible : Visibility.Collapsed;
             FourthOptionsScroll.Visibility = page == StringCache.GetText47() ? Visibility.Visible : Visibility.Collapsed;
             FifthOptionsScroll.Visibility = page == StringCache.GetText68() ? Visibility.Visible : Visibility.Collapsed;
-            ProScroller.Visibility = page == StringCache.GetText78() ? Visibility.Visible : Visibility.Collapsed;
+            StreamDeckScroller.Visibility = page == StringCache.GetText78() ? Visibility.Visible : Visibility.Collapsed;
             EighthOptionsScroll.Visibility = page == StringCache.GetText95() ? Visibility.Visible : Visibility.Collapsed;
             LogScroller.Visibility = page == StringCache.GetText96() ? Visibility.Visible : Visibility.Collapsed;
             FooterScroller.Visibility = Visibility.Collapsed;

@@ -108,7 +108,7 @@ public partial class SettingsControl : UserControl, IComponentConnector
 		return page;
 	}
 
-	private void LoadSettings()
+	private void LoadStreamDeckPage()
 	{
 		currentKey = ((!string.IsNullOrEmpty(plugin.Settings.StreamDeckModel)) ? plugin.Settings.StreamDeckModel : StringCache.GetText266());
 		currentIndex = 0;
@@ -572,7 +572,7 @@ public partial class SettingsControl : UserControl, IComponentConnector
 			try
 			{
 				ShowModelLayout(currentKey);
-				ProScroller.UpdateLayout();
+				StreamDeckScroller.UpdateLayout();
 			}
 			catch (Exception)
 			{
