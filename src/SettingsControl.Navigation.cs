@@ -43,7 +43,7 @@ namespace SydeVio
 
         private void LoadPageContent(string page)
         {
-            if (!hiddenPages.Add(page))
+            if (!loadedPages.Add(page))
             {
                 return;
             }
@@ -441,7 +441,7 @@ namespace SydeVio
                 return;
             }
 
-            lastMessage = category;
+            lockedPage = category;
             ShowDeveloperLock(category);
         }
 
@@ -481,9 +481,9 @@ namespace SydeVio
 
             bool enabled = DeveloperModeCheckBox.IsChecked.GetValueOrDefault();
             plugin.Settings.DeveloperMode = enabled;
-            if (enabled && FooterScroller.Visibility == Visibility.Visible && lastMessage != null)
+            if (enabled && FooterScroller.Visibility == Visibility.Visible && lockedPage != null)
             {
-                ShowPage(lastMessage);
+                ShowPage(lockedPage);
             }
         }
 

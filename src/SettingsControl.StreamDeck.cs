@@ -639,7 +639,7 @@ public partial class SettingsControl : UserControl, IComponentConnector
 		}
 	}
 
-	private static ControlTemplate SdNavBtnTemplate => logoTemplate ?? (logoTemplate = (ControlTemplate)XamlReader.Parse(StringCache.GetText289()));
+	private static ControlTemplate SdNavBtnTemplate => sdNavBtnTemplate ?? (sdNavBtnTemplate = (ControlTemplate)XamlReader.Parse(StringCache.GetText289()));
 
 	private Button CreateNavButton(string text, bool enabled, Color fg)
 	{

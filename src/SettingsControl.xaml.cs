@@ -23,7 +23,7 @@ namespace SydeVio
         private bool isLoading;
         private readonly SydeVio plugin;
         private Dictionary<string, List<string[]>> pageRows;
-        private readonly HashSet<string> hiddenPages = new HashSet<string>();
+        private readonly HashSet<string> loadedPages = new HashSet<string>();
         private string pageTitle = StringCache.GetText74();
         private readonly HashSet<string> seenPages = new HashSet<string>();
 
@@ -33,7 +33,7 @@ namespace SydeVio
         private DispatcherTimer rotateTimer;
         private DispatcherTimer refreshTimer;
         private bool isPaused;
-        private string lastMessage;
+        private string lockedPage;
         private TextBlock statusText;
         private TextBlock licenceText;
         private TextBlock updateText;
@@ -42,7 +42,7 @@ namespace SydeVio
         private bool isClosing;
         private DispatcherTimer dashTimer;
         private const string LogoKey = "sw_logo";
-        private static ControlTemplate logoTemplate;
+        private static ControlTemplate sdNavBtnTemplate;
 
         public SettingsControl(SydeVio plugin)
         {
