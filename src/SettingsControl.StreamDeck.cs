@@ -203,7 +203,7 @@ public partial class SettingsControl : UserControl, IComponentConnector
 		}
 	}
 
-	private static (string symbol, string label, Color accent) ResolveModelInfo(string id)
+	private static (string symbol, string label, Color accent) ResolveButtonInfo(string id)
 	{
 		ToolbarButton button = ButtonCatalog.FindButton(id);
 		if (button != null)
@@ -474,7 +474,7 @@ public partial class SettingsControl : UserControl, IComponentConnector
 
 	private UIElement BuildTile(string modelId, int slotIndex, string buttonId, int column, int columns)
 	{
-		(string symbol, string label, Color accent) info = ResolveModelInfo(buttonId);
+		(string symbol, string label, Color accent) info = ResolveButtonInfo(buttonId);
 		bool isEmpty = buttonId == StringCache.GetText3();
 		DropTargetHandler slot = new DropTargetHandler();
 		slot.Owner = this;
