@@ -177,17 +177,17 @@ namespace SydeVio
 		{
 		}
 
-		private void ApplyRpmPreset(object sender, RoutedEventArgs e)
+		private void OnSpotterLeftTestClick(object sender, RoutedEventArgs e)
 		{
 			plugin.QueueSpotterCommand(StringCache.GetText128());
 		}
 
-		private void ApplySlimPreset(object sender, RoutedEventArgs e)
+		private void OnSpotterRightTestClick(object sender, RoutedEventArgs e)
 		{
 			plugin.QueueSpotterCommand(StringCache.GetText129());
 		}
 
-		private void OnResetDefaultsClick(object sender, RoutedEventArgs e)
+		private void OnEndTestClick(object sender, RoutedEventArgs e)
 		{
 			plugin.RefreshDashBindings();
 		}
@@ -463,7 +463,7 @@ namespace SydeVio
 					{
 						plugin.Settings.iFlagSlim1Start = start;
 					}
-					else if (textBox == GearBox)
+					else if (textBox == Slim2StartTextBox)
 					{
 						plugin.Settings.iFlagSlim2Start = start;
 					}
@@ -579,7 +579,7 @@ namespace SydeVio
 			dialog.Window.ShowDialog();
 		}
 
-		private void OnApplySelectionClick(object sender, RoutedEventArgs e)
+		private void OnRlBuildClicked(object sender, RoutedEventArgs e)
 		{
 			if (!LicenseValidator.HasFeature(DalsaLor.Features.Racelogic))
 			{

@@ -17,7 +17,7 @@ namespace SydeVio
         {
             autoRefresh = true;
             DalsaLorSettings s = plugin.Settings;
-            AutoStartCheck.IsChecked = s.DeveloperMode;
+            DeveloperModeCheckBox.IsChecked = s.DeveloperMode;
             FourthOptionCheckBox.IsChecked = s.RsRpmFeaturesEnabled;
             FifthOptionCheckBox.IsChecked = s.RsRpmFlagsEnabled;
             NinthOptionCheckBox.IsChecked = s.RsSlimFeaturesEnabled;
@@ -30,7 +30,7 @@ namespace SydeVio
             EleventhOptionCheckBox.IsChecked = s.SlimScreensaverEnabled;
             SecondTextBox.Text = s.iFlagSlim1Start.ToString();
             EighthOptionCheckBox.IsChecked = s.iFlagSlimDual;
-            GearBox.Text = s.iFlagSlim2Start.ToString();
+            Slim2StartTextBox.Text = s.iFlagSlim2Start.ToString();
             FirstSlider.Value = s.BrightnessLevelLeds;
             SecondSlider.Value = s.BrightnessLevelLeds;
             FifthDetailText.Text = StringCache.GetText75() + s.BrightnessLevelLeds.ToString() + StringCache.GetText76();
@@ -43,7 +43,7 @@ namespace SydeVio
 
         private void LoadPageContent(string page)
         {
-            if (!hiddenPages.Add(page))
+            if (!loadedPages.Add(page))
             {
                 return;
             }
@@ -61,7 +61,7 @@ namespace SydeVio
             {
                 try
                 {
-                    LoadSettings();
+                    LoadStreamDeckPage();
                 }
                 catch (Exception ex)
                 {
@@ -191,37 +191,37 @@ namespace SydeVio
             RefreshUpdateStatus();
         }
 
-        private void SelectPresetOne(object sender, RoutedEventArgs e)
+        private void SelectSetupTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText74();
             RebuildSettingsView();
         }
 
-        private void SelectPresetTwo(object sender, RoutedEventArgs e)
+        private void SelectFlagsTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText86();
             RebuildSettingsView();
         }
 
-        private void SelectPresetThree(object sender, RoutedEventArgs e)
+        private void SelectSpotterTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText87();
             RebuildSettingsView();
         }
 
-        private void SelectPresetFour(object sender, RoutedEventArgs e)
+        private void SelectThemesTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText88();
             RebuildSettingsView();
         }
 
-        private void SelectPresetFive(object sender, RoutedEventArgs e)
+        private void SelectFontTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText89();
             RebuildSettingsView();
         }
 
-        private void SelectPresetSix(object sender, RoutedEventArgs e)
+        private void SelectDeviceTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText90();
             RebuildSettingsView();
@@ -232,37 +232,37 @@ namespace SydeVio
             ShowPage(StringCache.GetText91());
         }
 
-        private void NavigateSimulator(object sender, RoutedEventArgs e)
+        private void NavigateIFlag(object sender, RoutedEventArgs e)
         {
             ShowPage(StringCache.GetText92());
         }
 
-        private void NavigateLights(object sender, RoutedEventArgs e)
+        private void NavigateRpm(object sender, RoutedEventArgs e)
         {
             ShowPage(StringCache.GetText93());
         }
 
-        private void NavigateDisplay(object sender, RoutedEventArgs e)
+        private void NavigateSlimSteer(object sender, RoutedEventArgs e)
         {
             ShowPage(StringCache.GetText94());
         }
 
-        private void NavigateGeneral(object sender, RoutedEventArgs e)
+        private void NavigateRacelogic(object sender, RoutedEventArgs e)
         {
             ShowPage(StringCache.GetText47());
         }
 
-        private void ShowExtras(object sender, RoutedEventArgs e)
+        private void NavigateStreamDeckLayout(object sender, RoutedEventArgs e)
         {
             ActivateCategory(StringCache.GetText78());
         }
 
-        private void ShowCustom(object sender, RoutedEventArgs e)
+        private void NavigateKeymap(object sender, RoutedEventArgs e)
         {
             ActivateCategory(StringCache.GetText95());
         }
 
-        private void ShowDeveloper(object sender, RoutedEventArgs e)
+        private void NavigateLogs(object sender, RoutedEventArgs e)
         {
             ActivateCategory(StringCache.GetText96());
         }
@@ -441,7 +441,7 @@ namespace SydeVio
                 return;
             }
 
-            lastMessage = category;
+            lockedPage = category;
             ShowDeveloperLock(category);
         }
 
@@ -456,7 +456,7 @@ namespace SydeVio
             ContentScroller.Visibility = Visibility.Collapsed;
             FourthOptionsScroll.Visibility = Visibility.Collapsed;
             FifthOptionsScroll.Visibility = Visibility.Collapsed;
-            ProScroller.Visibility = Visibility.Collapsed;
+            StreamDeckScroller.Visibility = Visibility.Collapsed;
             EighthOptionsScroll.Visibility = Visibility.Collapsed;
             LogScroller.Visibility = Visibility.Collapsed;
             FooterScroller.Visibility = Visibility.Visible;
@@ -479,11 +479,11 @@ namespace SydeVio
                 return;
             }
 
-            bool enabled = AutoStartCheck.IsChecked.GetValueOrDefault();
+            bool enabled = DeveloperModeCheckBox.IsChecked.GetValueOrDefault();
             plugin.Settings.DeveloperMode = enabled;
-            if (enabled && FooterScroller.Visibility == Visibility.Visible && lastMessage != null)
+            if (enabled && FooterScroller.Visibility == Visibility.Visible && lockedPage != null)
             {
-                ShowPage(lastMessage);
+                ShowPage(lockedPage);
             }
         }
 
@@ -512,7 +512,7 @@ namespace SydeVio
             ContentScroller.Visibility = page == StringCache.GetText94() ? Visibility.Visible : Visibility.Collapsed;
             FourthOptionsScroll.Visibility = page == StringCache.GetText47() ? Visibility.Visible : Visibility.Collapsed;
             FifthOptionsScroll.Visibility = page == StringCache.GetText68() ? Visibility.Visible : Visibility.Collapsed;
-            ProScroller.Visibility = page == StringCache.GetText78() ? Visibility.Visible : Visibility.Collapsed;
+            StreamDeckScroller.Visibility = page == StringCache.GetText78() ? Visibility.Visible : Visibility.Collapsed;
             EighthOptionsScroll.Visibility = page == StringCache.GetText95() ? Visibility.Visible : Visibility.Collapsed;
             LogScroller.Visibility = page == StringCache.GetText96() ? Visibility.Visible : Visibility.Collapsed;
             FooterScroller.Visibility = Visibility.Collapsed;
@@ -530,72 +530,72 @@ namespace SydeVio
             NinthButton.Style = (Style)FindResource(page == StringCache.GetText96() ? active : inactive);
         }
 
-        private void OpenLinkOne(object sender, RoutedEventArgs e)
+        private void OpenWebsite(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText108());
         }
 
-        private void OpenLinkTwo(object sender, RoutedEventArgs e)
+        private void OpenYouTube(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText109());
         }
 
-        private void OpenLinkThree(object sender, RoutedEventArgs e)
+        private void OpenDiscord(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText110());
         }
 
-        private void OpenLinkFour(object sender, RoutedEventArgs e)
+        private void OpenFacebookGroup(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText111());
         }
 
-        private void OpenLinkFive(object sender, RoutedEventArgs e)
+        private void OpenUserGuide(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText112());
         }
 
-        private void OpenLinkSix(object sender, RoutedEventArgs e)
+        private void OpenSlimSteerFlagLeds(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText40());
         }
 
-        private void OpenLinkSeven(object sender, RoutedEventArgs e)
+        private void OpenSetupGuide(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText113());
         }
 
-        private void OpenLinkEight(object sender, RoutedEventArgs e)
+        private void OpenRacelogicDashboard(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText36());
         }
 
-        private void OpenLinkNine(object sender, RoutedEventArgs e)
+        private void OpenSupport(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText114());
         }
 
-        private void OpenLinkTen(object sender, RoutedEventArgs e)
+        private void OpenStreamDeckPlugin(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText115());
         }
 
-        private void OpenLinkEleven(object sender, RoutedEventArgs e)
+        private void OpenSetupVideo(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText116());
         }
 
-        private void OpenLinkTwelve(object sender, RoutedEventArgs e)
+        private void OpenFaq(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText117());
         }
 
-        private void OpenLinkThirteen(object sender, RoutedEventArgs e)
+        private void OpenRpmSlimSteerVideo(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText118());
         }
 
-        private void OpenLinkFourteen(object sender, RoutedEventArgs e)
+        private void OpenDashPackagesVideo(object sender, RoutedEventArgs e)
         {
             OpenUrl(StringCache.GetText119());
         }

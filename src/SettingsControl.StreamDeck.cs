@@ -108,7 +108,7 @@ public partial class SettingsControl : UserControl, IComponentConnector
 		return page;
 	}
 
-	private void LoadSettings()
+	private void LoadStreamDeckPage()
 	{
 		currentKey = ((!string.IsNullOrEmpty(plugin.Settings.StreamDeckModel)) ? plugin.Settings.StreamDeckModel : StringCache.GetText266());
 		currentIndex = 0;
@@ -203,7 +203,7 @@ public partial class SettingsControl : UserControl, IComponentConnector
 		}
 	}
 
-	private static (string symbol, string label, Color accent) ResolveModelInfo(string id)
+	private static (string symbol, string label, Color accent) ResolveButtonInfo(string id)
 	{
 		ToolbarButton button = ButtonCatalog.FindButton(id);
 		if (button != null)
@@ -474,7 +474,7 @@ public partial class SettingsControl : UserControl, IComponentConnector
 
 	private UIElement BuildTile(string modelId, int slotIndex, string buttonId, int column, int columns)
 	{
-		(string symbol, string label, Color accent) info = ResolveModelInfo(buttonId);
+		(string symbol, string label, Color accent) info = ResolveButtonInfo(buttonId);
 		bool isEmpty = buttonId == StringCache.GetText3();
 		DropTargetHandler slot = new DropTargetHandler();
 		slot.Owner = this;
@@ -572,7 +572,7 @@ public partial class SettingsControl : UserControl, IComponentConnector
 			try
 			{
 				ShowModelLayout(currentKey);
-				ProScroller.UpdateLayout();
+				StreamDeckScroller.UpdateLayout();
 			}
 			catch (Exception)
 			{
@@ -639,7 +639,7 @@ public partial class SettingsControl : UserControl, IComponentConnector
 		}
 	}
 
-	private static ControlTemplate SdNavBtnTemplate => logoTemplate ?? (logoTemplate = (ControlTemplate)XamlReader.Parse(StringCache.GetText289()));
+	private static ControlTemplate SdNavBtnTemplate => sdNavBtnTemplate ?? (sdNavBtnTemplate = (ControlTemplate)XamlReader.Parse(StringCache.GetText289()));
 
 	private Button CreateNavButton(string text, bool enabled, Color fg)
 	{

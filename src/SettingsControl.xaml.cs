@@ -23,7 +23,7 @@ namespace SydeVio
         private bool isLoading;
         private readonly SydeVio plugin;
         private Dictionary<string, List<string[]>> pageRows;
-        private readonly HashSet<string> hiddenPages = new HashSet<string>();
+        private readonly HashSet<string> loadedPages = new HashSet<string>();
         private string pageTitle = StringCache.GetText74();
         private readonly HashSet<string> seenPages = new HashSet<string>();
 
@@ -33,7 +33,7 @@ namespace SydeVio
         private DispatcherTimer rotateTimer;
         private DispatcherTimer refreshTimer;
         private bool isPaused;
-        private string lastMessage;
+        private string lockedPage;
         private TextBlock statusText;
         private TextBlock licenceText;
         private TextBlock updateText;
@@ -42,7 +42,7 @@ namespace SydeVio
         private bool isClosing;
         private DispatcherTimer dashTimer;
         private const string LogoKey = "sw_logo";
-        private static ControlTemplate logoTemplate;
+        private static ControlTemplate sdNavBtnTemplate;
 
         public SettingsControl(SydeVio plugin)
         {
@@ -55,14 +55,14 @@ namespace SydeVio
         {
             ProDashState state = new ProDashState();
             state.Settings = plugin.Settings;
-            ProDashGroup = CreatePageGroup(SydeVio.SpotterFontOptions, state.Settings.ProDashPicked, state.SetProDashPicked, ProTilePanel, EighthDetailText, ProResetButton, 150d, 150d);
+            ProDashGroup = CreatePageGroup(SydeVio.SpotterFontOptions, state.Settings.ProDashPicked, state.SetProDashPicked, ProTilePanel, ProSummaryText, ProBuildButton, 150d, 150d);
         }
 
         private void LoadRlDashGroup()
         {
             RlDashSetter state = new RlDashSetter();
             state.Settings = plugin.Settings;
-            RlDashGroup = CreatePageGroup(SydeVio.ScreensaverOptions, state.Settings.RlDashPicked, state.SetRlDashPicked, FirstWrapPanel, RlSummaryText, RlResetButton, 196d, 126d);
+            RlDashGroup = CreatePageGroup(SydeVio.ScreensaverOptions, state.Settings.RlDashPicked, state.SetRlDashPicked, RlTilePanel, RlSummaryText, RlBuildButton, 196d, 126d);
         }
 
         private PageGroup CreatePageGroup(SyncPage[] pages, List<string> picked, Action<List<string>> onFiltered, Panel host, TextBlock titleText, Button actionButton, double leftWidth, double rightWidth)
@@ -342,7 +342,7 @@ namespace SydeVio
             MessageBox.Show(message + StringCache.GetText45(), StringCache.GetText46(), MessageBoxButton.OK, MessageBoxImage.Information);
         }
 
-        private void OnLicenceStatusClicked(object sender, RoutedEventArgs e)
+        private void OnLicenceStatusLoaded(object sender, RoutedEventArgs e)
         {
             UpdateLicenceView();
         }
@@ -491,12 +491,12 @@ namespace SydeVio
             dialog.Dialog.ShowDialog();
         }
 
-        private void OnHelpClicked(object sender, RoutedEventArgs e)
+        private void NavigateProDash(object sender, RoutedEventArgs e)
         {
             ShowPage(StringCache.GetText68());
         }
 
-        private void OnValidateClicked(object sender, RoutedEventArgs e)
+        private void OnProBuildClicked(object sender, RoutedEventArgs e)
         {
             if (!LicenseValidator.HasFeature(Features.Pro))
             {
