@@ -438,16 +438,16 @@ namespace SydeVio
             };
         }
 
-        private static Dictionary<string, string[]> SelectPresetGroup(string preset) {
-            if (preset == Resources.StringCache.GetText149()) return FlagGroups;
-            if (preset == Resources.StringCache.GetString664()) return GreenGroups;
-            if (preset == Resources.StringCache.GetText148()) return SpotterGroups;
-            if (preset == Resources.StringCache.GetString665()) return OrangeGroups;
-            if (preset == Resources.StringCache.GetText147()) return BlueGroups;
-            if (preset == Resources.StringCache.GetText146()) return WhiteGroups;
-            if (preset == Resources.StringCache.GetString666()) return YellowGroups;
-            if (preset == Resources.StringCache.GetString667()) return CheckeredGroups;
-            return FallbackGroups;
+        private static Dictionary<string, string[]> GetFontGlyphs(string font) {
+            if (font == Resources.StringCache.GetText149()) return SquareGlyphs;
+            if (font == Resources.StringCache.GetString664()) return ItalicGlyphs;
+            if (font == Resources.StringCache.GetText148()) return BlockGlyphs;
+            if (font == Resources.StringCache.GetString665()) return NarrowGlyphs;
+            if (font == Resources.StringCache.GetText147()) return ThinGlyphs;
+            if (font == Resources.StringCache.GetText146()) return BoldGlyphs;
+            if (font == Resources.StringCache.GetString666()) return RoundGlyphs;
+            if (font == Resources.StringCache.GetString667()) return SegmentGlyphs;
+            return RegularGlyphs;
         }
 
         public void SetGearFont(string font) {

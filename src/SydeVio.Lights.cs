@@ -191,7 +191,7 @@ namespace SydeVio
             [StringCache.GetString391()] = CreateGearProfile(ToColour(0xFF44AA))
         };
 
-        // Gear font key and label; the key picks the glyph table (SelectPresetGroup).
+        // Gear font key and label; the key picks the glyph table (GetFontGlyphs).
         public static readonly (string, string)[] GearFontOptions = new (string, string)[]
         {
             (StringCache.GetText230(), StringCache.GetString1780()),
@@ -260,39 +260,39 @@ namespace SydeVio
         };
 
         // 8x8 gear glyphs per font, one ulong per gear key (GearKeys order), top row in the high byte.
-        private static readonly Dictionary<string, string[]> FlagGroups = CreateGlyphGroups(
+        private static readonly Dictionary<string, string[]> SquareGlyphs = CreateGlyphGroups(
             0x4464544C44444400, 0x7C44447C50484400, 0x3010101010107C00, 0x7C04047C40407C00, 0x7C04043C04047C00, 0x4444447C04040400,
             0x7C40407C04047C00, 0x7C40407C44447C00, 0x7C04040810101000, 0x7C44447C44447C00, 0x7C44447C04047C00);
 
-        private static readonly Dictionary<string, string[]> GreenGroups = CreateGlyphGroups(
+        private static readonly Dictionary<string, string[]> ItalicGlyphs = CreateGlyphGroups(
             0x22322A4C44444400, 0x3C22227850484400, 0x0818081010103800, 0x1C22020810207C00, 0x3C02023804047800, 0x040C14487C080800,
             0x3E203C0404443800, 0x0C10207844443800, 0x3E02041020202000, 0x1C22223844443800, 0x1C22223C04083000);
 
-        private static readonly Dictionary<string, string[]> SpotterGroups = CreateGlyphGroups(
+        private static readonly Dictionary<string, string[]> BlockGlyphs = CreateGlyphGroups(
             0x66667E7E7E7E6666, 0x7878667878666666, 0x1818781818187E7E, 0x7878061818607E7E, 0x7878061818067878, 0x6666667E7E060606,
             0x7E7E607878067878, 0x1E1E607878661818, 0x7E7E061818181818, 0x1818661818661818, 0x1818661E1E067878);
 
-        private static readonly Dictionary<string, string[]> OrangeGroups = CreateGlyphGroups(
+        private static readonly Dictionary<string, string[]> NarrowGlyphs = CreateGlyphGroups(
             0x2838383838382800, 0x3028283028282800, 0x1030301010103800, 0x3008081020203800, 0x3008081008083000, 0x2828283808080800,
             0x3820203008083000, 0x1820203028281000, 0x3808081010101000, 0x1028281028281000, 0x1028281808083000);
 
-        private static readonly Dictionary<string, string[]> BlueGroups = CreateGlyphGroups(
+        private static readonly Dictionary<string, string[]> ThinGlyphs = CreateGlyphGroups(
             0x0000283838382800, 0x0000302830282800, 0x0000103010103800, 0x0000300810203800, 0x0000300810083000, 0x0000282838080800,
             0x0000382030083000, 0x0000182030281000, 0x0000380810101000, 0x0000102810281000, 0x0000102818083000);
 
-        private static readonly Dictionary<string, string[]> WhiteGroups = CreateGlyphGroups(
+        private static readonly Dictionary<string, string[]> BoldGlyphs = CreateGlyphGroups(
             0x66767E6E6E666666, 0x7C66667C7C786C66, 0x183818181818183C, 0x3C66060C0C18307E, 0x7C06063C3C06067C, 0x0C1C3C6C6C7E0C0C,
             0x7E607C060606663C, 0x1C30607C7C66663C, 0x7E060C1818303030, 0x3C66663C3C66663C, 0x3C66663E3E060C38);
 
-        private static readonly Dictionary<string, string[]> YellowGroups = CreateGlyphGroups(
+        private static readonly Dictionary<string, string[]> RoundGlyphs = CreateGlyphGroups(
             0x24767E6E6E666624, 0x3C66667C7C786C26, 0x183818181818183C, 0x3C66060C0C18307E, 0x7C06063C3C06067C, 0x0C1C3C6C6C7E0C0C,
             0x3E607C060606663C, 0x1C30607C7C66663C, 0x7C060C1818303030, 0x3C66663C3C66663C, 0x3C66663E3E060C38);
 
-        private static readonly Dictionary<string, string[]> CheckeredGroups = CreateGlyphGroups(
+        private static readonly Dictionary<string, string[]> SegmentGlyphs = CreateGlyphGroups(
             0x3844440044440000, 0x0000003840400000, 0x0004040004040000, 0x3804043840403800, 0x3804043804043800, 0x0044443804040000,
             0x3840403804043800, 0x3840403844443800, 0x3804040004040000, 0x3844443844443800, 0x3844443804043800);
 
-        private static readonly Dictionary<string, string[]> FallbackGroups = CreateGlyphGroups(
+        private static readonly Dictionary<string, string[]> RegularGlyphs = CreateGlyphGroups(
             0x4464544C44444400, 0x7844447850484400, 0x1030101010103800, 0x3844040810207C00, 0x7804043804047800, 0x081828487C080800,
             0x7C40780404443800, 0x1820407844443800, 0x7C04081020202000, 0x3844443844443800, 0x3844443C04083000);
 
@@ -607,7 +607,7 @@ namespace SydeVio
             {
                 var (orientation, _) = fontOptions[i];
                 string orientationCondition = StringCache.GetString716() + orientation + StringCache.GetString717();
-                Dictionary<string, string[]> perWord = SelectPresetGroup(orientation);
+                Dictionary<string, string[]> perWord = GetFontGlyphs(orientation);
                 foreach (string theme in GearThemes)
                 {
                     GearProfile profile = GearProfiles[theme];
@@ -645,7 +645,7 @@ namespace SydeVio
             {
                 var (orientation, _) = fontOptions[i];
                 string orientationCondition = StringCache.GetString716() + orientation + StringCache.GetString717();
-                Dictionary<string, string[]> perWord = SelectPresetGroup(orientation);
+                Dictionary<string, string[]> perWord = GetFontGlyphs(orientation);
                 foreach (string key in GearKeys)
                 {
                     string gearPath = StringCache.GetString720() + key + StringCache.GetString686();
