@@ -347,11 +347,11 @@ namespace SydeVio
         }
 
         // --- Profile builder -----------------------------------------------
-        private static JObject BuildProfileJson(int width, int limit, double brightness = 100.0)
+        private static JObject BuildProfileJson(int leftRotation, int rightRotation, double brightness = 100.0)
         {
             DisplayContext context = default(DisplayContext);
-            context.Width = width;
-            context.Limit = limit;
+            context.Width = leftRotation;
+            context.Limit = rightRotation;
             context.Count = 0;
             (string, string, bool, bool)[] flagEffects = new (string, string, bool, bool)[]
             {

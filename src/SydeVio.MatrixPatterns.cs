@@ -153,9 +153,9 @@ namespace SydeVio
             return new JObject { [StringCache.GetString649()] = text, [StringCache.GetString650()] = delay };
         }
 
-        internal static JArray ScaleSegments(JArray source, int targetCount)
+        internal static JArray RotateSegments(JArray source, int quarterTurns)
         {
-            if (targetCount == 0)
+            if (quarterTurns == 0)
             {
                 return source;
             }
@@ -163,7 +163,7 @@ namespace SydeVio
             var commands = new JArray();
             foreach (JObject command in source)
             {
-                string text = RotateLedPositions(command[StringCache.GetString649()]?.ToString() ?? StringCache.GetText62(), targetCount);
+                string text = RotateLedPositions(command[StringCache.GetString649()]?.ToString() ?? StringCache.GetText62(), quarterTurns);
                 int delay = command[StringCache.GetString650()]?.Value<int>() ?? 100;
                 commands.Add(BuildTextSegment(text, delay));
             }
@@ -176,7 +176,7 @@ namespace SydeVio
                 [StringCache.GetString651()] = new JObject {
                     [StringCache.GetString652()] = 8,
                     [StringCache.GetString653()] = 8,
-                    [StringCache.GetString654()] = ScaleSegments(commands, state == 1 ? context.Width : context.Limit),
+                    [StringCache.GetString654()] = RotateSegments(commands, state == 1 ? context.Width : context.Limit),
                     [StringCache.GetString655()] = StringCache.GetString719()
                 },
                 [StringCache.dqb()] = state,
