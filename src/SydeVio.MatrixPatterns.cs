@@ -170,44 +170,44 @@ namespace SydeVio
             return commands;
         }
 
-        static JObject BuildRowGroup(string text, int state, JArray commands, ref DisplayContext context)
+        static JObject BuildRowGroup(string description, int device, JArray commands, ref DisplayContext context)
         {
             return new JObject {
                 [StringCache.GetString651()] = new JObject {
                     [StringCache.GetString652()] = 8,
                     [StringCache.GetString653()] = 8,
-                    [StringCache.GetString654()] = RotateSegments(commands, state == 1 ? context.Width : context.Limit),
+                    [StringCache.GetString654()] = RotateSegments(commands, device == 1 ? context.Width : context.Limit),
                     [StringCache.GetString655()] = StringCache.GetString719()
                 },
-                [StringCache.dqb()] = state,
+                [StringCache.dqb()] = device,
                 [StringCache.dqc()] = 1,
                 [StringCache.dqd()] = 1,
                 [StringCache.dqe()] = NextLabel(ref context),
                 [StringCache.GetString607()] = StringCache.dqf(),
-                [StringCache.GetString635()] = text,
+                [StringCache.GetString635()] = description,
                 [StringCache.dqg()] = true,
                 [StringCache.GetString787()] = 2
             };
         }
 
-        static JObject BuildFlagGroup(string text, string label, int state, JArray commands, ref DisplayContext context)
+        static JObject BuildFlagGroup(string description, string condition, int device, JArray commands, ref DisplayContext context)
         {
             return new JObject {
-                [StringCache.GetString632()] = new JObject { [StringCache.GetString584()] = label },
+                [StringCache.GetString632()] = new JObject { [StringCache.GetString584()] = condition },
                 [StringCache.dqh()] = true,
                 [StringCache.dqi()] = 1,
                 [StringCache.dqj()] = 1,
-                [StringCache.GetString524()] = new JArray { BuildRowGroup(text, state, commands, ref context) },
+                [StringCache.GetString524()] = new JArray { BuildRowGroup(description, device, commands, ref context) },
                 [StringCache.dqb()] = 1,
                 [StringCache.dqe()] = NextLabel(ref context),
                 [StringCache.GetString607()] = StringCache.dqk(),
-                [StringCache.GetString635()] = text,
+                [StringCache.GetString635()] = description,
                 [StringCache.dqg()] = true,
                 [StringCache.GetString787()] = 2
             };
         }
 
-        static JObject BuildSimpleGroup(string text, JArray commands, ref DisplayContext context)
+        static JObject BuildSimpleGroup(string description, JArray commands, ref DisplayContext context)
         {
             return new JObject {
                 [StringCache.GetString632()] = new JObject { [StringCache.GetString584()] = StringCache.GetString633() },
@@ -218,7 +218,7 @@ namespace SydeVio
                 [StringCache.dqb()] = 1,
                 [StringCache.dqe()] = NextLabel(ref context),
                 [StringCache.GetString607()] = StringCache.dqk(),
-                [StringCache.GetString635()] = text,
+                [StringCache.GetString635()] = description,
                 [StringCache.dqg()] = true,
                 [StringCache.GetString787()] = 2
             };
