@@ -130,13 +130,13 @@ namespace SydeVio
             return spec.Settings2.RsSlimFeaturesEnabled && (!spec.Settings2.RsSlimFeatureEnabled.TryGetValue(gear, out allow) || allow);
         }
 
-        internal static JObject BuildProfile(string colour)
+        internal static JObject BuildProfile(string description)
         {
             return new JObject {
                 [StringCache.GetString632()] = new JObject { [StringCache.GetString584()] = StringCache.dpz() },
                 [StringCache.GetString524()] = new JArray(),
                 [StringCache.GetString607()] = StringCache.GetString634(),
-                [StringCache.GetString635()] = colour
+                [StringCache.GetString635()] = description
             };
         }
 
