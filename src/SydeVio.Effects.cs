@@ -46,7 +46,7 @@ namespace SydeVio
                         [Resources.StringCache.GetString607()] = Resources.StringCache.GetString608()
                     });
                 }
-                foreach (var (name, colour, timed, duration, feature) in flagEntries) {
+                foreach (var (name, colour, timed, duration, feature) in FlagSegments) {
                     if (IsRpmFlagActive(feature, ref holder)) {
                         effects.Add(CreateSegment(name, colour, timed, duration, rpmStart, 16));
                     }
@@ -75,7 +75,7 @@ namespace SydeVio
 
             int[] slimStarts = slimEnabled ? (slimDual ? new[] { slim1Start, slim2Start } : new[] { slim1Start }) : new int[0];
             foreach (int start in slimStarts) {
-                foreach (var (name, colour, timed, duration, feature) in flagEntries) {
+                foreach (var (name, colour, timed, duration, feature) in FlagSegments) {
                     if (IsSlimFlagActive(feature, ref holder)) {
                         effects.Add(CreateSegment(name, colour, timed, duration, start, 48));
                     }

@@ -297,7 +297,7 @@ namespace SydeVio
             0x7C40780404443800, 0x1820407844443800, 0x7C04081020202000, 0x3844443844443800, 0x3844443C04083000);
 
         // Flag segments of the RPM strip and the iFlag Slim: container type, colour, time-limited, duration (ms), flag key.
-        private static readonly (string, string, bool, int, string)[] flagEntries = new (string, string, bool, int, string)[]
+        private static readonly (string, string, bool, int, string)[] FlagSegments = new (string, string, bool, int, string)[]
         {
             (StringCache.GetString1775(), StringCache.GetString675(), true, 6000, StringCache.GetText181()),
             (StringCache.GetString1776(), StringCache.GetString676(), false, 0, StringCache.GetText183()),
