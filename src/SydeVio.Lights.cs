@@ -1003,8 +1003,7 @@ namespace SydeVio
             foreach (string property in properties)
             {
                 bool? isSet = GetNullableBool(data, property);
-                bool isSetValue = isSet.GetValueOrDefault();
-                if (isSet.HasValue && isSetValue)
+                if (isSet.HasValue && isSet.GetValueOrDefault())
                 {
                     return true;
                 }
@@ -1021,7 +1020,7 @@ namespace SydeVio
             int mask;
             if (FlagBitMap.TryGetValue(flag, out mask))
             {
-                int? flags = ((int?)GetNullableInt(data, StringCache.GetString825()) ?? ((int?)GetNullableInt(data, StringCache.GetString826())));
+                int? flags = GetNullableInt(data, StringCache.GetString825()) ?? GetNullableInt(data, StringCache.GetString826());
                 if (flags.HasValue && ((flags.GetValueOrDefault() & mask) != 0))
                 {
                     return true;
