@@ -605,9 +605,9 @@ namespace SydeVio
             (string, string)[] fontOptions = GearFontOptions;
             for (int i = 0; i < fontOptions.Length; i++)
             {
-                var (orientation, _) = fontOptions[i];
-                string orientationCondition = StringCache.GetString716() + orientation + StringCache.GetString717();
-                Dictionary<string, string[]> perWord = GetFontGlyphs(orientation);
+                var (font, _) = fontOptions[i];
+                string fontCondition = StringCache.GetString716() + font + StringCache.GetString717();
+                Dictionary<string, string[]> fontGlyphs = GetFontGlyphs(font);
                 foreach (string theme in GearThemes)
                 {
                     GearProfile profile = GearProfiles[theme];
@@ -630,12 +630,12 @@ namespace SydeVio
                     {
                         string value;
                         string colour = (colours.TryGetValue(key, out value) ? value : StringCache.GetString719());
-                        JArray gearEffects = new JArray { BuildTextSegment(BuildPatternCells(perWord[key], colour), 100) };
+                        JArray gearEffects = new JArray { BuildTextSegment(BuildPatternCells(fontGlyphs[key], colour), 100) };
                         string driverPath = StringCache.GetString720() + key + StringCache.GetString686();
-                        string condition = driverPath + StringCache.GetString721() + themeCondition + StringCache.GetString722() + orientationCondition;
-                        gearEntries.Add(BuildFlagGroup(StringCache.GetString723() + key + StringCache.GetString724() + theme + StringCache.GetString725() + orientation, StringCache.GetString726() + condition, 1, gearEffects, ref context));
-                        gearEntries.Add(BuildFlagGroup(StringCache.GetString723() + key + StringCache.GetString727() + theme + StringCache.GetString725() + orientation, StringCache.GetString728() + condition, 1, gearEffects, ref context));
-                        gearEntries.Add(BuildFlagGroup(StringCache.GetString723() + key + StringCache.GetString729() + theme + StringCache.GetString725() + orientation, StringCache.GetString730() + condition, 2, gearEffects, ref context));
+                        string condition = driverPath + StringCache.GetString721() + themeCondition + StringCache.GetString722() + fontCondition;
+                        gearEntries.Add(BuildFlagGroup(StringCache.GetString723() + key + StringCache.GetString724() + theme + StringCache.GetString725() + font, StringCache.GetString726() + condition, 1, gearEffects, ref context));
+                        gearEntries.Add(BuildFlagGroup(StringCache.GetString723() + key + StringCache.GetString727() + theme + StringCache.GetString725() + font, StringCache.GetString728() + condition, 1, gearEffects, ref context));
+                        gearEntries.Add(BuildFlagGroup(StringCache.GetString723() + key + StringCache.GetString729() + theme + StringCache.GetString725() + font, StringCache.GetString730() + condition, 2, gearEffects, ref context));
                     }
                 }
             }
@@ -643,21 +643,21 @@ namespace SydeVio
             fontOptions = GearFontOptions;
             for (int i = 0; i < fontOptions.Length; i++)
             {
-                var (orientation, _) = fontOptions[i];
-                string orientationCondition = StringCache.GetString716() + orientation + StringCache.GetString717();
-                Dictionary<string, string[]> perWord = GetFontGlyphs(orientation);
+                var (font, _) = fontOptions[i];
+                string fontCondition = StringCache.GetString716() + font + StringCache.GetString717();
+                Dictionary<string, string[]> fontGlyphs = GetFontGlyphs(font);
                 foreach (string key in GearKeys)
                 {
                     string gearPath = StringCache.GetString720() + key + StringCache.GetString686();
                     JArray flashEffects = new JArray
                     {
-                        BuildTextSegment(BuildPatternCells(perWord[key], StringCache.GetString600()), 120),
+                        BuildTextSegment(BuildPatternCells(fontGlyphs[key], StringCache.GetString600()), 120),
                         BuildTextSegment(StringCache.GetText62(), 120)
                     };
-                    string suffix = StringCache.GetString731() + orientationCondition;
-                    gearFlashEntries.Add(BuildFlagGroup(StringCache.GetString732() + key + StringCache.GetString724() + orientation, StringCache.GetString726() + gearPath + StringCache.GetString721() + suffix, 1, flashEffects, ref context));
-                    gearFlashEntries.Add(BuildFlagGroup(StringCache.GetString732() + key + StringCache.GetString727() + orientation, StringCache.GetString728() + gearPath + StringCache.GetString721() + suffix, 1, flashEffects, ref context));
-                    gearFlashEntries.Add(BuildFlagGroup(StringCache.GetString732() + key + StringCache.GetString729() + orientation, StringCache.GetString730() + gearPath + StringCache.GetString721() + suffix, 2, flashEffects, ref context));
+                    string suffix = StringCache.GetString731() + fontCondition;
+                    gearFlashEntries.Add(BuildFlagGroup(StringCache.GetString732() + key + StringCache.GetString724() + font, StringCache.GetString726() + gearPath + StringCache.GetString721() + suffix, 1, flashEffects, ref context));
+                    gearFlashEntries.Add(BuildFlagGroup(StringCache.GetString732() + key + StringCache.GetString727() + font, StringCache.GetString728() + gearPath + StringCache.GetString721() + suffix, 1, flashEffects, ref context));
+                    gearFlashEntries.Add(BuildFlagGroup(StringCache.GetString732() + key + StringCache.GetString729() + font, StringCache.GetString730() + gearPath + StringCache.GetString721() + suffix, 2, flashEffects, ref context));
                 }
             }
             JArray themeEntries = new JArray();
