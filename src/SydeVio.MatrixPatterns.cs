@@ -109,25 +109,25 @@ namespace SydeVio
             Interlocked.Exchange(ref pendingCount, 0);
         }
 
-        static bool IsRpmFlagActive(string gear, ref SettingsHolder spec)
+        static bool IsRpmFlagActive(string flag, ref SettingsHolder holder)
         {
             bool allow;
-            return spec.Settings2.RsRpmFlagsEnabled && (!spec.Settings2.RsRpmFlagEnabled.TryGetValue(gear, out allow) || allow);
+            return holder.Settings2.RsRpmFlagsEnabled && (!holder.Settings2.RsRpmFlagEnabled.TryGetValue(flag, out allow) || allow);
         }
-        static bool IsRpmFeatureActive(string gear, ref SettingsHolder spec)
+        static bool IsRpmFeatureActive(string feature, ref SettingsHolder holder)
         {
             bool allow;
-            return spec.Settings2.RsRpmFeaturesEnabled && (!spec.Settings2.RsRpmFeatureEnabled.TryGetValue(gear, out allow) || allow);
+            return holder.Settings2.RsRpmFeaturesEnabled && (!holder.Settings2.RsRpmFeatureEnabled.TryGetValue(feature, out allow) || allow);
         }
-        static bool IsSlimFlagActive(string gear, ref SettingsHolder spec)
+        static bool IsSlimFlagActive(string flag, ref SettingsHolder holder)
         {
             bool allow;
-            return spec.Settings2.RsSlimFlagsEnabled && (!spec.Settings2.RsSlimFlagEnabled.TryGetValue(gear, out allow) || allow);
+            return holder.Settings2.RsSlimFlagsEnabled && (!holder.Settings2.RsSlimFlagEnabled.TryGetValue(flag, out allow) || allow);
         }
-        static bool IsSlimFeatureActive(string gear, ref SettingsHolder spec)
+        static bool IsSlimFeatureActive(string feature, ref SettingsHolder holder)
         {
             bool allow;
-            return spec.Settings2.RsSlimFeaturesEnabled && (!spec.Settings2.RsSlimFeatureEnabled.TryGetValue(gear, out allow) || allow);
+            return holder.Settings2.RsSlimFeaturesEnabled && (!holder.Settings2.RsSlimFeatureEnabled.TryGetValue(feature, out allow) || allow);
         }
 
         internal static JObject BuildProfile(string description)
