@@ -205,7 +205,7 @@ namespace SydeVio
             (StringCache.GetString667(), StringCache.GetString1788())
         };
 
-        private static readonly string[] BaseKeys = new string[]
+        private static readonly string[] PitLimiterRing = new string[]
         {
             StringCache.GetString481(), StringCache.GetString486(), StringCache.GetString487(), StringCache.GetString495(),
             StringCache.GetString495(), StringCache.GetString487(), StringCache.GetString486(), StringCache.GetString481()
@@ -666,7 +666,7 @@ namespace SydeVio
                 string themeCondition = StringCache.GetString718() + theme + StringCache.GetString717();
                 JArray themeEffects = new JArray
                 {
-                    BuildTextSegment(BuildPatternCells(BaseKeys, GearProfiles[theme].Primary), 400),
+                    BuildTextSegment(BuildPatternCells(PitLimiterRing, GearProfiles[theme].Primary), 400),
                     BuildTextSegment(StringCache.GetText62(), 400)
                 };
                 themeEntries.Add(BuildFlagGroup(StringCache.GetString733() + theme, StringCache.GetString734() + themeCondition, 1, themeEffects, ref context));
