@@ -46,7 +46,7 @@ namespace SydeVio
                         [Resources.StringCache.GetString607()] = Resources.StringCache.GetString608()
                     });
                 }
-                foreach (var (name, colour, timed, duration, feature) in flagEntries) {
+                foreach (var (name, colour, timed, duration, feature) in FlagSegments) {
                     if (IsRpmFlagActive(feature, ref holder)) {
                         effects.Add(CreateSegment(name, colour, timed, duration, rpmStart, 16));
                     }
@@ -75,7 +75,7 @@ namespace SydeVio
 
             int[] slimStarts = slimEnabled ? (slimDual ? new[] { slim1Start, slim2Start } : new[] { slim1Start }) : new int[0];
             foreach (int start in slimStarts) {
-                foreach (var (name, colour, timed, duration, feature) in flagEntries) {
+                foreach (var (name, colour, timed, duration, feature) in FlagSegments) {
                     if (IsSlimFlagActive(feature, ref holder)) {
                         effects.Add(CreateSegment(name, colour, timed, duration, start, 48));
                     }
@@ -438,16 +438,16 @@ namespace SydeVio
             };
         }
 
-        private static Dictionary<string, string[]> SelectPresetGroup(string preset) {
-            if (preset == Resources.StringCache.GetText149()) return FlagGroups;
-            if (preset == Resources.StringCache.GetString664()) return GreenGroups;
-            if (preset == Resources.StringCache.GetText148()) return SpotterGroups;
-            if (preset == Resources.StringCache.GetString665()) return OrangeGroups;
-            if (preset == Resources.StringCache.GetText147()) return BlueGroups;
-            if (preset == Resources.StringCache.GetText146()) return WhiteGroups;
-            if (preset == Resources.StringCache.GetString666()) return YellowGroups;
-            if (preset == Resources.StringCache.GetString667()) return CheckeredGroups;
-            return FallbackGroups;
+        private static Dictionary<string, string[]> GetFontGlyphs(string font) {
+            if (font == Resources.StringCache.GetText149()) return SquareGlyphs;
+            if (font == Resources.StringCache.GetString664()) return ItalicGlyphs;
+            if (font == Resources.StringCache.GetText148()) return BlockGlyphs;
+            if (font == Resources.StringCache.GetString665()) return NarrowGlyphs;
+            if (font == Resources.StringCache.GetText147()) return ThinGlyphs;
+            if (font == Resources.StringCache.GetText146()) return BoldGlyphs;
+            if (font == Resources.StringCache.GetString666()) return RoundGlyphs;
+            if (font == Resources.StringCache.GetString667()) return SegmentGlyphs;
+            return RegularGlyphs;
         }
 
         public void SetGearFont(string font) {

@@ -109,34 +109,34 @@ namespace SydeVio
             Interlocked.Exchange(ref pendingCount, 0);
         }
 
-        static bool IsRpmFlagActive(string gear, ref SettingsHolder spec)
+        static bool IsRpmFlagActive(string flag, ref SettingsHolder holder)
         {
             bool allow;
-            return spec.Settings2.RsRpmFlagsEnabled && (!spec.Settings2.RsRpmFlagEnabled.TryGetValue(gear, out allow) || allow);
+            return holder.Settings2.RsRpmFlagsEnabled && (!holder.Settings2.RsRpmFlagEnabled.TryGetValue(flag, out allow) || allow);
         }
-        static bool IsRpmFeatureActive(string gear, ref SettingsHolder spec)
+        static bool IsRpmFeatureActive(string feature, ref SettingsHolder holder)
         {
             bool allow;
-            return spec.Settings2.RsRpmFeaturesEnabled && (!spec.Settings2.RsRpmFeatureEnabled.TryGetValue(gear, out allow) || allow);
+            return holder.Settings2.RsRpmFeaturesEnabled && (!holder.Settings2.RsRpmFeatureEnabled.TryGetValue(feature, out allow) || allow);
         }
-        static bool IsSlimFlagActive(string gear, ref SettingsHolder spec)
+        static bool IsSlimFlagActive(string flag, ref SettingsHolder holder)
         {
             bool allow;
-            return spec.Settings2.RsSlimFlagsEnabled && (!spec.Settings2.RsSlimFlagEnabled.TryGetValue(gear, out allow) || allow);
+            return holder.Settings2.RsSlimFlagsEnabled && (!holder.Settings2.RsSlimFlagEnabled.TryGetValue(flag, out allow) || allow);
         }
-        static bool IsSlimFeatureActive(string gear, ref SettingsHolder spec)
+        static bool IsSlimFeatureActive(string feature, ref SettingsHolder holder)
         {
             bool allow;
-            return spec.Settings2.RsSlimFeaturesEnabled && (!spec.Settings2.RsSlimFeatureEnabled.TryGetValue(gear, out allow) || allow);
+            return holder.Settings2.RsSlimFeaturesEnabled && (!holder.Settings2.RsSlimFeatureEnabled.TryGetValue(feature, out allow) || allow);
         }
 
-        internal static JObject BuildProfile(string colour)
+        internal static JObject BuildProfile(string description)
         {
             return new JObject {
                 [StringCache.GetString632()] = new JObject { [StringCache.GetString584()] = StringCache.dpz() },
                 [StringCache.GetString524()] = new JArray(),
                 [StringCache.GetString607()] = StringCache.GetString634(),
-                [StringCache.GetString635()] = colour
+                [StringCache.GetString635()] = description
             };
         }
 
@@ -153,9 +153,9 @@ namespace SydeVio
             return new JObject { [StringCache.GetString649()] = text, [StringCache.GetString650()] = delay };
         }
 
-        internal static JArray ScaleSegments(JArray source, int targetCount)
+        internal static JArray RotateSegments(JArray source, int quarterTurns)
         {
-            if (targetCount == 0)
+            if (quarterTurns == 0)
             {
                 return source;
             }
@@ -163,51 +163,51 @@ namespace SydeVio
             var commands = new JArray();
             foreach (JObject command in source)
             {
-                string text = RotateLedPositions(command[StringCache.GetString649()]?.ToString() ?? StringCache.GetText62(), targetCount);
+                string text = RotateLedPositions(command[StringCache.GetString649()]?.ToString() ?? StringCache.GetText62(), quarterTurns);
                 int delay = command[StringCache.GetString650()]?.Value<int>() ?? 100;
                 commands.Add(BuildTextSegment(text, delay));
             }
             return commands;
         }
 
-        static JObject BuildRowGroup(string text, int state, JArray commands, ref DisplayContext context)
+        static JObject BuildRowGroup(string description, int device, JArray commands, ref DisplayContext context)
         {
             return new JObject {
                 [StringCache.GetString651()] = new JObject {
                     [StringCache.GetString652()] = 8,
                     [StringCache.GetString653()] = 8,
-                    [StringCache.GetString654()] = ScaleSegments(commands, state == 1 ? context.Width : context.Limit),
+                    [StringCache.GetString654()] = RotateSegments(commands, device == 1 ? context.Width : context.Limit),
                     [StringCache.GetString655()] = StringCache.GetString719()
                 },
-                [StringCache.dqb()] = state,
+                [StringCache.dqb()] = device,
                 [StringCache.dqc()] = 1,
                 [StringCache.dqd()] = 1,
                 [StringCache.dqe()] = NextLabel(ref context),
                 [StringCache.GetString607()] = StringCache.dqf(),
-                [StringCache.GetString635()] = text,
+                [StringCache.GetString635()] = description,
                 [StringCache.dqg()] = true,
                 [StringCache.GetString787()] = 2
             };
         }
 
-        static JObject BuildFlagGroup(string text, string label, int state, JArray commands, ref DisplayContext context)
+        static JObject BuildFlagGroup(string description, string condition, int device, JArray commands, ref DisplayContext context)
         {
             return new JObject {
-                [StringCache.GetString632()] = new JObject { [StringCache.GetString584()] = label },
+                [StringCache.GetString632()] = new JObject { [StringCache.GetString584()] = condition },
                 [StringCache.dqh()] = true,
                 [StringCache.dqi()] = 1,
                 [StringCache.dqj()] = 1,
-                [StringCache.GetString524()] = new JArray { BuildRowGroup(text, state, commands, ref context) },
+                [StringCache.GetString524()] = new JArray { BuildRowGroup(description, device, commands, ref context) },
                 [StringCache.dqb()] = 1,
                 [StringCache.dqe()] = NextLabel(ref context),
                 [StringCache.GetString607()] = StringCache.dqk(),
-                [StringCache.GetString635()] = text,
+                [StringCache.GetString635()] = description,
                 [StringCache.dqg()] = true,
                 [StringCache.GetString787()] = 2
             };
         }
 
-        static JObject BuildSimpleGroup(string text, JArray commands, ref DisplayContext context)
+        static JObject BuildSimpleGroup(string description, JArray commands, ref DisplayContext context)
         {
             return new JObject {
                 [StringCache.GetString632()] = new JObject { [StringCache.GetString584()] = StringCache.GetString633() },
@@ -218,7 +218,7 @@ namespace SydeVio
                 [StringCache.dqb()] = 1,
                 [StringCache.dqe()] = NextLabel(ref context),
                 [StringCache.GetString607()] = StringCache.dqk(),
-                [StringCache.GetString635()] = text,
+                [StringCache.GetString635()] = description,
                 [StringCache.dqg()] = true,
                 [StringCache.GetString787()] = 2
             };
