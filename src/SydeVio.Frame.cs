@@ -13,7 +13,7 @@ namespace SydeVio
 {
     public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2, IWPFSettings
     {
-        private static readonly Dictionary<string, string[]> gearProfiles = new Dictionary<string, string[]>
+        private static readonly Dictionary<string, string[]> flagStyles = new Dictionary<string, string[]>
         {
             { StringCache.GetString886(), new[] { StringCache.GetString1172(), StringCache.GetText62(), StringCache.GetString502(), StringCache.GetText182(), StringCache.GetString494() } },
             { StringCache.GetString934(), new[] { StringCache.GetString1170(), StringCache.GetText62(), StringCache.GetString505(), StringCache.GetText184(), StringCache.GetString494() } },
@@ -34,7 +34,7 @@ namespace SydeVio
             { StringCache.GetString891(), new[] { StringCache.GetString502(), StringCache.GetString505(), StringCache.GetString505(), StringCache.GetText193(), StringCache.GetString483() } }
         };
 
-        private static readonly Dictionary<string, string> gearNames = new Dictionary<string, string>
+        private static readonly Dictionary<string, string> flagPalettes = new Dictionary<string, string>
         {
             { StringCache.GetString920(), StringCache.GetString893() },
             { StringCache.GetString919(), StringCache.GetString893() },
@@ -42,7 +42,7 @@ namespace SydeVio
             { StringCache.GetString927(), StringCache.GetString893() }
         };
 
-        private static readonly string[] patchNames =
+        private static readonly string[] shiftLightColours =
         {
             StringCache.GetString1172(), StringCache.GetString1172(), StringCache.GetString1172(), StringCache.GetString1172(), StringCache.GetString1172(),
             StringCache.GetString1170(), StringCache.GetString1170(), StringCache.GetString1170(), StringCache.GetString1170(), StringCache.GetString1170(),
@@ -200,7 +200,7 @@ namespace SydeVio
             int frame = (int)(now / 110 % 6);
             dashboard.SecondaryStatus = active == StringCache.GetText3() ? StringCache.GetString889() : StringCache.GetString887() + active + StringCache.GetString888() + frame.ToString();
             dashboard.IsSpectating = active == StringCache.GetString890() || (active == StringCache.GetString891() && seconds < 12.0);
-            if (active != StringCache.GetText3() && !dashboard.IsSpectating && gearProfiles.TryGetValue(active, out string[] profile))
+            if (active != StringCache.GetText3() && !dashboard.IsSpectating && flagStyles.TryGetValue(active, out string[] profile))
             {
                 int period = int.Parse(profile[4], Culture);
                 dashboard.IsPaused = period == 0 || now / period % 2 == 0;
@@ -216,10 +216,10 @@ namespace SydeVio
             }
 
             string[] colours = null;
-            dashboard.HasFlag = active != StringCache.GetText3() && gearProfiles.TryGetValue(active, out colours);
+            dashboard.HasFlag = active != StringCache.GetText3() && flagStyles.TryGetValue(active, out colours);
             if (dashboard.HasFlag)
             {
-                string palette = gearNames.TryGetValue(active, out string name) ? name : colours[0].Substring(3);
+                string palette = flagPalettes.TryGetValue(active, out string name) ? name : colours[0].Substring(3);
                 int blinkPeriod = int.Parse(colours[4], Culture);
                 bool blinkOn = blinkPeriod == 0 || now / blinkPeriod % 2 == 0;
                 bool isWhite = palette == StringCache.GetString893();
@@ -529,7 +529,7 @@ namespace SydeVio
             for (int i = 0; i < 15; i++)
             {
                 double num2 = (double)(i + 1) / 15.0 * 100.0 * 0.98;
-                dashboard.SectorTexts[i] = flag ? (flag2 ? StringCache.GetString969() : StringCache.GetString968()) : ((currentDisplayedRPMPercent >= num2) ? patchNames[i] : StringCache.GetString968());
+                dashboard.SectorTexts[i] = flag ? (flag2 ? StringCache.GetString969() : StringCache.GetString968()) : ((currentDisplayedRPMPercent >= num2) ? shiftLightColours[i] : StringCache.GetString968());
             }
 
             dashboard.LapText = Math.Round(nuevosdatos.Rpms).ToString(Culture) + StringCache.GetString970();
