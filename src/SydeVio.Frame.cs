@@ -56,8 +56,8 @@ namespace SydeVio
         private long lastMediumUpdate;
         private long lastRunTicks;
         private long lastOpponentUpdate;
-        private long lastFlagTicks;
-        private long lastFlagCheckTicks;
+        private long lastPedalSampleTicks;
+        private long lastRadarTicks;
         private long lastFrameTick = -1;
         private long flagSince;
         private long nextReportTicks;
@@ -73,11 +73,11 @@ namespace SydeVio
         private readonly Queue<KeyValuePair<long, double>> deltaSamples = new Queue<KeyValuePair<long, double>>();
         private readonly double[] lastTyreTemps = new double[4];
         private readonly double[] lastTyrePressures = new double[4];
-        private readonly int[] carPositions = new int[40];
+        private readonly int[] throttleHistory = new int[40];
         private readonly int[] brakeHistory = new int[40];
         private readonly bool[] absHistory = new bool[40];
-        private readonly Dictionary<double, OpponentState> flagCache = new Dictionary<double, OpponentState>();
-        private readonly Dictionary<double, double> lapFuelMap = new Dictionary<double, double>();
+        private readonly Dictionary<double, OpponentState> radarSideMemory = new Dictionary<double, OpponentState>();
+        private readonly Dictionary<double, double> radarLateralPositions = new Dictionary<double, double>();
 
         private void UpdateFrame(PluginManager data, GameData ctx)
         {

@@ -182,7 +182,7 @@ namespace SydeVio
 
             internal int GetLeftValue()
             {
-                return Owner.carPositions[Index];
+                return Owner.throttleHistory[Index];
             }
 
             internal int GetRightValue()
@@ -358,7 +358,7 @@ namespace SydeVio
 
             internal int GetLeftCount()
             {
-                return Owner.carPositions[Index];
+                return Owner.throttleHistory[Index];
             }
 
             internal int GetRightCount()

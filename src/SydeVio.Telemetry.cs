@@ -121,13 +121,13 @@ namespace SydeVio
             int desiredLeftLimit = dashboard.IsFlagShown ? (dashboard.LapNumber == -1 ? 2 : 1) : 0;
             int desiredRightLimit = dashboard.IsSpotterHidden ? (dashboard.LapNumber == 1 ? 2 : 1) : 0;
             long now = clock.ElapsedMilliseconds;
-            double delta = lastFlagCheckTicks > 0 ? Math.Min(0.3, (now - lastFlagCheckTicks) / 1000.0) : 0.05;
-            lastFlagCheckTicks = now;
+            double delta = lastRadarTicks > 0 ? Math.Min(0.3, (now - lastRadarTicks) / 1000.0) : 0.05;
+            lastRadarTicks = now;
             Dictionary<double, double> directions = new Dictionary<double, double>();
             List<double[]> singleTargets = targets.Where(DelegateCache.Instance.IsMissingAndNear).ToList();
             foreach (double[] target in singleTargets)
             {
-                if (!flagCache.TryGetValue(target[3], out OpponentState previous)) continue;
+                if (!radarSideMemory.TryGetValue(target[3], out OpponentState previous)) continue;
                 if (previous.Value < 0 && desiredLeftLimit > 0)
                 {
                     directions[target[3]] = -1; desiredLeftLimit--;
@@ -150,12 +150,12 @@ namespace SydeVio
                 {
                     directions[target[3]] = 1; desiredRightLimit--; left = false;
                 }
-                else if (!flagCache.TryGetValue(target[3], out OpponentState previous) || now - previous.Timestamp > 1500) directions[target[3]] = 0;
+                else if (!radarSideMemory.TryGetValue(target[3], out OpponentState previous) || now - previous.Timestamp > 1500) directions[target[3]] = 0;
             }
 
             foreach (KeyValuePair<double, double> kv in directions)
             {
-                if (kv.Value != 0) flagCache[kv.Key] = new OpponentState { Value = kv.Value, Timestamp = now }; else flagCache.Remove(kv.Key);
+                if (kv.Value != 0) radarSideMemory[kv.Key] = new OpponentState { Value = kv.Value, Timestamp = now }; else radarSideMemory.Remove(kv.Key);
             }
 
             List<double[]> vehicles = new List<double[]>();
@@ -172,19 +172,19 @@ namespace SydeVio
                     if (directions.TryGetValue(id, out direction))
                     {
                     }
-                    else if (flagCache.TryGetValue(id, out OpponentState memory) && Math.Abs(distance) <= 14 && now - memory.Timestamp <= 4000) direction = memory.Value;
-                    else { direction = 0; flagCache.Remove(id); }
+                    else if (radarSideMemory.TryGetValue(id, out OpponentState memory) && Math.Abs(distance) <= 14 && now - memory.Timestamp <= 4000) direction = memory.Value;
+                    else { direction = 0; radarSideMemory.Remove(id); }
                     if (direction == 0 && Math.Abs(distance) < 5.5) distance = distance >= 0 ? 5.5 : -5.5;
                     double target = direction;
-                    double current = lapFuelMap.TryGetValue(id, out double prior) ? prior + (target - prior) * Math.Min(1.0, delta * 9.0) : target;
+                    double current = radarLateralPositions.TryGetValue(id, out double prior) ? prior + (target - prior) * Math.Min(1.0, delta * 9.0) : target;
                     if (Math.Abs(current - target) < 0.02) current = target;
-                    lapFuelMap[id] = current;
+                    radarLateralPositions[id] = current;
                     lateral = current * 60.0;
                 }
                 vehicles.Add(new double[] { distance, lateral });
             }
-            foreach (double key in lapFuelMap.Keys.Where(id => !currentIds.Contains(id)).ToList()) lapFuelMap.Remove(key);
-            foreach (double key in flagCache.Keys.Where(id => !currentIds.Contains(id)).ToList()) flagCache.Remove(key);
+            foreach (double key in radarLateralPositions.Keys.Where(id => !currentIds.Contains(id)).ToList()) radarLateralPositions.Remove(key);
+            foreach (double key in radarSideMemory.Keys.Where(id => !currentIds.Contains(id)).ToList()) radarSideMemory.Remove(key);
             if (r) { desiredLeftLimit = desiredRightLimit = 0; }
             for (; desiredLeftLimit > 0 && vehicles.Count < 6 && !vehicles.Any(DelegateCache.Instance.IsSecondNegative); desiredLeftLimit--) vehicles.Add(new double[] { -1, -60 });
             for (; desiredRightLimit > 0 && vehicles.Count < 6 && !vehicles.Any(DelegateCache.Instance.IsSecondPositive); desiredRightLimit--) vehicles.Add(new double[] { -1, 60 });
@@ -228,11 +228,11 @@ namespace SydeVio
             else if (tyre != null && IsNumeric(tyre)) { double pct = ToNumberOrZero(tyre); dashboard.ExtraText4 = Math.Round(pct * 100).ToString(Culture) + StringCache.GetText76(); SetSteeringGauge(pct); }
             else { dashboard.ExtraText4 = StringCache.GetString482(); SetSteeringGauge(0); }
 
-            if (ts - lastFlagTicks >= 60)
+            if (ts - lastPedalSampleTicks >= 60)
             {
-                lastFlagTicks = ts;
-                Array.Copy(carPositions, 1, carPositions, 0, 39); Array.Copy(brakeHistory, 1, brakeHistory, 0, 39); Array.Copy(absHistory, 1, absHistory, 0, 39);
-                carPositions[39] = (int)Math.Round(t); brakeHistory[39] = (int)Math.Round(b); absHistory[39] = k.ABSActive > 0;
+                lastPedalSampleTicks = ts;
+                Array.Copy(throttleHistory, 1, throttleHistory, 0, 39); Array.Copy(brakeHistory, 1, brakeHistory, 0, 39); Array.Copy(absHistory, 1, absHistory, 0, 39);
+                throttleHistory[39] = (int)Math.Round(t); brakeHistory[39] = (int)Math.Round(b); absHistory[39] = k.ABSActive > 0;
             }
         }
 
