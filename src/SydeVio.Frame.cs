@@ -79,7 +79,7 @@ namespace SydeVio
         private readonly Dictionary<double, OpponentState> radarSideMemory = new Dictionary<double, OpponentState>();
         private readonly Dictionary<double, double> radarLateralPositions = new Dictionary<double, double>();
 
-        private void UpdateFrame(PluginManager data, GameData ctx)
+        private void UpdateFrame(PluginManager pluginManager, GameData data)
         {
             try
             {
@@ -93,8 +93,8 @@ namespace SydeVio
                     return;
                 }
 
-                ApplySpotter(data);
-                dashboard.IsReady = ctx != null && ctx.GameRunning && ctx.NewData != null;
+                ApplySpotter(pluginManager);
+                dashboard.IsReady = data != null && data.GameRunning && data.NewData != null;
                 if (!dashboard.IsReady)
                 {
                     dashboard.ResetState();
@@ -103,19 +103,19 @@ namespace SydeVio
                     return;
                 }
 
-                StatusDataBase datos = ctx.NewData;
-                UpdateFlagState(data, datos, now);
-                UpdatePitSignals(data, datos);
-                UpdatePitLimiter(datos);
-                UpdateTimingDisplay(data, datos, now);
-                UpdateEngineDisplay(data, datos, now);
-                UpdateLapDisplay(data, datos, now);
-                UpdatePedalsAndSteering(data, datos, now);
+                StatusDataBase newData = data.NewData;
+                UpdateFlagState(pluginManager, newData, now);
+                UpdatePitSignals(pluginManager, newData);
+                UpdatePitLimiter(newData);
+                UpdateTimingDisplay(pluginManager, newData, now);
+                UpdateEngineDisplay(pluginManager, newData, now);
+                UpdateLapDisplay(pluginManager, newData, now);
+                UpdatePedalsAndSteering(pluginManager, newData, now);
 
                 if (now - lastMediumUpdate >= 50)
                 {
                     lastMediumUpdate = now;
-                    UpdateRadar(data, datos);
+                    UpdateRadar(pluginManager, newData);
                 }
 
                 if (now - lastRunTicks >= 100)
@@ -124,17 +124,17 @@ namespace SydeVio
 
                     if (LicenseValidator.HasFeature(Features.Pro) || LicenseValidator.HasFeature(Features.Racelogic))
                     {
-                        UpdateOpponents(datos);
+                        UpdateOpponents(newData);
                     }
 
-                    UpdateTyreDisplay(data, datos);
-                    UpdateVehicleStatus(data, datos);
-                    UpdateStatusData(data, datos);
+                    UpdateTyreDisplay(pluginManager, newData);
+                    UpdateVehicleStatus(pluginManager, newData);
+                    UpdateStatusData(pluginManager, newData);
                 }
 
                 if (LicenseValidator.HasFeature(Features.Racelogic))
                 {
-                    UpdateLiveData(data, datos, now);
+                    UpdateLiveData(pluginManager, newData, now);
                 }
             }
             catch (Exception e)
