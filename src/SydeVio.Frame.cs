@@ -176,9 +176,9 @@ namespace SydeVio
             previousRightFlag = flag2;
         }
 
-        private static bool IsSideSignalled(PluginManager pManager, string prop)
+        private static bool IsSideSignalled(PluginManager pluginManager, string name)
         {
-            return IsTruthy(TryGetProperty(pManager, StringCache.GetString884() + prop)) || IsTruthy(TryGetProperty(pManager, StringCache.GetString885() + prop));
+            return IsTruthy(TryGetProperty(pluginManager, StringCache.GetString884() + name)) || IsTruthy(TryGetProperty(pluginManager, StringCache.GetString885() + name));
         }
 
         private void UpdateFlagState(PluginManager pluginManager, StatusDataBase nuevosdatos, long now)

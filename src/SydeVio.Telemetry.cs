@@ -236,7 +236,7 @@ namespace SydeVio
             }
         }
 
-        private void SetSteeringGauge(double d) { d = Math.Max(-1.0, Math.Min(1.0, d)); dashboard.SpeedValue = Math.Abs(d) * 200.0; dashboard.ScaleLimit = d < 0 ? 240.0 + d * 200.0 : 240.0; }
+        private void SetSteeringGauge(double value) { value = Math.Max(-1.0, Math.Min(1.0, value)); dashboard.SpeedValue = Math.Abs(value) * 200.0; dashboard.ScaleLimit = value < 0 ? 240.0 + value * 200.0 : 240.0; }
         #endregion
 
         #region Settings
@@ -391,9 +391,9 @@ namespace SydeVio
 
         #region Helpers
 
-        private static object TryGetProperty(PluginManager d, string k)
+        private static object TryGetProperty(PluginManager pluginManager, string name)
         {
-            try { return d.GetPropertyValue(k); } catch { return null; }
+            try { return pluginManager.GetPropertyValue(name); } catch { return null; }
         }
 
         private static bool IsTruthy(object v)
