@@ -214,25 +214,25 @@ namespace SydeVio
 
         #region GearLogic
 
-        private void UpdatePedalsAndSteering(PluginManager d, StatusDataBase k, long ts)
+        private void UpdatePedalsAndSteering(PluginManager pluginManager, StatusDataBase data, long now)
         {
-            double t = ClampPercent(k.Throttle), b = ClampPercent(k.Brake), c = ClampPercent(k.Clutch);
+            double t = ClampPercent(data.Throttle), b = ClampPercent(data.Brake), c = ClampPercent(data.Clutch);
             dashboard.MinSpeed = t; dashboard.MaxSpeed = b; dashboard.AverageSpeed = c;
             dashboard.ExtraText1 = Math.Round(t).ToString(Culture) + StringCache.GetText76();
             dashboard.ExtraText2 = Math.Round(b).ToString(Culture) + StringCache.GetText76();
             dashboard.ExtraText3 = Math.Round(c).ToString(Culture) + StringCache.GetText76();
 
-            double? sa = GetNullableDouble(k, StringCache.GetString1038());
-            object tyre = sa == null ? TryGetProperty(d, StringCache.GetString1039()) : null;
-            if (sa != null) { double deg = -sa.Value * 180.0 / Math.PI; dashboard.ExtraText4 = Math.Round(deg).ToString(Culture) + StringCache.GetString1004(); SetSteeringGauge(deg / 450.0); }
-            else if (tyre != null && IsNumeric(tyre)) { double pct = ToNumberOrZero(tyre); dashboard.ExtraText4 = Math.Round(pct * 100).ToString(Culture) + StringCache.GetText76(); SetSteeringGauge(pct); }
+            double? steeringAngle = GetNullableDouble(data, StringCache.GetString1038());
+            object steering = steeringAngle == null ? TryGetProperty(pluginManager, StringCache.GetString1039()) : null;
+            if (steeringAngle != null) { double deg = -steeringAngle.Value * 180.0 / Math.PI; dashboard.ExtraText4 = Math.Round(deg).ToString(Culture) + StringCache.GetString1004(); SetSteeringGauge(deg / 450.0); }
+            else if (steering != null && IsNumeric(steering)) { double pct = ToNumberOrZero(steering); dashboard.ExtraText4 = Math.Round(pct * 100).ToString(Culture) + StringCache.GetText76(); SetSteeringGauge(pct); }
             else { dashboard.ExtraText4 = StringCache.GetString482(); SetSteeringGauge(0); }
 
-            if (ts - lastPedalSampleTicks >= 60)
+            if (now - lastPedalSampleTicks >= 60)
             {
-                lastPedalSampleTicks = ts;
+                lastPedalSampleTicks = now;
                 Array.Copy(throttleHistory, 1, throttleHistory, 0, 39); Array.Copy(brakeHistory, 1, brakeHistory, 0, 39); Array.Copy(absHistory, 1, absHistory, 0, 39);
-                throttleHistory[39] = (int)Math.Round(t); brakeHistory[39] = (int)Math.Round(b); absHistory[39] = k.ABSActive > 0;
+                throttleHistory[39] = (int)Math.Round(t); brakeHistory[39] = (int)Math.Round(b); absHistory[39] = data.ABSActive > 0;
             }
         }
 
