@@ -609,7 +609,7 @@ namespace SydeVio
         private void UpdateOpponents(StatusDataBase nuevosdatos)
         {
             List<Opponent> opponents = nuevosdatos.Opponents;
-            bool raceBountyEnabled = (nuevosdatos.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant().Contains(StringCache.GetString957());
+            bool isRace = (nuevosdatos.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant().Contains(StringCache.GetString957());
             dashboard.Label1 = (nuevosdatos.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant();
             dashboard.Label2 = FormatLapTime(nuevosdatos.BestLapTime.TotalSeconds);
             List<Opponent> opponentsInGapOrder = ((opponents == null) ? new List<Opponent>() : opponents.Where(new Func<Opponent, bool>(DelegateCache.Instance.IsOpponentValid)).OrderBy(new Func<Opponent, int>(DelegateCache.Instance.GetOpponentPosition)).ToList());
@@ -632,7 +632,7 @@ namespace SydeVio
                     row.Style = (row.IsHighlighted ? StringCache.GetString987() : ((i % 2 == 0) ? StringCache.GetString986() : StringCache.GetString982()));
                     row.IsMarked = opponent.IsCarInPitLane || opponent.IsCarInPit;
                     row.AltStyle = NormalizeHexColor(opponent.CarClassColor, StringCache.GetString988());
-                    if (raceBountyEnabled)
+                    if (isRace)
                     {
                         int lapsDown = opponent.LapsToLeader.GetValueOrDefault();
                         row.Text4 = (matcher.Position == 1) ? StringCache.GetString990() : ((lapsDown >= 1) ? (StringCache.GetText280() + lapsDown + StringCache.GetString989()) : (StringCache.GetText280() + Math.Abs(opponent.GaptoLeader.GetValueOrDefault()).ToString(StringCache.GetString671(), Culture)));
