@@ -63,7 +63,7 @@ namespace SydeVio
         private long nextReportTicks;
         private string lastDashMode;
         private string lastLoggedState;
-        private bool dashSent;
+        private bool frameErrorLogged;
         private bool previousLeftFlag;
         private bool previousRightFlag;
         private bool slimScreensaverActive;
@@ -139,9 +139,9 @@ namespace SydeVio
             }
             catch (Exception e)
             {
-                if (!dashSent)
+                if (!frameErrorLogged)
                 {
-                    dashSent = true;
+                    frameErrorLogged = true;
                     log.Error(StringCache.GetString881() + e);
                 }
             }
