@@ -355,7 +355,7 @@ namespace SydeVio
             if (time - lastOpponentUpdate >= 100)
             {
                 lastOpponentUpdate = time;
-                UpdateOpponents2(data);
+                UpdateLiveOpponents(data);
             }
             CopyGraphMarkers();
         }
@@ -387,7 +387,7 @@ namespace SydeVio
             dashboard2.SecondaryLabel = dashboard.IsSpotterHidden ? StringCache.GetString1169() : colour;
         }
 
-        void UpdateOpponents2(StatusDataBase data)
+        void UpdateLiveOpponents(StatusDataBase data)
         {
             var adjacency = new OpponentAdjacencyFilter { Position = data.Position };
             var opponents = data.Opponents ?? new List<Opponent>();
