@@ -58,7 +58,7 @@ namespace SydeVio
         private long lastOpponentUpdate;
         private long lastPedalSampleTicks;
         private long lastRadarTicks;
-        private long lastFrameTick = -1;
+        private long firstFrameTick = -1;
         private long flagSince;
         private long nextReportTicks;
         private string lastDashMode;
@@ -437,12 +437,12 @@ namespace SydeVio
         {
             MessageFactory factory = new MessageFactory();
             factory.Status = nuevosdatos;
-            if (lastFrameTick < 0)
+            if (firstFrameTick < 0)
             {
-                lastFrameTick = now;
+                firstFrameTick = now;
             }
 
-            bool ready = now - lastFrameTick > 3000;
+            bool ready = now - firstFrameTick > 3000;
             UpdateTimingValue(StringCache.GetString952(), factory.Status.TCLevel >= 0 ? factory.Status.TCLevel.ToString(Culture) : null, ready, now, DelegateCache.Instance.CreateInfoItem);
             UpdateTimingValue(StringCache.GetString953(), factory.Status.ABSLevel >= 0 ? factory.Status.ABSLevel.ToString(Culture) : null, ready, now, DelegateCache.Instance.CreateWarningItem);
             UpdateTimingValue(StringCache.GetString954(), factory.Status.BrakeBias != 0.0 ? factory.Status.BrakeBias.ToString(StringCache.GetString492(), Culture) : null, ready, now, factory.CreateBrakeBiasItem);
