@@ -51,7 +51,7 @@ namespace SydeVio
             }
         }
 
-        private sealed class SlotBinder3
+        private sealed class SectorLookup
         {
             public int Index;
             public SydeVio Owner;

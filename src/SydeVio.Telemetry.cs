@@ -298,7 +298,7 @@ namespace SydeVio
 
             for (int i = 0; i < 3; i++)
             {
-                SlotBinder3 source = new SlotBinder3 { Owner = this, Index = i };
+                SectorLookup source = new SectorLookup { Owner = this, Index = i };
                 string pfx = StringCache.GetText124() + (i + 1);
                 AttachSetting(pfx + StringCache.GetString1084(), source.GetSourceName, StringCache.GetText62());
                 AttachSetting(pfx + StringCache.GetString1085(), source.GetSourceCode, StringCache.GetText62());
