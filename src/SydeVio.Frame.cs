@@ -13,7 +13,7 @@ namespace SydeVio
 {
     public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2, IWPFSettings
     {
-        private static readonly Dictionary<string, string[]> gearProfiles = new Dictionary<string, string[]>
+        private static readonly Dictionary<string, string[]> flagStyles = new Dictionary<string, string[]>
         {
             { StringCache.GetString886(), new[] { StringCache.GetString1172(), StringCache.GetText62(), StringCache.GetString502(), StringCache.GetText182(), StringCache.GetString494() } },
             { StringCache.GetString934(), new[] { StringCache.GetString1170(), StringCache.GetText62(), StringCache.GetString505(), StringCache.GetText184(), StringCache.GetString494() } },
@@ -34,7 +34,7 @@ namespace SydeVio
             { StringCache.GetString891(), new[] { StringCache.GetString502(), StringCache.GetString505(), StringCache.GetString505(), StringCache.GetText193(), StringCache.GetString483() } }
         };
 
-        private static readonly Dictionary<string, string> gearNames = new Dictionary<string, string>
+        private static readonly Dictionary<string, string> flagPalettes = new Dictionary<string, string>
         {
             { StringCache.GetString920(), StringCache.GetString893() },
             { StringCache.GetString919(), StringCache.GetString893() },
@@ -42,7 +42,7 @@ namespace SydeVio
             { StringCache.GetString927(), StringCache.GetString893() }
         };
 
-        private static readonly string[] patchNames =
+        private static readonly string[] shiftLightColours =
         {
             StringCache.GetString1172(), StringCache.GetString1172(), StringCache.GetString1172(), StringCache.GetString1172(), StringCache.GetString1172(),
             StringCache.GetString1170(), StringCache.GetString1170(), StringCache.GetString1170(), StringCache.GetString1170(), StringCache.GetString1170(),
@@ -56,14 +56,14 @@ namespace SydeVio
         private long lastMediumUpdate;
         private long lastRunTicks;
         private long lastOpponentUpdate;
-        private long lastFlagTicks;
-        private long lastFlagCheckTicks;
-        private long lastFrameTick = -1;
+        private long lastPedalSampleTicks;
+        private long lastRadarTicks;
+        private long firstFrameTick = -1;
         private long flagSince;
         private long nextReportTicks;
         private string lastDashMode;
         private string lastLoggedState;
-        private bool dashSent;
+        private bool frameErrorLogged;
         private bool previousLeftFlag;
         private bool previousRightFlag;
         private bool slimScreensaverActive;
@@ -73,13 +73,13 @@ namespace SydeVio
         private readonly Queue<KeyValuePair<long, double>> deltaSamples = new Queue<KeyValuePair<long, double>>();
         private readonly double[] lastTyreTemps = new double[4];
         private readonly double[] lastTyrePressures = new double[4];
-        private readonly int[] carPositions = new int[40];
+        private readonly int[] throttleHistory = new int[40];
         private readonly int[] brakeHistory = new int[40];
         private readonly bool[] absHistory = new bool[40];
-        private readonly Dictionary<double, OpponentState> flagCache = new Dictionary<double, OpponentState>();
-        private readonly Dictionary<double, double> lapFuelMap = new Dictionary<double, double>();
+        private readonly Dictionary<double, OpponentState> radarSideMemory = new Dictionary<double, OpponentState>();
+        private readonly Dictionary<double, double> radarLateralPositions = new Dictionary<double, double>();
 
-        private void UpdateFrame(PluginManager data, GameData ctx)
+        private void UpdateFrame(PluginManager pluginManager, GameData data)
         {
             try
             {
@@ -93,8 +93,8 @@ namespace SydeVio
                     return;
                 }
 
-                ApplySpotter(data);
-                dashboard.IsReady = ctx != null && ctx.GameRunning && ctx.NewData != null;
+                ApplySpotter(pluginManager);
+                dashboard.IsReady = data != null && data.GameRunning && data.NewData != null;
                 if (!dashboard.IsReady)
                 {
                     dashboard.ResetState();
@@ -103,19 +103,19 @@ namespace SydeVio
                     return;
                 }
 
-                StatusDataBase datos = ctx.NewData;
-                UpdateFlagState(data, datos, now);
-                UpdatePitSignals(data, datos);
-                UpdatePitLimiter(datos);
-                UpdateTimingDisplay(data, datos, now);
-                UpdateEngineDisplay(data, datos, now);
-                UpdateLapDisplay(data, datos, now);
-                UpdatePedalsAndSteering(data, datos, now);
+                StatusDataBase newData = data.NewData;
+                UpdateFlagState(pluginManager, newData, now);
+                UpdatePitSignals(pluginManager, newData);
+                UpdatePitLimiter(newData);
+                UpdateTimingDisplay(pluginManager, newData, now);
+                UpdateEngineDisplay(pluginManager, newData, now);
+                UpdateLapDisplay(pluginManager, newData, now);
+                UpdatePedalsAndSteering(pluginManager, newData, now);
 
                 if (now - lastMediumUpdate >= 50)
                 {
                     lastMediumUpdate = now;
-                    UpdateRadar(data, datos);
+                    UpdateRadar(pluginManager, newData);
                 }
 
                 if (now - lastRunTicks >= 100)
@@ -124,24 +124,24 @@ namespace SydeVio
 
                     if (LicenseValidator.HasFeature(Features.Pro) || LicenseValidator.HasFeature(Features.Racelogic))
                     {
-                        UpdateOpponents(datos);
+                        UpdateOpponents(newData);
                     }
 
-                    UpdateTyreDisplay(data, datos);
-                    UpdateVehicleStatus(data, datos);
-                    UpdateStatusData(data, datos);
+                    UpdateTyreDisplay(pluginManager, newData);
+                    UpdateVehicleStatus(pluginManager, newData);
+                    UpdateStatusData(pluginManager, newData);
                 }
 
                 if (LicenseValidator.HasFeature(Features.Racelogic))
                 {
-                    UpdateLiveData(data, datos, now);
+                    UpdateLiveData(pluginManager, newData, now);
                 }
             }
             catch (Exception e)
             {
-                if (!dashSent)
+                if (!frameErrorLogged)
                 {
-                    dashSent = true;
+                    frameErrorLogged = true;
                     log.Error(StringCache.GetString881() + e);
                 }
             }
@@ -176,9 +176,9 @@ namespace SydeVio
             previousRightFlag = flag2;
         }
 
-        private static bool IsSideSignalled(PluginManager pManager, string prop)
+        private static bool IsSideSignalled(PluginManager pluginManager, string name)
         {
-            return IsTruthy(TryGetProperty(pManager, StringCache.GetString884() + prop)) || IsTruthy(TryGetProperty(pManager, StringCache.GetString885() + prop));
+            return IsTruthy(TryGetProperty(pluginManager, StringCache.GetString884() + name)) || IsTruthy(TryGetProperty(pluginManager, StringCache.GetString885() + name));
         }
 
         private void UpdateFlagState(PluginManager pluginManager, StatusDataBase nuevosdatos, long now)
@@ -200,7 +200,7 @@ namespace SydeVio
             int frame = (int)(now / 110 % 6);
             dashboard.SecondaryStatus = active == StringCache.GetText3() ? StringCache.GetString889() : StringCache.GetString887() + active + StringCache.GetString888() + frame.ToString();
             dashboard.IsSpectating = active == StringCache.GetString890() || (active == StringCache.GetString891() && seconds < 12.0);
-            if (active != StringCache.GetText3() && !dashboard.IsSpectating && gearProfiles.TryGetValue(active, out string[] profile))
+            if (active != StringCache.GetText3() && !dashboard.IsSpectating && flagStyles.TryGetValue(active, out string[] profile))
             {
                 int period = int.Parse(profile[4], Culture);
                 dashboard.IsPaused = period == 0 || now / period % 2 == 0;
@@ -216,10 +216,10 @@ namespace SydeVio
             }
 
             string[] colours = null;
-            dashboard.HasFlag = active != StringCache.GetText3() && gearProfiles.TryGetValue(active, out colours);
+            dashboard.HasFlag = active != StringCache.GetText3() && flagStyles.TryGetValue(active, out colours);
             if (dashboard.HasFlag)
             {
-                string palette = gearNames.TryGetValue(active, out string name) ? name : colours[0].Substring(3);
+                string palette = flagPalettes.TryGetValue(active, out string name) ? name : colours[0].Substring(3);
                 int blinkPeriod = int.Parse(colours[4], Culture);
                 bool blinkOn = blinkPeriod == 0 || now / blinkPeriod % 2 == 0;
                 bool isWhite = palette == StringCache.GetString893();
@@ -437,12 +437,12 @@ namespace SydeVio
         {
             MessageFactory factory = new MessageFactory();
             factory.Status = nuevosdatos;
-            if (lastFrameTick < 0)
+            if (firstFrameTick < 0)
             {
-                lastFrameTick = now;
+                firstFrameTick = now;
             }
 
-            bool ready = now - lastFrameTick > 3000;
+            bool ready = now - firstFrameTick > 3000;
             UpdateTimingValue(StringCache.GetString952(), factory.Status.TCLevel >= 0 ? factory.Status.TCLevel.ToString(Culture) : null, ready, now, DelegateCache.Instance.CreateInfoItem);
             UpdateTimingValue(StringCache.GetString953(), factory.Status.ABSLevel >= 0 ? factory.Status.ABSLevel.ToString(Culture) : null, ready, now, DelegateCache.Instance.CreateWarningItem);
             UpdateTimingValue(StringCache.GetString954(), factory.Status.BrakeBias != 0.0 ? factory.Status.BrakeBias.ToString(StringCache.GetString492(), Culture) : null, ready, now, factory.CreateBrakeBiasItem);
@@ -529,7 +529,7 @@ namespace SydeVio
             for (int i = 0; i < 15; i++)
             {
                 double num2 = (double)(i + 1) / 15.0 * 100.0 * 0.98;
-                dashboard.SectorTexts[i] = flag ? (flag2 ? StringCache.GetString969() : StringCache.GetString968()) : ((currentDisplayedRPMPercent >= num2) ? patchNames[i] : StringCache.GetString968());
+                dashboard.SectorTexts[i] = flag ? (flag2 ? StringCache.GetString969() : StringCache.GetString968()) : ((currentDisplayedRPMPercent >= num2) ? shiftLightColours[i] : StringCache.GetString968());
             }
 
             dashboard.LapText = Math.Round(nuevosdatos.Rpms).ToString(Culture) + StringCache.GetString970();
@@ -609,7 +609,7 @@ namespace SydeVio
         private void UpdateOpponents(StatusDataBase nuevosdatos)
         {
             List<Opponent> opponents = nuevosdatos.Opponents;
-            bool raceBountyEnabled = (nuevosdatos.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant().Contains(StringCache.GetString957());
+            bool isRace = (nuevosdatos.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant().Contains(StringCache.GetString957());
             dashboard.Label1 = (nuevosdatos.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant();
             dashboard.Label2 = FormatLapTime(nuevosdatos.BestLapTime.TotalSeconds);
             List<Opponent> opponentsInGapOrder = ((opponents == null) ? new List<Opponent>() : opponents.Where(new Func<Opponent, bool>(DelegateCache.Instance.IsOpponentValid)).OrderBy(new Func<Opponent, int>(DelegateCache.Instance.GetOpponentPosition)).ToList());
@@ -632,7 +632,7 @@ namespace SydeVio
                     row.Style = (row.IsHighlighted ? StringCache.GetString987() : ((i % 2 == 0) ? StringCache.GetString986() : StringCache.GetString982()));
                     row.IsMarked = opponent.IsCarInPitLane || opponent.IsCarInPit;
                     row.AltStyle = NormalizeHexColor(opponent.CarClassColor, StringCache.GetString988());
-                    if (raceBountyEnabled)
+                    if (isRace)
                     {
                         int lapsDown = opponent.LapsToLeader.GetValueOrDefault();
                         row.Text4 = (matcher.Position == 1) ? StringCache.GetString990() : ((lapsDown >= 1) ? (StringCache.GetText280() + lapsDown + StringCache.GetString989()) : (StringCache.GetText280() + Math.Abs(opponent.GaptoLeader.GetValueOrDefault()).ToString(StringCache.GetString671(), Culture)));

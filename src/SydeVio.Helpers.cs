@@ -51,7 +51,7 @@ namespace SydeVio
             }
         }
 
-        private sealed class SlotBinder3
+        private sealed class SectorLookup
         {
             public int Index;
             public SydeVio Owner;
@@ -182,7 +182,7 @@ namespace SydeVio
 
             internal int GetLeftValue()
             {
-                return Owner.carPositions[Index];
+                return Owner.throttleHistory[Index];
             }
 
             internal int GetRightValue()
@@ -358,7 +358,7 @@ namespace SydeVio
 
             internal int GetLeftCount()
             {
-                return Owner.carPositions[Index];
+                return Owner.throttleHistory[Index];
             }
 
             internal int GetRightCount()

@@ -121,13 +121,13 @@ namespace SydeVio
             int desiredLeftLimit = dashboard.IsFlagShown ? (dashboard.LapNumber == -1 ? 2 : 1) : 0;
             int desiredRightLimit = dashboard.IsSpotterHidden ? (dashboard.LapNumber == 1 ? 2 : 1) : 0;
             long now = clock.ElapsedMilliseconds;
-            double delta = lastFlagCheckTicks > 0 ? Math.Min(0.3, (now - lastFlagCheckTicks) / 1000.0) : 0.05;
-            lastFlagCheckTicks = now;
+            double delta = lastRadarTicks > 0 ? Math.Min(0.3, (now - lastRadarTicks) / 1000.0) : 0.05;
+            lastRadarTicks = now;
             Dictionary<double, double> directions = new Dictionary<double, double>();
             List<double[]> singleTargets = targets.Where(DelegateCache.Instance.IsMissingAndNear).ToList();
             foreach (double[] target in singleTargets)
             {
-                if (!flagCache.TryGetValue(target[3], out OpponentState previous)) continue;
+                if (!radarSideMemory.TryGetValue(target[3], out OpponentState previous)) continue;
                 if (previous.Value < 0 && desiredLeftLimit > 0)
                 {
                     directions[target[3]] = -1; desiredLeftLimit--;
@@ -150,12 +150,12 @@ namespace SydeVio
                 {
                     directions[target[3]] = 1; desiredRightLimit--; left = false;
                 }
-                else if (!flagCache.TryGetValue(target[3], out OpponentState previous) || now - previous.Timestamp > 1500) directions[target[3]] = 0;
+                else if (!radarSideMemory.TryGetValue(target[3], out OpponentState previous) || now - previous.Timestamp > 1500) directions[target[3]] = 0;
             }
 
             foreach (KeyValuePair<double, double> kv in directions)
             {
-                if (kv.Value != 0) flagCache[kv.Key] = new OpponentState { Value = kv.Value, Timestamp = now }; else flagCache.Remove(kv.Key);
+                if (kv.Value != 0) radarSideMemory[kv.Key] = new OpponentState { Value = kv.Value, Timestamp = now }; else radarSideMemory.Remove(kv.Key);
             }
 
             List<double[]> vehicles = new List<double[]>();
@@ -172,19 +172,19 @@ namespace SydeVio
                     if (directions.TryGetValue(id, out direction))
                     {
                     }
-                    else if (flagCache.TryGetValue(id, out OpponentState memory) && Math.Abs(distance) <= 14 && now - memory.Timestamp <= 4000) direction = memory.Value;
-                    else { direction = 0; flagCache.Remove(id); }
+                    else if (radarSideMemory.TryGetValue(id, out OpponentState memory) && Math.Abs(distance) <= 14 && now - memory.Timestamp <= 4000) direction = memory.Value;
+                    else { direction = 0; radarSideMemory.Remove(id); }
                     if (direction == 0 && Math.Abs(distance) < 5.5) distance = distance >= 0 ? 5.5 : -5.5;
                     double target = direction;
-                    double current = lapFuelMap.TryGetValue(id, out double prior) ? prior + (target - prior) * Math.Min(1.0, delta * 9.0) : target;
+                    double current = radarLateralPositions.TryGetValue(id, out double prior) ? prior + (target - prior) * Math.Min(1.0, delta * 9.0) : target;
                     if (Math.Abs(current - target) < 0.02) current = target;
-                    lapFuelMap[id] = current;
+                    radarLateralPositions[id] = current;
                     lateral = current * 60.0;
                 }
                 vehicles.Add(new double[] { distance, lateral });
             }
-            foreach (double key in lapFuelMap.Keys.Where(id => !currentIds.Contains(id)).ToList()) lapFuelMap.Remove(key);
-            foreach (double key in flagCache.Keys.Where(id => !currentIds.Contains(id)).ToList()) flagCache.Remove(key);
+            foreach (double key in radarLateralPositions.Keys.Where(id => !currentIds.Contains(id)).ToList()) radarLateralPositions.Remove(key);
+            foreach (double key in radarSideMemory.Keys.Where(id => !currentIds.Contains(id)).ToList()) radarSideMemory.Remove(key);
             if (r) { desiredLeftLimit = desiredRightLimit = 0; }
             for (; desiredLeftLimit > 0 && vehicles.Count < 6 && !vehicles.Any(DelegateCache.Instance.IsSecondNegative); desiredLeftLimit--) vehicles.Add(new double[] { -1, -60 });
             for (; desiredRightLimit > 0 && vehicles.Count < 6 && !vehicles.Any(DelegateCache.Instance.IsSecondPositive); desiredRightLimit--) vehicles.Add(new double[] { -1, 60 });
@@ -214,29 +214,29 @@ namespace SydeVio
 
         #region GearLogic
 
-        private void UpdatePedalsAndSteering(PluginManager d, StatusDataBase k, long ts)
+        private void UpdatePedalsAndSteering(PluginManager pluginManager, StatusDataBase data, long now)
         {
-            double t = ClampPercent(k.Throttle), b = ClampPercent(k.Brake), c = ClampPercent(k.Clutch);
+            double t = ClampPercent(data.Throttle), b = ClampPercent(data.Brake), c = ClampPercent(data.Clutch);
             dashboard.MinSpeed = t; dashboard.MaxSpeed = b; dashboard.AverageSpeed = c;
             dashboard.ExtraText1 = Math.Round(t).ToString(Culture) + StringCache.GetText76();
             dashboard.ExtraText2 = Math.Round(b).ToString(Culture) + StringCache.GetText76();
             dashboard.ExtraText3 = Math.Round(c).ToString(Culture) + StringCache.GetText76();
 
-            double? sa = GetNullableDouble(k, StringCache.GetString1038());
-            object tyre = sa == null ? TryGetProperty(d, StringCache.GetString1039()) : null;
-            if (sa != null) { double deg = -sa.Value * 180.0 / Math.PI; dashboard.ExtraText4 = Math.Round(deg).ToString(Culture) + StringCache.GetString1004(); SetSteeringGauge(deg / 450.0); }
-            else if (tyre != null && IsNumeric(tyre)) { double pct = ToNumberOrZero(tyre); dashboard.ExtraText4 = Math.Round(pct * 100).ToString(Culture) + StringCache.GetText76(); SetSteeringGauge(pct); }
+            double? steeringAngle = GetNullableDouble(data, StringCache.GetString1038());
+            object steering = steeringAngle == null ? TryGetProperty(pluginManager, StringCache.GetString1039()) : null;
+            if (steeringAngle != null) { double deg = -steeringAngle.Value * 180.0 / Math.PI; dashboard.ExtraText4 = Math.Round(deg).ToString(Culture) + StringCache.GetString1004(); SetSteeringGauge(deg / 450.0); }
+            else if (steering != null && IsNumeric(steering)) { double pct = ToNumberOrZero(steering); dashboard.ExtraText4 = Math.Round(pct * 100).ToString(Culture) + StringCache.GetText76(); SetSteeringGauge(pct); }
             else { dashboard.ExtraText4 = StringCache.GetString482(); SetSteeringGauge(0); }
 
-            if (ts - lastFlagTicks >= 60)
+            if (now - lastPedalSampleTicks >= 60)
             {
-                lastFlagTicks = ts;
-                Array.Copy(carPositions, 1, carPositions, 0, 39); Array.Copy(brakeHistory, 1, brakeHistory, 0, 39); Array.Copy(absHistory, 1, absHistory, 0, 39);
-                carPositions[39] = (int)Math.Round(t); brakeHistory[39] = (int)Math.Round(b); absHistory[39] = k.ABSActive > 0;
+                lastPedalSampleTicks = now;
+                Array.Copy(throttleHistory, 1, throttleHistory, 0, 39); Array.Copy(brakeHistory, 1, brakeHistory, 0, 39); Array.Copy(absHistory, 1, absHistory, 0, 39);
+                throttleHistory[39] = (int)Math.Round(t); brakeHistory[39] = (int)Math.Round(b); absHistory[39] = data.ABSActive > 0;
             }
         }
 
-        private void SetSteeringGauge(double d) { d = Math.Max(-1.0, Math.Min(1.0, d)); dashboard.SpeedValue = Math.Abs(d) * 200.0; dashboard.ScaleLimit = d < 0 ? 240.0 + d * 200.0 : 240.0; }
+        private void SetSteeringGauge(double value) { value = Math.Max(-1.0, Math.Min(1.0, value)); dashboard.SpeedValue = Math.Abs(value) * 200.0; dashboard.ScaleLimit = value < 0 ? 240.0 + value * 200.0 : 240.0; }
         #endregion
 
         #region Settings
@@ -298,7 +298,7 @@ namespace SydeVio
 
             for (int i = 0; i < 3; i++)
             {
-                SlotBinder3 source = new SlotBinder3 { Owner = this, Index = i };
+                SectorLookup source = new SectorLookup { Owner = this, Index = i };
                 string pfx = StringCache.GetText124() + (i + 1);
                 AttachSetting(pfx + StringCache.GetString1084(), source.GetSourceName, StringCache.GetText62());
                 AttachSetting(pfx + StringCache.GetString1085(), source.GetSourceCode, StringCache.GetText62());
@@ -391,9 +391,9 @@ namespace SydeVio
 
         #region Helpers
 
-        private static object TryGetProperty(PluginManager d, string k)
+        private static object TryGetProperty(PluginManager pluginManager, string name)
         {
-            try { return d.GetPropertyValue(k); } catch { return null; }
+            try { return pluginManager.GetPropertyValue(name); } catch { return null; }
         }
 
         private static bool IsTruthy(object v)
