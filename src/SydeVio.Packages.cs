@@ -684,8 +684,8 @@ namespace SydeVio
                     return false;
                 }
 
-                bool prevInput = inputName.EndsWith(StringCache.GetString867(), StringComparison.OrdinalIgnoreCase);
-                bool nextInput = inputName.EndsWith(StringCache.GetString868(), StringComparison.OrdinalIgnoreCase);
+                bool nextInput = inputName.EndsWith(StringCache.GetString867(), StringComparison.OrdinalIgnoreCase);
+                bool prevInput = inputName.EndsWith(StringCache.GetString868(), StringComparison.OrdinalIgnoreCase);
                 if (infoLogCount < 5)
                 {
                     if (prevInput || nextInput || inputName.IndexOf(StringCache.GetString869(), StringComparison.OrdinalIgnoreCase) >= 0)
@@ -701,7 +701,7 @@ namespace SydeVio
                 }
 
                 pendingFlagTrigger = true;
-                this.ChangePage(prevInput ? 1 : -1, StringCache.GetString872() + inputName);
+                this.ChangePage(nextInput ? 1 : -1, StringCache.GetString872() + inputName);
             }
             catch (Exception e)
             {
