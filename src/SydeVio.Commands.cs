@@ -37,10 +37,10 @@ namespace SydeVio
             .ToArray();
 
         // Exported profiles go to the user's Documents; the device profile files are SimHub's own.
-        private readonly string dashFileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), StringCache.GetString1789());
-        private readonly string dashFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), StringCache.GetString1790());
+        private readonly string matrixProfileExportPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), StringCache.GetString1789());
+        private readonly string ledsProfileExportPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), StringCache.GetString1790());
         private readonly string matrixConfigPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringCache.GetString1791(), StringCache.GetString1792(), StringCache.GetString1793());
-        private readonly string ledDeviceId = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringCache.GetString1791(), StringCache.GetString1792(), StringCache.GetString1794());
+        private readonly string ledsConfigPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringCache.GetString1791(), StringCache.GetString1792(), StringCache.GetString1794());
 
         // Reflection cache of SimHub's live device objects (ResolveDevices); lastSettingsSave holds the back-off deadline.
         private bool devicesResolved;
@@ -164,8 +164,8 @@ namespace SydeVio
             try
             {
                 string json = BuildProfileJson(Settings.RotationLeft, Settings.RotationRight, Settings.BrightnessLevelMatrix).ToString(Newtonsoft.Json.Formatting.Indented);
-                File.WriteAllText(dashFileName, json);
-                log.Info(StringCache.GetString519() + dashFileName);
+                File.WriteAllText(matrixProfileExportPath, json);
+                log.Info(StringCache.GetString519() + matrixProfileExportPath);
                 return (true, StringCache.GetString520());
             }
             catch (Exception ex)
@@ -238,7 +238,7 @@ namespace SydeVio
             ResolveDevices();
             PushLedsBrightness(level);
 
-            UpdateProfileFile(ledDeviceId, level, StringCache.GetString472());
+            UpdateProfileFile(ledsConfigPath, level, StringCache.GetString472());
         }
 
         /// <summary>
@@ -619,7 +619,7 @@ namespace SydeVio
         private static string QuotedPath(string path) => path.Replace(StringCache.GetString871(), StringCache.GetString1959());
 
         // The Racelogic dash filtered by RacelogicScreenEnabled, written by CreateRacelogicArchive
-        private readonly string configFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringCache.GetString844());
+        private readonly string racelogicArchivePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringCache.GetString844());
 
         public (bool ok, string message) CreateRacelogicArchive()
         {
@@ -683,8 +683,8 @@ namespace SydeVio
                     }
                 }
 
-                File.WriteAllBytes(configFolder, ms.ToArray());
-                log.Info(StringCache.GetString576() + configFolder);
+                File.WriteAllBytes(racelogicArchivePath, ms.ToArray());
+                log.Info(StringCache.GetString576() + racelogicArchivePath);
                 return (true, StringCache.GetString566());
             }
             catch (Exception ex)
@@ -775,8 +775,8 @@ namespace SydeVio
             try
             {
                 string json = BuildProfile().ToString(Newtonsoft.Json.Formatting.Indented);
-                File.WriteAllText(dashFolder, json);
-                log.Info(StringCache.GetString591() + dashFolder);
+                File.WriteAllText(ledsProfileExportPath, json);
+                log.Info(StringCache.GetString591() + ledsProfileExportPath);
                 return (true, StringCache.GetString566());
             }
             catch (Exception ex)
