@@ -170,13 +170,13 @@ namespace SydeVio
             return GetNullableBool(data, key) ?? false;
         }
 
-        private bool entriesResolved;
-        private PropertyInfo cachedRpmProperty;
-        private PropertyInfo cachedSpeedProperty;
-        private PropertyInfo cachedGearProperty;
-        private PropertyInfo cachedLapProperty;
-        private PropertyInfo cachedPositionProperty;
-        private PropertyInfo cachedFuelProperty;
+        private bool opponentsPropertyResolved;
+        private PropertyInfo opponentsProperty;
+        private PropertyInfo relativeCoordinatesProperty;
+        private PropertyInfo isPlayerProperty;
+        private PropertyInfo inPitLaneProperty;
+        private PropertyInfo relativeXProperty;
+        private PropertyInfo relativeYProperty;
 
         private (bool, bool) GetFlagStates(object data)
         {
@@ -184,13 +184,13 @@ namespace SydeVio
             bool rightIn = false;
             try
             {
-                if (!entriesResolved)
+                if (!opponentsPropertyResolved)
                 {
-                    cachedRpmProperty = data.GetType().GetProperty(StringCache.GetString835(), BindingFlags.Public | BindingFlags.Instance);
-                    entriesResolved = true;
+                    opponentsProperty = data.GetType().GetProperty(StringCache.GetString835(), BindingFlags.Public | BindingFlags.Instance);
+                    opponentsPropertyResolved = true;
                 }
 
-                IEnumerable posList = cachedRpmProperty?.GetValue(data) as IEnumerable;
+                IEnumerable posList = opponentsProperty?.GetValue(data) as IEnumerable;
                 if (posList == null) return (false, false);
 
                 foreach (object posObj in posList)
@@ -198,30 +198,30 @@ namespace SydeVio
                     if (posObj == null) continue;
 
                     Type posType = posObj.GetType();
-                    if (cachedSpeedProperty == null)
+                    if (relativeCoordinatesProperty == null)
                     {
-                        cachedSpeedProperty = posType.GetProperty(StringCache.GetString836(), BindingFlags.Public | BindingFlags.Instance);
-                        cachedGearProperty = posType.GetProperty(StringCache.GetString837(), BindingFlags.Public | BindingFlags.Instance);
-                        cachedLapProperty = posType.GetProperty(StringCache.GetString838(), BindingFlags.Public | BindingFlags.Instance);
+                        relativeCoordinatesProperty = posType.GetProperty(StringCache.GetString836(), BindingFlags.Public | BindingFlags.Instance);
+                        isPlayerProperty = posType.GetProperty(StringCache.GetString837(), BindingFlags.Public | BindingFlags.Instance);
+                        inPitLaneProperty = posType.GetProperty(StringCache.GetString838(), BindingFlags.Public | BindingFlags.Instance);
                     }
 
-                    object gridVal = cachedGearProperty?.GetValue(posObj);
-                    if (gridVal is bool && (bool)gridVal) continue;
-                    object trackSurfaceVal = cachedLapProperty?.GetValue(posObj);
-                    if (trackSurfaceVal is bool && (bool)trackSurfaceVal) continue;
+                    object isPlayer = isPlayerProperty?.GetValue(posObj);
+                    if (isPlayer is bool && (bool)isPlayer) continue;
+                    object inPitLane = inPitLaneProperty?.GetValue(posObj);
+                    if (inPitLane is bool && (bool)inPitLane) continue;
 
-                    object dynPosObj = cachedSpeedProperty?.GetValue(posObj);
+                    object dynPosObj = relativeCoordinatesProperty?.GetValue(posObj);
                     if (dynPosObj == null) continue;
 
-                    if (cachedPositionProperty == null)
+                    if (relativeXProperty == null)
                     {
                         Type dynType = dynPosObj.GetType();
-                        cachedPositionProperty = dynType.GetProperty(StringCache.GetString839(), BindingFlags.Public | BindingFlags.Instance);
-                        cachedFuelProperty = dynType.GetProperty(StringCache.GetString840(), BindingFlags.Public | BindingFlags.Instance);
+                        relativeXProperty = dynType.GetProperty(StringCache.GetString839(), BindingFlags.Public | BindingFlags.Instance);
+                        relativeYProperty = dynType.GetProperty(StringCache.GetString840(), BindingFlags.Public | BindingFlags.Instance);
                     }
 
-                    double pos = Convert.ToDouble(cachedPositionProperty?.GetValue(dynPosObj));
-                    double cpos = Convert.ToDouble(cachedFuelProperty?.GetValue(dynPosObj));
+                    double pos = Convert.ToDouble(relativeXProperty?.GetValue(dynPosObj));
+                    double cpos = Convert.ToDouble(relativeYProperty?.GetValue(dynPosObj));
                     double diff = Math.Abs(Convert.ToDouble(cpos));
                     if (diff < 12)
                     {
