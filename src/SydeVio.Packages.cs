@@ -222,7 +222,7 @@ namespace SydeVio
 
                     double pos = Convert.ToDouble(relativeXProperty?.GetValue(dynPosObj));
                     double cpos = Convert.ToDouble(relativeYProperty?.GetValue(dynPosObj));
-                    double diff = Math.Abs(Convert.ToDouble(cpos));
+                    double diff = Math.Abs(cpos);
                     if (diff < 12)
                     {
                         if (pos < -0.5) leftIn = true;
