@@ -46,8 +46,8 @@ namespace SydeVio
         private bool devicesResolved;
         private int retryAttempts;
         private DateTime lastSettingsSave;
-        private object lastData;
-        private PropertyInfo gearPropertyInfo;
+        private object deviceManager;
+        private PropertyInfo globalSettingsProperty;
         private MethodInfo dispatchMethod;
         private object cachedSource;
         private object cachedTarget;
@@ -267,12 +267,12 @@ namespace SydeVio
                 if (settingsType != null)
                 {
                     var singletonField = settingsType.GetField(StringCache.GetString530(), BindingFlags.Public | BindingFlags.Static);
-                    lastData = singletonField?.GetValue(null);
+                    deviceManager = singletonField?.GetValue(null);
 
-                    if (lastData != null)
+                    if (deviceManager != null)
                     {
-                        gearPropertyInfo = settingsType.GetProperty(StringCache.GetString531(), flags);
-                        var profile = gearPropertyInfo?.GetValue(lastData);
+                        globalSettingsProperty = settingsType.GetProperty(StringCache.GetString531(), flags);
+                        var profile = globalSettingsProperty?.GetValue(deviceManager);
                         if (profile != null)
                         {
                             dispatchMethod = profile.GetType()
@@ -283,7 +283,7 @@ namespace SydeVio
                         // Get cached instances (avoid repeated reflection on every tick)
                         var currentProfileValue = settingsType
                             .GetProperty(StringCache.GetText321(), flags)?
-                            .GetValue(lastData);
+                            .GetValue(deviceManager);
 
                         if (currentProfileValue != null)
                         {
@@ -354,12 +354,12 @@ namespace SydeVio
                     }
                 }
 
-                var profile = gearPropertyInfo?.GetValue(lastData);
+                var profile = globalSettingsProperty?.GetValue(deviceManager);
                 dispatchMethod?.Invoke(profile, new object[] { level });
                 profile?.GetType().GetProperty(StringCache.GetString541(), flags)?.SetValue(profile, level);
 
-                var theCurrentProfile = lastData?.GetType().GetProperty(StringCache.GetText321(), flags)?.GetValue(lastData);
-                theCurrentProfile?.GetType().GetProperty(StringCache.GetString541(), flags)?.SetValue(theCurrentProfile, level);
+                var managerSettings = deviceManager?.GetType().GetProperty(StringCache.GetText321(), flags)?.GetValue(deviceManager);
+                managerSettings?.GetType().GetProperty(StringCache.GetString541(), flags)?.SetValue(managerSettings, level);
 
                 log.Info(string.Format(StringCache.GetString542(), level));
                 return true;
