@@ -42,10 +42,10 @@ namespace SydeVio
         private readonly string matrixConfigPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringCache.GetString1791(), StringCache.GetString1792(), StringCache.GetString1793());
         private readonly string ledsConfigPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringCache.GetString1791(), StringCache.GetString1792(), StringCache.GetString1794());
 
-        // Reflection cache of SimHub's live device objects (ResolveDevices); lastSettingsSave holds the back-off deadline.
+        // Reflection cache of SimHub's live device objects (ResolveDevices); retryNotBefore holds the back-off deadline.
         private bool devicesResolved;
         private int retryAttempts;
-        private DateTime lastSettingsSave;
+        private DateTime retryNotBefore;
         private object deviceManager;
         private PropertyInfo globalSettingsProperty;
         private MethodInfo dispatchMethod;
@@ -250,7 +250,7 @@ namespace SydeVio
                 return true;
 
             // Skip if within exponential back-off window
-            if (retryAttempts > 0 && DateTime.UtcNow < lastSettingsSave)
+            if (retryAttempts > 0 && DateTime.UtcNow < retryNotBefore)
                 return false;
 
             try
@@ -307,7 +307,7 @@ namespace SydeVio
                 {
                     retryAttempts++;
                     int backoffSec = Math.Min(60, (int)Math.Pow(2, Math.Min(retryAttempts, 6)));
-                    lastSettingsSave = DateTime.UtcNow.AddSeconds(backoffSec);
+                    retryNotBefore = DateTime.UtcNow.AddSeconds(backoffSec);
                     log.Info(string.Format(StringCache.GetString535(), retryAttempts, backoffSec));
                 }
 
@@ -317,7 +317,7 @@ namespace SydeVio
             {
                 log.Warn(StringCache.GetString536() + ex.Message);
                 retryAttempts++;
-                lastSettingsSave = DateTime.UtcNow.AddSeconds(10);
+                retryNotBefore = DateTime.UtcNow.AddSeconds(10);
                 return false;
             }
         }
