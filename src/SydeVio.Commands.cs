@@ -640,7 +640,7 @@ namespace SydeVio
                     stream.Read(templateZip, 0, templateZip.Length);
                 }
 
-                var selectedKeys = new HashSet<string>(ScreensaverOptions.Select(DelegateCache.Instance.IsEnabledEntry));
+                var selectedKeys = new HashSet<string>(ScreensaverOptions.Select(DelegateCache.Instance.SelectKey));
 
                 int[] selectedIndexes;
                 int total;

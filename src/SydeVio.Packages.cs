@@ -325,7 +325,7 @@ namespace SydeVio
         };
 
         // Pro dash page names, by Settings.IFlagProPage
-        private static readonly string[] FlagProNames = SpotterFontOptions.Select(DelegateCache.Instance.IsEnabledEntry).ToArray();
+        private static readonly string[] FlagProNames = SpotterFontOptions.Select(DelegateCache.Instance.SelectKey).ToArray();
 
         // Pages of the embedded Racelogic dash (screen Name = RacelogicScreenEnabled key, settings tile image)
         public static readonly (string key, string image)[] ScreensaverOptions =
@@ -511,7 +511,7 @@ namespace SydeVio
                 state.Entries.Add(new ValueTuple<int, JObject>(i, page));
             }
 
-            List<ValueTuple<int, JObject>> surviving = state.Entries.Where(DelegateCache.Instance.IsEnabledEntry).ToList();
+            List<ValueTuple<int, JObject>> surviving = state.Entries.Where(DelegateCache.Instance.IsInGameScreen).ToList();
             if (surviving.Count == 0)
             {
                 throw new InvalidOperationException(StringCache.GetString856());
@@ -592,10 +592,10 @@ namespace SydeVio
         {
             internal bool IsTargetArchiveEntry(ZipArchiveEntry entry) => entry.FullName.EndsWith(StringCache.GetString1810(), StringComparison.OrdinalIgnoreCase);
 
-            internal string IsEnabledEntry((string key, string image) entry) => entry.key;
+            internal string SelectKey((string key, string image) entry) => entry.key;
 
             // In-game screens take part in the previous/next page ring
-            internal bool IsEnabledEntry(ValueTuple<int, JObject> entry) => ((bool?)entry.Item2[StringCache.GetString579()]).GetValueOrDefault();
+            internal bool IsInGameScreen(ValueTuple<int, JObject> entry) => ((bool?)entry.Item2[StringCache.GetString579()]).GetValueOrDefault();
 
             internal bool IsTypeEntry(JObject item) => (string)item[StringCache.GetText304()] == StringCache.GetString861();
 
