@@ -604,9 +604,9 @@ namespace SydeVio
             internal int SelectEntryIndex(ValueTuple<int, JObject> entry) => entry.Item1;
 
             // Release callbacks of the page actions: the page steps on press, release does nothing
-            internal void OnPluginStart(PluginManager manager, string action) { }
+            internal void OnNextPageReleased(PluginManager manager, string action) { }
 
-            internal void OnPluginStop(PluginManager manager, string action) { }
+            internal void OnPreviousPageReleased(PluginManager manager, string action) { }
         }
 
         private static void CopySettingValues(JObject fromMainconfig, JObject toPage)
@@ -665,8 +665,8 @@ namespace SydeVio
                 dashboard.SessionCount = Settings.IFlagProPage;
                 RegisterSettings();
                 RegisterProperties2();
-                pluginManager.AddAction(StringCache.GetString864(), GetType(), new Action<PluginManager, string>(this.StepUp), new Action<PluginManager, string>(DelegateCache.Instance.OnPluginStart));
-                pluginManager.AddAction(StringCache.GetString865(), GetType(), new Action<PluginManager, string>(this.StepDown), new Action<PluginManager, string>(DelegateCache.Instance.OnPluginStop));
+                pluginManager.AddAction(StringCache.GetString864(), GetType(), new Action<PluginManager, string>(this.StepUp), new Action<PluginManager, string>(DelegateCache.Instance.OnNextPageReleased));
+                pluginManager.AddAction(StringCache.GetString865(), GetType(), new Action<PluginManager, string>(this.StepDown), new Action<PluginManager, string>(DelegateCache.Instance.OnPreviousPageReleased));
                 pluginManager.InputPressed += this.HandleInputPressed;
             }
             catch (Exception e)
