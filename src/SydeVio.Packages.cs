@@ -546,7 +546,7 @@ namespace SydeVio
             {
                 foreach (ValueTuple<int, JObject> kept in state.Entries)
                 {
-                    foreach (JObject layer in ((JArray)kept.Item2[StringCache.GetString586()]).OfType<JObject>().Where(DelegateCache.Instance.IsTypeEntry).ToList())
+                    foreach (JObject layer in ((JArray)kept.Item2[StringCache.GetString586()]).OfType<JObject>().Where(DelegateCache.Instance.IsSpotterRadarLayer).ToList())
                     {
                         layer.Remove();
                     }
@@ -559,8 +559,8 @@ namespace SydeVio
             if (historyData != null)
             {
                 historyData[StringCache.GetString574()] = (double)state.Entries.Count;
-                historyData[StringCache.GetString575()] = new JArray(Enumerable.Range(0, state.Entries.Count).Where(state.IsEntryFlagged));
-                historyData[StringCache.GetString862()] = new JArray(Enumerable.Range(0, state.Entries.Count).Where(state.IsEntryCompleted));
+                historyData[StringCache.GetString575()] = new JArray(Enumerable.Range(0, state.Entries.Count).Where(state.IsInGameScreen));
+                historyData[StringCache.GetString862()] = new JArray(Enumerable.Range(0, state.Entries.Count).Where(state.IsIdleScreen));
                 historyData[StringCache.GetString863()] = 0;
             }
 
@@ -583,9 +583,9 @@ namespace SydeVio
         {
             public List<ValueTuple<int, JObject>> Entries;
 
-            internal bool IsEntryFlagged(int i) => ((bool?)Entries[i].Item2[StringCache.GetString579()]).GetValueOrDefault();
+            internal bool IsInGameScreen(int i) => ((bool?)Entries[i].Item2[StringCache.GetString579()]).GetValueOrDefault();
 
-            internal bool IsEntryCompleted(int i) => ((bool?)Entries[i].Item2[StringCache.GetString582()]).GetValueOrDefault();
+            internal bool IsIdleScreen(int i) => ((bool?)Entries[i].Item2[StringCache.GetString582()]).GetValueOrDefault();
         }
 
         private sealed partial class DelegateCache
@@ -597,7 +597,7 @@ namespace SydeVio
             // In-game screens take part in the previous/next page ring
             internal bool IsInGameScreen(ValueTuple<int, JObject> entry) => ((bool?)entry.Item2[StringCache.GetString579()]).GetValueOrDefault();
 
-            internal bool IsTypeEntry(JObject item) => (string)item[StringCache.GetText304()] == StringCache.GetString861();
+            internal bool IsSpotterRadarLayer(JObject item) => (string)item[StringCache.GetText304()] == StringCache.GetString861();
 
             internal JObject SelectEntryObject(ValueTuple<int, JObject> entry) => entry.Item2;
 
