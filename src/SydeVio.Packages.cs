@@ -134,19 +134,19 @@ namespace SydeVio
                 return true;
             }
 
-            double max = GetDoubleProperty(data, StringCache.GetString831());
-            double min = GetDoubleProperty(data, StringCache.GetString832());
-            if (min <= 0)
+            double rpm = GetDoubleProperty(data, StringCache.GetString831());
+            double redLine = GetDoubleProperty(data, StringCache.GetString832());
+            if (redLine <= 0)
             {
-                min = GetDoubleProperty(data, StringCache.GetString833());
+                redLine = GetDoubleProperty(data, StringCache.GetString833());
             }
 
-            if (min <= 0)
+            if (redLine <= 0)
             {
-                min = GetDoubleProperty(data, StringCache.GetString834());
+                redLine = GetDoubleProperty(data, StringCache.GetString834());
             }
 
-            return max > 0 && min > 0 && max >= min * 0.99;
+            return rpm > 0 && redLine > 0 && rpm >= redLine * 0.99;
         }
 
         private static double GetDoubleProperty(object data, string key)
