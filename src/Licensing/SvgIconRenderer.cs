@@ -22,7 +22,7 @@ namespace Licensing
             };
             if (!string.IsNullOrWhiteSpace(svg))
             {
-                string hex = string.Format(StringCache.GetString661(), (object)color.R, (object)color.G, (object)color.B);
+                string hex = string.Format(StringCache.GetString661(), color.R, color.G, color.B);
                 string svgContent = svg.Replace(StringCache.GetString871(), StringCache.GetString564());
                 Regex regex = new Regex(StringCache.SvgShapePattern(), RegexOptions.Singleline);
                 foreach (Match item in regex.Matches(svgContent))
