@@ -37,17 +37,17 @@ namespace SydeVio
             .ToArray();
 
         // Exported profiles go to the user's Documents; the device profile files are SimHub's own.
-        private readonly string dashFileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), StringCache.GetString1789());
-        private readonly string dashFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), StringCache.GetString1790());
+        private readonly string matrixProfileExportPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), StringCache.GetString1789());
+        private readonly string ledsProfileExportPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), StringCache.GetString1790());
         private readonly string matrixConfigPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringCache.GetString1791(), StringCache.GetString1792(), StringCache.GetString1793());
-        private readonly string ledDeviceId = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringCache.GetString1791(), StringCache.GetString1792(), StringCache.GetString1794());
+        private readonly string ledsConfigPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringCache.GetString1791(), StringCache.GetString1792(), StringCache.GetString1794());
 
-        // Reflection cache of SimHub's live device objects (ResolveDevices); lastSettingsSave holds the back-off deadline.
+        // Reflection cache of SimHub's live device objects (ResolveDevices); retryNotBefore holds the back-off deadline.
         private bool devicesResolved;
         private int retryAttempts;
-        private DateTime lastSettingsSave;
-        private object lastData;
-        private PropertyInfo gearPropertyInfo;
+        private DateTime retryNotBefore;
+        private object deviceManager;
+        private PropertyInfo globalSettingsProperty;
         private MethodInfo dispatchMethod;
         private object cachedSource;
         private object cachedTarget;
@@ -164,8 +164,8 @@ namespace SydeVio
             try
             {
                 string json = BuildProfileJson(Settings.RotationLeft, Settings.RotationRight, Settings.BrightnessLevelMatrix).ToString(Newtonsoft.Json.Formatting.Indented);
-                File.WriteAllText(dashFileName, json);
-                log.Info(StringCache.GetString519() + dashFileName);
+                File.WriteAllText(matrixProfileExportPath, json);
+                log.Info(StringCache.GetString519() + matrixProfileExportPath);
                 return (true, StringCache.GetString520());
             }
             catch (Exception ex)
@@ -238,7 +238,7 @@ namespace SydeVio
             ResolveDevices();
             PushLedsBrightness(level);
 
-            UpdateProfileFile(ledDeviceId, level, StringCache.GetString472());
+            UpdateProfileFile(ledsConfigPath, level, StringCache.GetString472());
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace SydeVio
                 return true;
 
             // Skip if within exponential back-off window
-            if (retryAttempts > 0 && DateTime.UtcNow < lastSettingsSave)
+            if (retryAttempts > 0 && DateTime.UtcNow < retryNotBefore)
                 return false;
 
             try
@@ -267,12 +267,12 @@ namespace SydeVio
                 if (settingsType != null)
                 {
                     var singletonField = settingsType.GetField(StringCache.GetString530(), BindingFlags.Public | BindingFlags.Static);
-                    lastData = singletonField?.GetValue(null);
+                    deviceManager = singletonField?.GetValue(null);
 
-                    if (lastData != null)
+                    if (deviceManager != null)
                     {
-                        gearPropertyInfo = settingsType.GetProperty(StringCache.GetString531(), flags);
-                        var profile = gearPropertyInfo?.GetValue(lastData);
+                        globalSettingsProperty = settingsType.GetProperty(StringCache.GetString531(), flags);
+                        var profile = globalSettingsProperty?.GetValue(deviceManager);
                         if (profile != null)
                         {
                             dispatchMethod = profile.GetType()
@@ -283,7 +283,7 @@ namespace SydeVio
                         // Get cached instances (avoid repeated reflection on every tick)
                         var currentProfileValue = settingsType
                             .GetProperty(StringCache.GetText321(), flags)?
-                            .GetValue(lastData);
+                            .GetValue(deviceManager);
 
                         if (currentProfileValue != null)
                         {
@@ -307,7 +307,7 @@ namespace SydeVio
                 {
                     retryAttempts++;
                     int backoffSec = Math.Min(60, (int)Math.Pow(2, Math.Min(retryAttempts, 6)));
-                    lastSettingsSave = DateTime.UtcNow.AddSeconds(backoffSec);
+                    retryNotBefore = DateTime.UtcNow.AddSeconds(backoffSec);
                     log.Info(string.Format(StringCache.GetString535(), retryAttempts, backoffSec));
                 }
 
@@ -317,7 +317,7 @@ namespace SydeVio
             {
                 log.Warn(StringCache.GetString536() + ex.Message);
                 retryAttempts++;
-                lastSettingsSave = DateTime.UtcNow.AddSeconds(10);
+                retryNotBefore = DateTime.UtcNow.AddSeconds(10);
                 return false;
             }
         }
@@ -354,12 +354,12 @@ namespace SydeVio
                     }
                 }
 
-                var profile = gearPropertyInfo?.GetValue(lastData);
+                var profile = globalSettingsProperty?.GetValue(deviceManager);
                 dispatchMethod?.Invoke(profile, new object[] { level });
                 profile?.GetType().GetProperty(StringCache.GetString541(), flags)?.SetValue(profile, level);
 
-                var theCurrentProfile = lastData?.GetType().GetProperty(StringCache.GetText321(), flags)?.GetValue(lastData);
-                theCurrentProfile?.GetType().GetProperty(StringCache.GetString541(), flags)?.SetValue(theCurrentProfile, level);
+                var managerSettings = deviceManager?.GetType().GetProperty(StringCache.GetText321(), flags)?.GetValue(deviceManager);
+                managerSettings?.GetType().GetProperty(StringCache.GetString541(), flags)?.SetValue(managerSettings, level);
 
                 log.Info(string.Format(StringCache.GetString542(), level));
                 return true;
@@ -619,7 +619,7 @@ namespace SydeVio
         private static string QuotedPath(string path) => path.Replace(StringCache.GetString871(), StringCache.GetString1959());
 
         // The Racelogic dash filtered by RacelogicScreenEnabled, written by CreateRacelogicArchive
-        private readonly string configFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringCache.GetString844());
+        private readonly string racelogicArchivePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringCache.GetString844());
 
         public (bool ok, string message) CreateRacelogicArchive()
         {
@@ -640,7 +640,7 @@ namespace SydeVio
                     stream.Read(templateZip, 0, templateZip.Length);
                 }
 
-                var selectedKeys = new HashSet<string>(ScreensaverOptions.Select(DelegateCache.Instance.IsEnabledEntry));
+                var selectedKeys = new HashSet<string>(ScreensaverOptions.Select(DelegateCache.Instance.SelectKey));
 
                 int[] selectedIndexes;
                 int total;
@@ -683,8 +683,8 @@ namespace SydeVio
                     }
                 }
 
-                File.WriteAllBytes(configFolder, ms.ToArray());
-                log.Info(StringCache.GetString576() + configFolder);
+                File.WriteAllBytes(racelogicArchivePath, ms.ToArray());
+                log.Info(StringCache.GetString576() + racelogicArchivePath);
                 return (true, StringCache.GetString566());
             }
             catch (Exception ex)
@@ -775,8 +775,8 @@ namespace SydeVio
             try
             {
                 string json = BuildProfile().ToString(Newtonsoft.Json.Formatting.Indented);
-                File.WriteAllText(dashFolder, json);
-                log.Info(StringCache.GetString591() + dashFolder);
+                File.WriteAllText(ledsProfileExportPath, json);
+                log.Info(StringCache.GetString591() + ledsProfileExportPath);
                 return (true, StringCache.GetString566());
             }
             catch (Exception ex)

@@ -134,19 +134,19 @@ namespace SydeVio
                 return true;
             }
 
-            double max = GetDoubleProperty(data, StringCache.GetString831());
-            double min = GetDoubleProperty(data, StringCache.GetString832());
-            if (min <= 0)
+            double rpm = GetDoubleProperty(data, StringCache.GetString831());
+            double redLine = GetDoubleProperty(data, StringCache.GetString832());
+            if (redLine <= 0)
             {
-                min = GetDoubleProperty(data, StringCache.GetString833());
+                redLine = GetDoubleProperty(data, StringCache.GetString833());
             }
 
-            if (min <= 0)
+            if (redLine <= 0)
             {
-                min = GetDoubleProperty(data, StringCache.GetString834());
+                redLine = GetDoubleProperty(data, StringCache.GetString834());
             }
 
-            return max > 0 && min > 0 && max >= min * 0.99;
+            return rpm > 0 && redLine > 0 && rpm >= redLine * 0.99;
         }
 
         private static double GetDoubleProperty(object data, string key)
@@ -170,13 +170,13 @@ namespace SydeVio
             return GetNullableBool(data, key) ?? false;
         }
 
-        private bool entriesResolved;
-        private PropertyInfo cachedRpmProperty;
-        private PropertyInfo cachedSpeedProperty;
-        private PropertyInfo cachedGearProperty;
-        private PropertyInfo cachedLapProperty;
-        private PropertyInfo cachedPositionProperty;
-        private PropertyInfo cachedFuelProperty;
+        private bool opponentsPropertyResolved;
+        private PropertyInfo opponentsProperty;
+        private PropertyInfo relativeCoordinatesProperty;
+        private PropertyInfo isPlayerProperty;
+        private PropertyInfo inPitLaneProperty;
+        private PropertyInfo relativeXProperty;
+        private PropertyInfo relativeYProperty;
 
         private (bool, bool) GetFlagStates(object data)
         {
@@ -184,13 +184,13 @@ namespace SydeVio
             bool rightIn = false;
             try
             {
-                if (!entriesResolved)
+                if (!opponentsPropertyResolved)
                 {
-                    cachedRpmProperty = data.GetType().GetProperty(StringCache.GetString835(), BindingFlags.Public | BindingFlags.Instance);
-                    entriesResolved = true;
+                    opponentsProperty = data.GetType().GetProperty(StringCache.GetString835(), BindingFlags.Public | BindingFlags.Instance);
+                    opponentsPropertyResolved = true;
                 }
 
-                IEnumerable posList = cachedRpmProperty?.GetValue(data) as IEnumerable;
+                IEnumerable posList = opponentsProperty?.GetValue(data) as IEnumerable;
                 if (posList == null) return (false, false);
 
                 foreach (object posObj in posList)
@@ -198,31 +198,31 @@ namespace SydeVio
                     if (posObj == null) continue;
 
                     Type posType = posObj.GetType();
-                    if (cachedSpeedProperty == null)
+                    if (relativeCoordinatesProperty == null)
                     {
-                        cachedSpeedProperty = posType.GetProperty(StringCache.GetString836(), BindingFlags.Public | BindingFlags.Instance);
-                        cachedGearProperty = posType.GetProperty(StringCache.GetString837(), BindingFlags.Public | BindingFlags.Instance);
-                        cachedLapProperty = posType.GetProperty(StringCache.GetString838(), BindingFlags.Public | BindingFlags.Instance);
+                        relativeCoordinatesProperty = posType.GetProperty(StringCache.GetString836(), BindingFlags.Public | BindingFlags.Instance);
+                        isPlayerProperty = posType.GetProperty(StringCache.GetString837(), BindingFlags.Public | BindingFlags.Instance);
+                        inPitLaneProperty = posType.GetProperty(StringCache.GetString838(), BindingFlags.Public | BindingFlags.Instance);
                     }
 
-                    object gridVal = cachedGearProperty?.GetValue(posObj);
-                    if (gridVal is bool && (bool)gridVal) continue;
-                    object trackSurfaceVal = cachedLapProperty?.GetValue(posObj);
-                    if (trackSurfaceVal is bool && (bool)trackSurfaceVal) continue;
+                    object isPlayer = isPlayerProperty?.GetValue(posObj);
+                    if (isPlayer is bool && (bool)isPlayer) continue;
+                    object inPitLane = inPitLaneProperty?.GetValue(posObj);
+                    if (inPitLane is bool && (bool)inPitLane) continue;
 
-                    object dynPosObj = cachedSpeedProperty?.GetValue(posObj);
+                    object dynPosObj = relativeCoordinatesProperty?.GetValue(posObj);
                     if (dynPosObj == null) continue;
 
-                    if (cachedPositionProperty == null)
+                    if (relativeXProperty == null)
                     {
                         Type dynType = dynPosObj.GetType();
-                        cachedPositionProperty = dynType.GetProperty(StringCache.GetString839(), BindingFlags.Public | BindingFlags.Instance);
-                        cachedFuelProperty = dynType.GetProperty(StringCache.GetString840(), BindingFlags.Public | BindingFlags.Instance);
+                        relativeXProperty = dynType.GetProperty(StringCache.GetString839(), BindingFlags.Public | BindingFlags.Instance);
+                        relativeYProperty = dynType.GetProperty(StringCache.GetString840(), BindingFlags.Public | BindingFlags.Instance);
                     }
 
-                    double pos = Convert.ToDouble(cachedPositionProperty?.GetValue(dynPosObj));
-                    double cpos = Convert.ToDouble(cachedFuelProperty?.GetValue(dynPosObj));
-                    double diff = Math.Abs(Convert.ToDouble(cpos));
+                    double pos = Convert.ToDouble(relativeXProperty?.GetValue(dynPosObj));
+                    double cpos = Convert.ToDouble(relativeYProperty?.GetValue(dynPosObj));
+                    double diff = Math.Abs(cpos);
                     if (diff < 12)
                     {
                         if (pos < -0.5) leftIn = true;
@@ -325,7 +325,7 @@ namespace SydeVio
         };
 
         // Pro dash page names, by Settings.IFlagProPage
-        private static readonly string[] FlagProNames = SpotterFontOptions.Select(DelegateCache.Instance.IsEnabledEntry).ToArray();
+        private static readonly string[] FlagProNames = SpotterFontOptions.Select(DelegateCache.Instance.SelectKey).ToArray();
 
         // Pages of the embedded Racelogic dash (screen Name = RacelogicScreenEnabled key, settings tile image)
         public static readonly (string key, string image)[] ScreensaverOptions =
@@ -511,7 +511,7 @@ namespace SydeVio
                 state.Entries.Add(new ValueTuple<int, JObject>(i, page));
             }
 
-            List<ValueTuple<int, JObject>> surviving = state.Entries.Where(DelegateCache.Instance.IsEnabledEntry).ToList();
+            List<ValueTuple<int, JObject>> surviving = state.Entries.Where(DelegateCache.Instance.IsInGameScreen).ToList();
             if (surviving.Count == 0)
             {
                 throw new InvalidOperationException(StringCache.GetString856());
@@ -546,7 +546,7 @@ namespace SydeVio
             {
                 foreach (ValueTuple<int, JObject> kept in state.Entries)
                 {
-                    foreach (JObject layer in ((JArray)kept.Item2[StringCache.GetString586()]).OfType<JObject>().Where(DelegateCache.Instance.IsTypeEntry).ToList())
+                    foreach (JObject layer in ((JArray)kept.Item2[StringCache.GetString586()]).OfType<JObject>().Where(DelegateCache.Instance.IsSpotterRadarLayer).ToList())
                     {
                         layer.Remove();
                     }
@@ -559,8 +559,8 @@ namespace SydeVio
             if (historyData != null)
             {
                 historyData[StringCache.GetString574()] = (double)state.Entries.Count;
-                historyData[StringCache.GetString575()] = new JArray(Enumerable.Range(0, state.Entries.Count).Where(state.IsEntryFlagged));
-                historyData[StringCache.GetString862()] = new JArray(Enumerable.Range(0, state.Entries.Count).Where(state.IsEntryCompleted));
+                historyData[StringCache.GetString575()] = new JArray(Enumerable.Range(0, state.Entries.Count).Where(state.IsInGameScreen));
+                historyData[StringCache.GetString862()] = new JArray(Enumerable.Range(0, state.Entries.Count).Where(state.IsIdleScreen));
                 historyData[StringCache.GetString863()] = 0;
             }
 
@@ -583,30 +583,30 @@ namespace SydeVio
         {
             public List<ValueTuple<int, JObject>> Entries;
 
-            internal bool IsEntryFlagged(int i) => ((bool?)Entries[i].Item2[StringCache.GetString579()]).GetValueOrDefault();
+            internal bool IsInGameScreen(int i) => ((bool?)Entries[i].Item2[StringCache.GetString579()]).GetValueOrDefault();
 
-            internal bool IsEntryCompleted(int i) => ((bool?)Entries[i].Item2[StringCache.GetString582()]).GetValueOrDefault();
+            internal bool IsIdleScreen(int i) => ((bool?)Entries[i].Item2[StringCache.GetString582()]).GetValueOrDefault();
         }
 
         private sealed partial class DelegateCache
         {
             internal bool IsTargetArchiveEntry(ZipArchiveEntry entry) => entry.FullName.EndsWith(StringCache.GetString1810(), StringComparison.OrdinalIgnoreCase);
 
-            internal string IsEnabledEntry((string key, string image) entry) => entry.key;
+            internal string SelectKey((string key, string image) entry) => entry.key;
 
             // In-game screens take part in the previous/next page ring
-            internal bool IsEnabledEntry(ValueTuple<int, JObject> entry) => ((bool?)entry.Item2[StringCache.GetString579()]).GetValueOrDefault();
+            internal bool IsInGameScreen(ValueTuple<int, JObject> entry) => ((bool?)entry.Item2[StringCache.GetString579()]).GetValueOrDefault();
 
-            internal bool IsTypeEntry(JObject item) => (string)item[StringCache.GetText304()] == StringCache.GetString861();
+            internal bool IsSpotterRadarLayer(JObject item) => (string)item[StringCache.GetText304()] == StringCache.GetString861();
 
             internal JObject SelectEntryObject(ValueTuple<int, JObject> entry) => entry.Item2;
 
             internal int SelectEntryIndex(ValueTuple<int, JObject> entry) => entry.Item1;
 
             // Release callbacks of the page actions: the page steps on press, release does nothing
-            internal void OnPluginStart(PluginManager manager, string action) { }
+            internal void OnNextPageReleased(PluginManager manager, string action) { }
 
-            internal void OnPluginStop(PluginManager manager, string action) { }
+            internal void OnPreviousPageReleased(PluginManager manager, string action) { }
         }
 
         private static void CopySettingValues(JObject fromMainconfig, JObject toPage)
@@ -665,8 +665,8 @@ namespace SydeVio
                 dashboard.SessionCount = Settings.IFlagProPage;
                 RegisterSettings();
                 RegisterProperties2();
-                pluginManager.AddAction(StringCache.GetString864(), GetType(), new Action<PluginManager, string>(this.StepUp), new Action<PluginManager, string>(DelegateCache.Instance.OnPluginStart));
-                pluginManager.AddAction(StringCache.GetString865(), GetType(), new Action<PluginManager, string>(this.StepDown), new Action<PluginManager, string>(DelegateCache.Instance.OnPluginStop));
+                pluginManager.AddAction(StringCache.GetString864(), GetType(), new Action<PluginManager, string>(this.StepUp), new Action<PluginManager, string>(DelegateCache.Instance.OnNextPageReleased));
+                pluginManager.AddAction(StringCache.GetString865(), GetType(), new Action<PluginManager, string>(this.StepDown), new Action<PluginManager, string>(DelegateCache.Instance.OnPreviousPageReleased));
                 pluginManager.InputPressed += this.HandleInputPressed;
             }
             catch (Exception e)
@@ -684,8 +684,8 @@ namespace SydeVio
                     return false;
                 }
 
-                bool prevInput = inputName.EndsWith(StringCache.GetString867(), StringComparison.OrdinalIgnoreCase);
-                bool nextInput = inputName.EndsWith(StringCache.GetString868(), StringComparison.OrdinalIgnoreCase);
+                bool nextInput = inputName.EndsWith(StringCache.GetString867(), StringComparison.OrdinalIgnoreCase);
+                bool prevInput = inputName.EndsWith(StringCache.GetString868(), StringComparison.OrdinalIgnoreCase);
                 if (infoLogCount < 5)
                 {
                     if (prevInput || nextInput || inputName.IndexOf(StringCache.GetString869(), StringComparison.OrdinalIgnoreCase) >= 0)
@@ -701,7 +701,7 @@ namespace SydeVio
                 }
 
                 pendingFlagTrigger = true;
-                this.ChangePage(prevInput ? 1 : -1, StringCache.GetString872() + inputName);
+                this.ChangePage(nextInput ? 1 : -1, StringCache.GetString872() + inputName);
             }
             catch (Exception e)
             {
