@@ -205,7 +205,7 @@ namespace SydeVio
             {
                 autoRefresh = true;
                 plugin.SetGearTheme(key);
-                RebuildSettingsView();
+                BuildIFlagPage();
                 plugin.SaveSettings();
                 autoRefresh = false;
             };
@@ -266,7 +266,7 @@ namespace SydeVio
             {
                 plugin.SetGearFont(key);
                 plugin.QueueIdleGearCommand();
-                RebuildSettingsView();
+                BuildIFlagPage();
                 plugin.SaveSettings();
             };
 

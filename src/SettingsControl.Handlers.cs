@@ -349,7 +349,7 @@ namespace SydeVio
                 border.MouseLeftButtonUp += delegate (object d2, MouseButtonEventArgs k2)
                 {
                     onClick();
-                    this.Owner.RebuildSettingsView();
+                    this.Owner.BuildIFlagPage();
                 };
                 border.Child = new TextBlock
                 {
@@ -485,7 +485,7 @@ namespace SydeVio
                 {
                     this.Owner.plugin.RefreshDashBindings();
                 }
-                this.Owner.RebuildSettingsView();
+                this.Owner.BuildIFlagPage();
             }
 
             internal void ToggleSpotterSingle()
@@ -617,7 +617,7 @@ namespace SydeVio
             internal void OnMouseUp(object d, System.Windows.Input.MouseButtonEventArgs k)
             {
                 this.OnClick();
-                this.Section.Owner.RebuildSettingsView();
+                this.Section.Owner.BuildIFlagPage();
             }
         }
 
@@ -639,7 +639,7 @@ namespace SydeVio
                 }
                 bool wasEnabled = !this.Section.Settings.FlagEnabled.TryGetValue(this.FlagName, out var stored) || stored;
                 this.Section.Settings.FlagEnabled[this.FlagName] = !wasEnabled;
-                this.Section.Owner.RebuildSettingsView();
+                this.Section.Owner.BuildIFlagPage();
             }
         }
 
@@ -664,7 +664,7 @@ namespace SydeVio
                     this.Section.Settings.FeatureEnabled[this.FeatureName] = true;
                 }
                 this.Section.Settings.FeatureEnabled[this.FeatureName] = !this.Section.Settings.FeatureEnabled[this.FeatureName];
-                this.Section.Owner.RebuildSettingsView();
+                this.Section.Owner.BuildIFlagPage();
             }
         }
 
@@ -710,7 +710,7 @@ namespace SydeVio
             internal void OnThemeSelect(object d, System.Windows.Input.MouseButtonEventArgs k)
             {
                 this.Section.Owner.plugin.SetGearTheme(this.ThemeName);
-                this.Section.Owner.RebuildSettingsView();
+                this.Section.Owner.BuildIFlagPage();
             }
         }
 
@@ -727,7 +727,7 @@ namespace SydeVio
             {
                 this.Section.Owner.plugin.SetGearFont(this.FontName);
                 this.Section.Owner.plugin.QueueIdleGearCommand();
-                this.Section.Owner.RebuildSettingsView();
+                this.Section.Owner.BuildIFlagPage();
             }
         }
 

@@ -11,7 +11,7 @@ namespace SydeVio
 {
     public partial class SettingsControl : UserControl
     {
-        private void RebuildSettingsView()
+        private void BuildIFlagPage()
         {
             var section = new SectionBuilder();
             section.Owner = this;

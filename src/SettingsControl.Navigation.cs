@@ -194,37 +194,37 @@ namespace SydeVio
         private void SelectSetupTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText74();
-            RebuildSettingsView();
+            BuildIFlagPage();
         }
 
         private void SelectFlagsTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText86();
-            RebuildSettingsView();
+            BuildIFlagPage();
         }
 
         private void SelectSpotterTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText87();
-            RebuildSettingsView();
+            BuildIFlagPage();
         }
 
         private void SelectThemesTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText88();
-            RebuildSettingsView();
+            BuildIFlagPage();
         }
 
         private void SelectFontTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText89();
-            RebuildSettingsView();
+            BuildIFlagPage();
         }
 
         private void SelectDeviceTab(object sender, RoutedEventArgs e)
         {
             pageTitle = StringCache.GetText90();
-            RebuildSettingsView();
+            BuildIFlagPage();
         }
 
         private void NavigateOverview(object sender, RoutedEventArgs e)
@@ -491,15 +491,15 @@ namespace SydeVio
         {
             if (page == StringCache.GetText92())
             {
-                RebuildSettingsView();
+                BuildIFlagPage();
             }
             else if (page == StringCache.GetText93())
             {
-                BuildSettingsView();
+                BuildRpmPage();
             }
             else if (page == StringCache.GetText94())
             {
-                BuildPage();
+                BuildSlimSteerPage();
             }
             else
             {

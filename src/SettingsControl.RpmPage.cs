@@ -10,7 +10,7 @@ namespace SydeVio
 {
     public partial class SettingsControl : UserControl
     {
-        private void BuildSettingsView()
+        private void BuildRpmPage()
         {
             RpmSection section = new RpmSection();
             section.Owner = this;

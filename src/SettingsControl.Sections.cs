@@ -127,7 +127,7 @@ namespace SydeVio {
 
             internal void OnClick(object sender, MouseButtonEventArgs e) {
                 Callback();
-                Parent.Owner.BuildSettingsView();
+                Parent.Owner.BuildRpmPage();
             }
         }
 
@@ -152,7 +152,7 @@ namespace SydeVio {
                 bool current;
                 bool enabled = Parent.Settings.RsRpmFlagEnabled.TryGetValue(FlagName, out current) ? current : true;
                 Parent.Settings.RsRpmFlagEnabled[FlagName] = !enabled;
-                Parent.Owner.BuildSettingsView();
+                Parent.Owner.BuildRpmPage();
             }
         }
 
@@ -362,7 +362,7 @@ namespace SydeVio {
 
             internal void OnClick(object sender, MouseButtonEventArgs e) {
                 Callback();
-                Parent.Owner.BuildPage();
+                Parent.Owner.BuildSlimSteerPage();
             }
         }
 
@@ -400,7 +400,7 @@ namespace SydeVio {
                 bool current;
                 bool enabled = Parent.Settings.RsSlimFlagEnabled.TryGetValue(FlagName, out current) ? current : true;
                 Parent.Settings.RsSlimFlagEnabled[FlagName] = !enabled;
-                Parent.Owner.BuildPage();
+                Parent.Owner.BuildSlimSteerPage();
             }
         }
 

@@ -9,7 +9,7 @@ namespace SydeVio
 {
     public partial class SettingsControl : UserControl
     {
-        private void BuildPage()
+        private void BuildSlimSteerPage()
         {
             var section = new SlimSection();
             section.Owner = this;
