@@ -128,7 +128,7 @@ namespace SydeVio
         public void End(PluginManager pluginManager)
         {
             bridge?.RemoveChangeHandler(HandleKeyCommand);
-            bridge?.Stop2();
+            bridge?.Stop();
             pluginManager.InputPressed -= HandleInputPressed;
             updateTimer?.Dispose();
             StopProfiles();

@@ -38,7 +38,7 @@ namespace Licensing
             Task.Run(() => AcceptLoopAsync(_cts.Token));
         }
 
-        public void Stop2()
+        public void Stop()
         {
             _cts?.Cancel();
             try { _listener?.Stop(); } catch { }
