@@ -189,7 +189,7 @@ namespace SydeVio
 
 		private void OnEndTestClick(object sender, RoutedEventArgs e)
 		{
-			plugin.RefreshDashBindings();
+			plugin.ClearPreview();
 		}
 
 		private void OnSpareEventThree(object sender, RoutedEventArgs e)

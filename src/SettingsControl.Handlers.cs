@@ -483,7 +483,7 @@ namespace SydeVio
                 this.Owner.isLoading = !this.Owner.isLoading;
                 if (!this.Owner.isLoading)
                 {
-                    this.Owner.plugin.RefreshDashBindings();
+                    this.Owner.plugin.ClearPreview();
                 }
                 this.Owner.BuildIFlagPage();
             }

@@ -102,7 +102,7 @@ namespace SydeVio
                 ClearPluginProperties(PluginManager);
         }
 
-        private void ScheduleUpdateCheck()
+        private void ScheduleStartUp()
         {
             applyTimer = new System.Threading.Timer(StartUp, null, TimeSpan.FromSeconds(3), System.Threading.Timeout.InfiniteTimeSpan);
         }
@@ -133,7 +133,7 @@ namespace SydeVio
             QueuePreview(null, null, null, side);
         }
 
-        public void RefreshDashBindings()
+        public void ClearPreview()
         {
             QueuePreview(null, null, null, null);
         }

@@ -92,7 +92,7 @@ namespace SydeVio
         private string GetTrackTempText() => dashboard.TrackTempText;
         private string GetAirTempText() => dashboard.HumidityText;
 
-        private void SendInputAfterDelay()
+        private void ShowNoticeWhenIdle()
         {
             Thread.Sleep(8000);
             while (gameRunning)

@@ -12,7 +12,7 @@ namespace SydeVio
 {
     public partial class SydeVio : IPlugin, IDataPlugin, IWPFSettingsV2, IWPFSettings
     {
-        void RefreshProfiles(object sender)
+        void OnUpdateTimer(object sender)
         {
             CheckForUpdatesAsync();
         }
@@ -476,12 +476,12 @@ namespace SydeVio
             return frames;
         }
 
-        void StepUp(PluginManager manager, string target)
+        void NextPage(PluginManager manager, string target)
         {
             this.ChangePage(1, StringCache.dqq() + target);
         }
 
-        void StepDown(PluginManager manager, string target)
+        void PreviousPage(PluginManager manager, string target)
         {
             this.ChangePage(-1, StringCache.dqq() + target);
         }

@@ -665,8 +665,8 @@ namespace SydeVio
                 dashboard.SessionCount = Settings.IFlagProPage;
                 RegisterSettings();
                 RegisterProperties2();
-                pluginManager.AddAction(StringCache.GetString864(), GetType(), new Action<PluginManager, string>(this.StepUp), new Action<PluginManager, string>(DelegateCache.Instance.OnNextPageReleased));
-                pluginManager.AddAction(StringCache.GetString865(), GetType(), new Action<PluginManager, string>(this.StepDown), new Action<PluginManager, string>(DelegateCache.Instance.OnPreviousPageReleased));
+                pluginManager.AddAction(StringCache.GetString864(), GetType(), new Action<PluginManager, string>(this.NextPage), new Action<PluginManager, string>(DelegateCache.Instance.OnNextPageReleased));
+                pluginManager.AddAction(StringCache.GetString865(), GetType(), new Action<PluginManager, string>(this.PreviousPage), new Action<PluginManager, string>(DelegateCache.Instance.OnPreviousPageReleased));
                 pluginManager.InputPressed += this.HandleInputPressed;
             }
             catch (Exception e)

@@ -106,15 +106,15 @@ namespace SydeVio
             {
                 log.Warn(StringCache.GetString1713() + ex.Message);
             }
-            ScheduleUpdateCheck();
-            updateTimer = new Timer(RefreshProfiles, null, TimeSpan.FromSeconds(10), TimeSpan.FromHours(6));
+            ScheduleStartUp();
+            updateTimer = new Timer(OnUpdateTimer, null, TimeSpan.FromSeconds(10), TimeSpan.FromHours(6));
             SendTelemetry();
             if (Settings.LastRunVersion != StringCache.GetString549())
             {
                 Settings.DashReminderPending = true;
                 Settings.LastRunVersion = StringCache.GetString549();
                 SaveSettings();
-                Task.Run(SendInputAfterDelay);
+                Task.Run(ShowNoticeWhenIdle);
             }
         }
 
