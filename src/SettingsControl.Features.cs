@@ -587,7 +587,7 @@ namespace SydeVio
 				return;
 			}
 			List<string> pages = GetSelectedPages(RlDashGroup);
-			var (success, message) = plugin.BuildGearPackage(pages);
+			var (success, message) = plugin.BuildRacelogicDashPackage(pages);
 			if (!success)
 			{
 				MessageBox.Show(message, StringCache.GetText139(), MessageBoxButton.OK, MessageBoxImage.Hand);

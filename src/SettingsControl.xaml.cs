@@ -55,14 +55,14 @@ namespace SydeVio
         {
             ProDashState state = new ProDashState();
             state.Settings = plugin.Settings;
-            ProDashGroup = CreatePageGroup(SydeVio.SpotterFontOptions, state.Settings.ProDashPicked, state.SetProDashPicked, ProTilePanel, ProSummaryText, ProBuildButton, 150d, 150d);
+            ProDashGroup = CreatePageGroup(SydeVio.ProDashPages, state.Settings.ProDashPicked, state.SetProDashPicked, ProTilePanel, ProSummaryText, ProBuildButton, 150d, 150d);
         }
 
         private void LoadRlDashGroup()
         {
             RlDashSetter state = new RlDashSetter();
             state.Settings = plugin.Settings;
-            RlDashGroup = CreatePageGroup(SydeVio.ScreensaverOptions, state.Settings.RlDashPicked, state.SetRlDashPicked, RlTilePanel, RlSummaryText, RlBuildButton, 196d, 126d);
+            RlDashGroup = CreatePageGroup(SydeVio.RacelogicDashPages, state.Settings.RlDashPicked, state.SetRlDashPicked, RlTilePanel, RlSummaryText, RlBuildButton, 196d, 126d);
         }
 
         private PageGroup CreatePageGroup(SyncPage[] pages, List<string> picked, Action<List<string>> onFiltered, Panel host, TextBlock titleText, Button actionButton, double leftWidth, double rightWidth)
@@ -505,7 +505,7 @@ namespace SydeVio
             }
 
             List<string> pages = GetSelectedPages(ProDashGroup);
-            (bool, string) result = plugin.BuildFlagPackage(pages);
+            (bool, string) result = plugin.BuildProDashPackage(pages);
             bool ok = result.Item1;
             string message = result.Item2;
             if (!ok)

@@ -640,7 +640,7 @@ namespace SydeVio
                     stream.Read(templateZip, 0, templateZip.Length);
                 }
 
-                var selectedKeys = new HashSet<string>(ScreensaverOptions.Select(DelegateCache.Instance.SelectKey));
+                var selectedKeys = new HashSet<string>(RacelogicDashPages.Select(DelegateCache.Instance.SelectKey));
 
                 int[] selectedIndexes;
                 int total;

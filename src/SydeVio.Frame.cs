@@ -392,7 +392,7 @@ namespace SydeVio
             }
             else
             {
-                (bool, bool) states = GetFlagStates(nuevosdatos);
+                (bool, bool) states = GetCarsAlongside(nuevosdatos);
                 leftOn = states.Item1;
                 rightOn = states.Item2;
             }
@@ -513,9 +513,9 @@ namespace SydeVio
 
         private void UpdateEngineDisplay(PluginManager pluginManager, StatusDataBase nuevosdatos, long now)
         {
-            int num = ReadPageIndex(nuevosdatos);
+            int num = ReadGear(nuevosdatos);
             string arg = ((num < 0) ? StringCache.GetText238() : ((num == 0) ? StringCache.GetText237() : num.ToString(Culture)));
-            bool flag = IsSpeedNearLimit(nuevosdatos);
+            bool flag = IsAtRedLine(nuevosdatos);
             bool flag2 = now / 120 % 2 == 0;
             dashboard.PositionText = arg;
             dashboard.FlagLabel = (flag ? (flag2 ? StringCache.GetString967() : StringCache.GetString966()) : ((arg == StringCache.GetText237()) ? StringCache.GetString965() : ((arg == StringCache.GetText238()) ? StringCache.GetString964() : StringCache.GetString963())));

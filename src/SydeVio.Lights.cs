@@ -989,7 +989,7 @@ namespace SydeVio
             pluginManager.SetPropertyValue(StringCache.GetString465(), GetType(), feature(StringCache.GetText212(), live && GetNullableBool(status, StringCache.GetString820()).GetValueOrDefault()));
             pluginManager.SetPropertyValue(StringCache.GetString466(), GetType(), feature(StringCache.GetText214(), live && (status.DRSAvailable > 0 || status.DRSEnabled > 0)));
             pluginManager.SetPropertyValue(StringCache.GetString467(), GetType(), feature(StringCache.GetText216(), live && status.ABSActive > 0));
-            pluginManager.SetPropertyValue(StringCache.GetString468(), GetType(), feature(StringCache.GetText218(), live && IsSpeedNearLimit(status)));
+            pluginManager.SetPropertyValue(StringCache.GetString468(), GetType(), feature(StringCache.GetText218(), live && IsAtRedLine(status)));
             pluginManager.SetPropertyValue(StringCache.GetString469(), GetType(), Settings.GearFont ?? StringCache.GetText230());
             pluginManager.SetPropertyValue(StringCache.GetString470(), GetType(), Settings.GearTheme ?? StringCache.GetText227());
         }

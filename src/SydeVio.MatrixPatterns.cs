@@ -498,7 +498,7 @@ namespace SydeVio
 
         string GearName()
         {
-            return FlagProNames[dashboard.SessionCount];
+            return ProPageNames[dashboard.SessionCount];
         }
 
         string SpotterLayout()

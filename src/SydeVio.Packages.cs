@@ -102,7 +102,7 @@ namespace SydeVio
             catch { return null; }
         }
 
-        private static int ReadPageIndex(object data)
+        private static int ReadGear(object data)
         {
             int parking = GetIntProperty(data, StringCache.GetString792());
             if (parking != 0)
@@ -127,7 +127,7 @@ namespace SydeVio
             return GetIntProperty(data, StringCache.GetString829());
         }
 
-        private static bool IsSpeedNearLimit(object data)
+        private static bool IsAtRedLine(object data)
         {
             if (GetNullableBool(data, StringCache.GetString830()) ?? false)
             {
@@ -178,7 +178,7 @@ namespace SydeVio
         private PropertyInfo relativeXProperty;
         private PropertyInfo relativeYProperty;
 
-        private (bool, bool) GetFlagStates(object data)
+        private (bool, bool) GetCarsAlongside(object data)
         {
             bool leftIn = false;
             bool rightIn = false;
@@ -314,7 +314,7 @@ namespace SydeVio
         }
 
         // Pages of the embedded Pro dash (screen Name, settings tile image)
-        public static readonly (string key, string image)[] SpotterFontOptions =
+        public static readonly (string key, string image)[] ProDashPages =
         {
             (StringCache.GetString1812(), StringCache.GetString1817()),
             (StringCache.GetString1813(), StringCache.GetString1818()),
@@ -325,10 +325,10 @@ namespace SydeVio
         };
 
         // Pro dash page names, by Settings.IFlagProPage
-        private static readonly string[] FlagProNames = SpotterFontOptions.Select(DelegateCache.Instance.SelectKey).ToArray();
+        private static readonly string[] ProPageNames = ProDashPages.Select(DelegateCache.Instance.SelectKey).ToArray();
 
         // Pages of the embedded Racelogic dash (screen Name = RacelogicScreenEnabled key, settings tile image)
-        public static readonly (string key, string image)[] ScreensaverOptions =
+        public static readonly (string key, string image)[] RacelogicDashPages =
         {
             (StringCache.GetString1295(), StringCache.GetString1823()),
             (StringCache.GetString1297(), StringCache.GetString1824()),
@@ -358,7 +358,7 @@ namespace SydeVio
         // Per-screen preview entry "<dash>.djson.NN.png", group 1 = screen index
         private static readonly Regex numberedEntryPattern = new Regex(StringCache.GetString1811(), RegexOptions.IgnoreCase);
 
-        public (bool ok, string result) BuildFlagPackage(ICollection<string> framePages)
+        public (bool ok, string result) BuildProDashPackage(ICollection<string> framePages)
         {
             return BuildPackage(
                 StringCache.GetString842(),
@@ -368,7 +368,7 @@ namespace SydeVio
                 framePages);
         }
 
-        public (bool ok, string result) BuildGearPackage(ICollection<string> faceplates)
+        public (bool ok, string result) BuildRacelogicDashPackage(ICollection<string> faceplates)
         {
             return BuildPackage(
                 StringCache.GetString568(),
@@ -658,13 +658,13 @@ namespace SydeVio
         {
             try
             {
-                if (Settings.IFlagProPage < 0 || Settings.IFlagProPage >= FlagProNames.Length)
+                if (Settings.IFlagProPage < 0 || Settings.IFlagProPage >= ProPageNames.Length)
                 {
                     Settings.IFlagProPage = 0;
                 }
                 dashboard.SessionCount = Settings.IFlagProPage;
-                RegisterSettings();
-                RegisterProperties2();
+                RegisterProProperties();
+                RegisterStrategyProperties();
                 pluginManager.AddAction(StringCache.GetString864(), GetType(), new Action<PluginManager, string>(this.NextPage), new Action<PluginManager, string>(DelegateCache.Instance.OnNextPageReleased));
                 pluginManager.AddAction(StringCache.GetString865(), GetType(), new Action<PluginManager, string>(this.PreviousPage), new Action<PluginManager, string>(DelegateCache.Instance.OnPreviousPageReleased));
                 pluginManager.InputPressed += this.HandleInputPressed;
@@ -725,7 +725,7 @@ namespace SydeVio
                 return;
             }
 
-            int count = FlagProNames.Length;
+            int count = ProPageNames.Length;
             dashboard.SessionCount = ((dashboard.SessionCount + delta) % count + count) % count;
             Settings.IFlagProPage = dashboard.SessionCount;
         }

@@ -240,7 +240,7 @@ namespace SydeVio
         #endregion
 
         #region Settings
-        private void RegisterSettings()
+        private void RegisterProProperties()
         {
             this.AttachDelegate(StringCache.GetString1041(), DelegateCache.Instance.IsFeatureOneActive);
             AttachSetting(StringCache.GetString801(), RaceFlagEnabled, false);

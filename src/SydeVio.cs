@@ -338,7 +338,7 @@ namespace SydeVio
             if (rpmPercent <= 0 && data.CarSettings_RedLineRPM > 0)
                 rpmPercent = data.Rpms / data.CarSettings_RedLineRPM * 100;
             dashboard2.WaterTemperature = Math.Max(0, Math.Min(100, rpmPercent));
-            dashboard2.IsPitLaneActive = IsSpeedNearLimit(data);
+            dashboard2.IsPitLaneActive = IsAtRedLine(data);
             var primaryValue = ToNumberOrZero(TryGetProperty(pluginManager, StringCache.GetString1165()));
             var fuelValue = ToNumberOrZero(TryGetProperty(pluginManager, StringCache.GetString1166()));
             dashboard2.SectorText = primaryValue > 0 ? primaryValue.ToString(StringCache.GetString1015(), Culture) : StringCache.GetString482();
@@ -369,7 +369,7 @@ namespace SydeVio
             string status = dashboard.PrimaryStatus;
             if (dashboard.IsPitOpen)
                 colour = slowBlink ? StringCache.GetString1168() : StringCache.GetString1158();
-            else if (IsSpeedNearLimit(data))
+            else if (IsAtRedLine(data))
                 colour = fastBlink ? StringCache.GetString1169() : StringCache.GetString1158();
             else if (status == StringCache.GetString890())
                 colour = StringCache.GetString1169();
@@ -570,7 +570,7 @@ namespace SydeVio
             this.AttachDelegate(StringCache.GetString1731() + name, new FeatureGateSecondary<T> { Factory = getter, Fallback = fallback }.GetValue3);
         }
 
-        void RegisterProperties2()
+        void RegisterStrategyProperties()
         {
             var profile = new ProfileInfoAccessor { Profile = dashboardOutput };
             this.AttachDelegate(StringCache.GetString1735(), profile.IsEnabled);

@@ -32,8 +32,8 @@ namespace SydeVio.Tests
         {
             using (var host = new Host())
             {
-                var pages = SydeVio.SpotterFontOptions.Select(o => o.key).ToList();
-                Assert.Equal((false, ProNotLicensed), host.Plugin.BuildFlagPackage(pages));
+                var pages = SydeVio.ProDashPages.Select(o => o.key).ToList();
+                Assert.Equal((false, ProNotLicensed), host.Plugin.BuildProDashPackage(pages));
                 Assert.Equal((false, ProNotLicensed), host.Plugin.ExtractProModule());
                 Assert.False(File.Exists(Path.Combine(Desktop, "DalsaLor Pro.simhubdash")));
                 Assert.Subset(ScreenNames("SydeVio.Resources.Dashes.DalsaLor Pro.simhubdash", "DalsaLor Pro").ToHashSet(), pages.ToHashSet());
@@ -46,8 +46,8 @@ namespace SydeVio.Tests
             using (var host = new Host())
             {
                 var pages = host.Plugin.Settings.RacelogicScreenEnabled.Keys.ToList();
-                Assert.Equal(SydeVio.ScreensaverOptions.Select(o => o.key), pages);
-                Assert.Equal((false, RacelogicNotLicensed), host.Plugin.BuildGearPackage(pages));
+                Assert.Equal(SydeVio.RacelogicDashPages.Select(o => o.key), pages);
+                Assert.Equal((false, RacelogicNotLicensed), host.Plugin.BuildRacelogicDashPackage(pages));
                 Assert.Equal((false, RacelogicNotLicensed), host.Plugin.CreateRacelogicArchive());
                 Assert.Equal((false, RacelogicNotLicensed), host.Plugin.ExportToDesktop());
                 Assert.False(File.Exists(Path.Combine(Desktop, "DalsaLor Racelogic.simhubdash")));
