@@ -471,7 +471,7 @@ namespace SydeVio
 			}
 		}
 
-		private void OnVerifyLicenseClick(object sender, RoutedEventArgs e)
+		private void OnTestLedsClick(object sender, RoutedEventArgs e)
 		{
 			var (success, message) = plugin.ExportDeviceProfile();
 			if (!success)
@@ -693,7 +693,7 @@ namespace SydeVio
 			dialog.Window.ShowDialog();
 		}
 
-		private void OnVerifyImportClick(object sender, RoutedEventArgs e)
+		private void OnExportSettingsClick(object sender, RoutedEventArgs e)
 		{
 			var (success, message) = plugin.ExportSettings();
 			if (!success)

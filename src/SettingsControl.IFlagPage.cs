@@ -88,7 +88,7 @@ namespace SydeVio
                     FontWeight      = FontWeights.Bold,
                     HorizontalAlignment = System.Windows.HorizontalAlignment.Left
                 };
-                infoBtn.Click += OnVerifyImportClick;
+                infoBtn.Click += OnExportSettingsClick;
                 panel.Children.Add(infoBtn);
                 infoCard.Child = panel;
                 section.AddSection(infoCard);

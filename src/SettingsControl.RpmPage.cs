@@ -117,7 +117,7 @@ namespace SydeVio
                 FontWeight = FontWeights.SemiBold,
                 HorizontalAlignment = HorizontalAlignment.Left
             };
-            previewTestBtn.Click += OnVerifyLicenseClick;
+            previewTestBtn.Click += OnTestLedsClick;
             generalBody.Children.Add(previewTestBtn);
             generalExpander.Content = generalBody;
 

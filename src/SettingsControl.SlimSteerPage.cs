@@ -104,7 +104,7 @@ namespace SydeVio
                 FontSize = 13, FontWeight = FontWeights.SemiBold,
                 HorizontalAlignment = HorizontalAlignment.Left
             };
-            joinBtn.Click += OnVerifyLicenseClick;
+            joinBtn.Click += OnTestLedsClick;
             hintContent.Children.Add(joinBtn);
             hintContent.Children.Add(new Border
             {

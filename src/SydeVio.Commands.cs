@@ -23,12 +23,12 @@ namespace SydeVio
         private int commandSequence;
         private string cachedRaceFlag;
         private string cachedGear;
-        private string cachedProfile;
+        private string cachedFeature;
         private string cachedSpotter;
         private System.Threading.Timer applyTimer;
         private System.Threading.Timer clearTimer;
 
-        // Demo cycle: every flag, gear and feature in turn (ApplyCurrentProfile / AdvanceCycle).
+        // Demo cycle: every flag, gear and feature in turn (ShowCycleEntry / AdvanceCycle).
         private bool cycleEnabled;
         private int cycleIndex;
         private readonly (string, string)[] cycleEntries = FlagKeys.Select(key => (StringCache.GetString516(), key))
@@ -57,7 +57,7 @@ namespace SydeVio
             internal bool IsIntParameterMethod(MethodInfo method) => method.GetParameters().Length == 1 && method.GetParameters()[0].ParameterType == typeof(int);
         }
 
-        private void ApplyCurrentProfile()
+        private void ShowCycleEntry()
         {
             if (!cycleEnabled)
                 return;
@@ -73,7 +73,7 @@ namespace SydeVio
             {
                 cachedRaceFlag = (flagKey == StringCache.GetString516()) ? profileKey : null;
                 cachedGear = (flagKey == StringCache.GetString517()) ? profileKey : null;
-                cachedProfile = (flagKey == StringCache.GetString518()) ? profileKey : null;
+                cachedFeature = (flagKey == StringCache.GetString518()) ? profileKey : null;
                 cachedSpotter = null;
                 commandSequence++;
             }
@@ -94,7 +94,7 @@ namespace SydeVio
             {
                 cachedRaceFlag = null;
                 cachedGear = null;
-                cachedProfile = null;
+                cachedFeature = null;
                 cachedSpotter = null;
                 commandSequence++;
             }
@@ -146,7 +146,7 @@ namespace SydeVio
             {
                 cachedRaceFlag = flag;
                 cachedGear = gear;
-                cachedProfile = profile;
+                cachedFeature = profile;
                 cachedSpotter = spotter;
                 revision = ++commandSequence;
             }
@@ -472,11 +472,11 @@ namespace SydeVio
             }
         }
 
-        private int pendingCount;
+        private int updateStarted;
 
-        private int spotterStyle;
+        private int updateOfferQueued;
 
-        private string currentSpotterStyle;
+        private string offeredUpdateVersion;
 
         public string AvailableUpdateVersion { get; private set; }
 
@@ -496,11 +496,11 @@ namespace SydeVio
 
         public bool UpdateAvailable => !string.IsNullOrEmpty(AvailableUpdateVersion) && !IsUpdating;
 
-        private void BeginUpdateDownload(string releaseNotes)
+        private void OfferUpdate(string releaseNotes)
         {
-            if (currentSpotterStyle == AvailableUpdateVersion || Interlocked.CompareExchange(ref spotterStyle, 1, 0) != 0)
+            if (offeredUpdateVersion == AvailableUpdateVersion || Interlocked.CompareExchange(ref updateOfferQueued, 1, 0) != 0)
                 return;
-            Task.Run(new ProfileDownloadJob { Owner = this, ProfileName = AvailableUpdateVersion, ProfileKey = releaseNotes }.RunPostDownload);
+            Task.Run(new UpdateOfferJob { Owner = this, Version = AvailableUpdateVersion, ReleaseNotes = releaseNotes }.OfferWhenIdle);
         }
 
         private static void RunOnUiThread(Action action)
@@ -536,7 +536,7 @@ namespace SydeVio
 
             UpdateApplyFailed = false;
             UpdateApplyError = null;
-            Interlocked.Exchange(ref pendingCount, 0);
+            Interlocked.Exchange(ref updateStarted, 0);
             StartUpdateAsync();
         }
 
@@ -560,7 +560,7 @@ namespace SydeVio
         private void StartUpdateAsync()
         {
             if (Interlocked.CompareExchange(
-                    ref pendingCount,
+                    ref updateStarted,
                     1,
                     0) != 0)
                 return;

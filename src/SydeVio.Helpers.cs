@@ -559,28 +559,28 @@ namespace SydeVio
             }
         }
 
-        private sealed class ProfileDownloadJob
+        private sealed class UpdateOfferJob
         {
             public SydeVio Owner;
-            public string ProfileName;
-            public string ProfileKey;
+            public string Version;
+            public string ReleaseNotes;
             public Action OnDone;
 
-            internal void RunPostDownload()
+            internal void OfferWhenIdle()
             {
                 while (Owner.gameRunning)
                 {
                     Thread.Sleep(5000);
                 }
-                Owner.currentSpotterStyle = ProfileName;
-                Interlocked.Exchange(ref Owner.spotterStyle, 0);
-                log.Info(StringCache.GetProfileReadyLogPrefix() + ProfileName + StringCache.GetProfileReadyLogSuffix());
+                Owner.offeredUpdateVersion = Version;
+                Interlocked.Exchange(ref Owner.updateOfferQueued, 0);
+                log.Info(StringCache.GetProfileReadyLogPrefix() + Version + StringCache.GetProfileReadyLogSuffix());
                 RunOnUiThread(OnDone ?? (OnDone = ShowUpdateDialog));
             }
 
             internal void ShowUpdateDialog()
             {
-                DialogFactory.ShowUpdateDialog(ProfileName, ProfileKey, Owner.StartUpdateAsync);
+                DialogFactory.ShowUpdateDialog(Version, ReleaseNotes, Owner.StartUpdateAsync);
             }
         }
 

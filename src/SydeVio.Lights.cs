@@ -893,7 +893,7 @@ namespace SydeVio
                 cachedRaceFlag = null;
                 cachedSpotter = null;
                 cachedGear = null;
-                cachedProfile = null;
+                cachedFeature = null;
             }
         }
 
@@ -950,7 +950,7 @@ namespace SydeVio
             {
                 raceFlag = cachedRaceFlag;
                 gear = cachedGear;
-                profile = cachedProfile;
+                profile = cachedFeature;
                 spotter = cachedSpotter;
             }
             StatusDataBase status = (data != null && data.GameRunning) ? data.NewData : null;

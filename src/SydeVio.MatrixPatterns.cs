@@ -31,7 +31,7 @@ namespace SydeVio
             }
 
             cycleIndex = (cycleIndex + 1) % cycleEntries.Length;
-            this.ApplyCurrentProfile();
+            this.ShowCycleEntry();
         }
 
         void StartUp(object sender)
@@ -67,7 +67,7 @@ namespace SydeVio
                     {
                         AvailableUpdateVersion = latestVersion;
                         AvailableUpdateUrl = assetUrl;
-                        BeginUpdateDownload(release[StringCache.dpw()]?.ToString());
+                        OfferUpdate(release[StringCache.dpw()]?.ToString());
                     }
                 }
             }
@@ -106,7 +106,7 @@ namespace SydeVio
             UpdateApplyFailed = true;
             UpdateApplyError = failure;
             IsUpdating = false;
-            Interlocked.Exchange(ref pendingCount, 0);
+            Interlocked.Exchange(ref updateStarted, 0);
         }
 
         static bool IsRpmFlagActive(string flag, ref SettingsHolder holder)
