@@ -16,7 +16,7 @@ namespace SydeVio
             var section = new SectionBuilder();
             section.Owner = this;
             refreshTimer?.Stop();
-            section.Container = FirstOptionsPanel;
+            section.Container = IFlagTabPanel;
             section.Container.Children.Clear();
             section.Settings = plugin.Settings;
 
@@ -31,12 +31,12 @@ namespace SydeVio
             section.TitleColor    = cW;
             section.SubtitleColor = cDim;
 
-            PresetButton1.Style     = FindResource(pageTitle == StringCache.GetText74() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
-            EighteenthButton.Style  = FindResource(pageTitle == StringCache.GetText86() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
-            NineteenthButton.Style  = FindResource(pageTitle == StringCache.GetText87() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
-            PresetButton4.Style     = FindResource(pageTitle == StringCache.GetText88() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
-            PresetButton5.Style     = FindResource(pageTitle == StringCache.GetText89() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
-            PresetButton6.Style     = FindResource(pageTitle == StringCache.GetText90() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
+            SetupTabButton.Style     = FindResource(pageTitle == StringCache.GetText74() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
+            FlagsTabButton.Style  = FindResource(pageTitle == StringCache.GetText86() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
+            SpotterTabButton.Style  = FindResource(pageTitle == StringCache.GetText87() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
+            ThemesTabButton.Style     = FindResource(pageTitle == StringCache.GetText88() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
+            FontTabButton.Style     = FindResource(pageTitle == StringCache.GetText89() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
+            DeviceTabButton.Style     = FindResource(pageTitle == StringCache.GetText90() ? StringCache.GetText152() : StringCache.GetText151()) as Style;
 
             if (pageTitle == StringCache.GetText74())
             {

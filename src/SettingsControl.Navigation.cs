@@ -96,7 +96,7 @@ namespace SydeVio
         private void StartRefreshTimer()
         {
             DispatcherTimer timer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(1) };
-            timer.Tick += OnLoaded;
+            timer.Tick += OnRefreshTick;
             timer.Start();
             RefreshUpdateStatus();
         }
@@ -112,7 +112,7 @@ namespace SydeVio
             if (plugin.IsUpdating)
             {
                 ThirdDetailBorder.Visibility = Visibility.Collapsed;
-                FourthDetailBorder.Visibility = Visibility.Collapsed;
+                CheckingUpdateBorder.Visibility = Visibility.Collapsed;
                 FifthDetailBorder.Visibility = Visibility.Collapsed;
                 InstallUpdateButton.Visibility = Visibility.Collapsed;
                 LaterUpdateButton.Visibility = Visibility.Collapsed;
@@ -128,7 +128,7 @@ namespace SydeVio
             if (plugin.UpdateApplyFailed)
             {
                 ThirdDetailBorder.Visibility = Visibility.Collapsed;
-                FourthDetailBorder.Visibility = Visibility.Collapsed;
+                CheckingUpdateBorder.Visibility = Visibility.Collapsed;
                 SixthDetailBorder.Visibility = Visibility.Collapsed;
                 FifthDetailBorder.Visibility = Visibility.Visible;
                 InstallUpdateButton.Content = StringCache.GetText85() + plugin.AvailableUpdateVersion;
@@ -141,7 +141,7 @@ namespace SydeVio
             if (plugin.UpdateCheckFailed)
             {
                 ThirdDetailBorder.Visibility = Visibility.Collapsed;
-                FourthDetailBorder.Visibility = Visibility.Collapsed;
+                CheckingUpdateBorder.Visibility = Visibility.Collapsed;
                 SixthDetailBorder.Visibility = Visibility.Collapsed;
                 InstallUpdateButton.Visibility = Visibility.Collapsed;
                 LaterUpdateButton.Visibility = Visibility.Collapsed;
@@ -149,12 +149,12 @@ namespace SydeVio
                 return;
             }
 
-            if (FourthDetailBorder.Visibility == Visibility.Visible)
+            if (CheckingUpdateBorder.Visibility == Visibility.Visible)
             {
                 return;
             }
 
-            FourthDetailBorder.Visibility = Visibility.Collapsed;
+            CheckingUpdateBorder.Visibility = Visibility.Collapsed;
             FifthDetailBorder.Visibility = Visibility.Collapsed;
             SixthDetailBorder.Visibility = Visibility.Collapsed;
             InstallUpdateButton.Visibility = Visibility.Collapsed;
@@ -175,7 +175,7 @@ namespace SydeVio
             FifthDetailBorder.Visibility = Visibility.Collapsed;
             InstallUpdateButton.Visibility = Visibility.Collapsed;
             LaterUpdateButton.Visibility = Visibility.Collapsed;
-            FourthDetailBorder.Visibility = Visibility.Visible;
+            CheckingUpdateBorder.Visibility = Visibility.Visible;
             plugin.ClearUpdateState();
             plugin.CheckForUpdatesAsync();
             waiter.TickCount = 0;
@@ -452,8 +452,8 @@ namespace SydeVio
 
             MainScrollViewer.Visibility = Visibility.Collapsed;
             OptionsGrid.Visibility = Visibility.Collapsed;
-            FirstOptionsScroll.Visibility = Visibility.Collapsed;
-            ContentScroller.Visibility = Visibility.Collapsed;
+            RpmScroller.Visibility = Visibility.Collapsed;
+            SlimSteerScroller.Visibility = Visibility.Collapsed;
             FourthOptionsScroll.Visibility = Visibility.Collapsed;
             FifthOptionsScroll.Visibility = Visibility.Collapsed;
             StreamDeckScroller.Visibility = Visibility.Collapsed;
@@ -508,8 +508,8 @@ namespace SydeVio
 
             MainScrollViewer.Visibility = page == StringCache.GetText91() ? Visibility.Visible : Visibility.Collapsed;
             OptionsGrid.Visibility = page == StringCache.GetText92() ? Visibility.Visible : Visibility.Collapsed;
-            FirstOptionsScroll.Visibility = page == StringCache.GetText93() ? Visibility.Visible : Visibility.Collapsed;
-            ContentScroller.Visibility = page == StringCache.GetText94() ? Visibility.Visible : Visibility.Collapsed;
+            RpmScroller.Visibility = page == StringCache.GetText93() ? Visibility.Visible : Visibility.Collapsed;
+            SlimSteerScroller.Visibility = page == StringCache.GetText94() ? Visibility.Visible : Visibility.Collapsed;
             FourthOptionsScroll.Visibility = page == StringCache.GetText47() ? Visibility.Visible : Visibility.Collapsed;
             FifthOptionsScroll.Visibility = page == StringCache.GetText68() ? Visibility.Visible : Visibility.Collapsed;
             StreamDeckScroller.Visibility = page == StringCache.GetText78() ? Visibility.Visible : Visibility.Collapsed;

@@ -14,7 +14,7 @@ namespace SydeVio
         {
             RpmSection section = new RpmSection();
             section.Owner = this;
-            ScrollViewer host = FirstOptionsScroll;
+            ScrollViewer host = RpmScroller;
             StackPanel panel = (StackPanel)host.Content;
             section.Container = panel;
             panel.Children.Clear();

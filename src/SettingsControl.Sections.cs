@@ -519,7 +519,7 @@ namespace SydeVio {
             internal void OnTick(object sender, EventArgs e) {
                 TickCount++;
                 if (Owner.plugin.IsUpdating || Owner.plugin.UpdateCheckFailed || TickCount >= 15) {
-                    Owner.FourthDetailBorder.Visibility = Visibility.Collapsed;
+                    Owner.CheckingUpdateBorder.Visibility = Visibility.Collapsed;
                     Owner.RefreshUpdateStatus();
                     Timer.Stop();
                 }

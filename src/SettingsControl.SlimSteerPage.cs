@@ -13,7 +13,7 @@ namespace SydeVio
         {
             var section = new SlimSection();
             section.Owner = this;
-            section.Panel = (StackPanel)ContentScroller.Content;
+            section.Panel = (StackPanel)SlimSteerScroller.Content;
             section.Panel.Children.Clear();
             section.Settings = plugin.Settings;
             var s = section.Settings;

@@ -184,7 +184,7 @@ namespace SydeVio
             StringCache.GetText10(),
             StringCache.GetText11());
 
-        private void OnLoaded(object d, EventArgs k)
+        private void OnRefreshTick(object d, EventArgs k)
         {
             RefreshUpdateStatus();
         }

@@ -548,7 +548,7 @@ namespace SydeVio
             }
 
             ThirdDetailBorder.Visibility = Visibility.Collapsed;
-            FourthDetailBorder.Visibility = Visibility.Collapsed;
+            CheckingUpdateBorder.Visibility = Visibility.Collapsed;
             FifthDetailBorder.Visibility = Visibility.Collapsed;
             SixthDetailBorder.Visibility = Visibility.Collapsed;
             InstallUpdateButton.Content = StringCache.GetText73() + plugin.AvailableUpdateVersion;
