@@ -17,15 +17,15 @@ namespace SydeVio
     {
         private JObject BuildProfile() {
             SettingsHolder holder;
-            holder.Settings2 = Settings;
+            holder.Settings = Settings;
             JArray effects = new JArray();
-            bool rpmEnabled = holder.Settings2.RpmStripEnabled;
-            bool slimEnabled = holder.Settings2.iFlagSlimEnabled;
-            bool slimDual = slimEnabled && holder.Settings2.iFlagSlimDual;
-            int rpmStart = holder.Settings2.RpmStripStart;
-            bool rpmReversed = holder.Settings2.RpmStripReversed;
-            int slim1Start = holder.Settings2.iFlagSlim1Start;
-            int slim2Start = holder.Settings2.iFlagSlim2Start;
+            bool rpmEnabled = holder.Settings.RpmStripEnabled;
+            bool slimEnabled = holder.Settings.iFlagSlimEnabled;
+            bool slimDual = slimEnabled && holder.Settings.iFlagSlimDual;
+            int rpmStart = holder.Settings.RpmStripStart;
+            bool rpmReversed = holder.Settings.RpmStripReversed;
+            int slim1Start = holder.Settings.iFlagSlim1Start;
+            int slim2Start = holder.Settings.iFlagSlim2Start;
 
             if (rpmEnabled) {
                 if (IsRpmFeatureActive(Resources.StringCache.GetString399(), ref holder)) {
@@ -103,12 +103,12 @@ namespace SydeVio
                 }
             }
 
-            if (rpmEnabled && holder.Settings2.RpmScreensaverEnabled) {
+            if (rpmEnabled && holder.Settings.RpmScreensaverEnabled) {
                 effects.Add(CreateWaveEffect(Resources.StringCache.GetString628(), rpmStart, 16, Resources.StringCache.GetString629()));
             }
             if (slimEnabled) {
                 foreach (int start in slimStarts) {
-                    if (holder.Settings2.SlimScreensaverEnabled) {
+                    if (holder.Settings.SlimScreensaverEnabled) {
                         effects.Add(CreateGridEffect(Resources.StringCache.GetString630(), start, 12, 4, Resources.StringCache.GetString631()));
                     }
                 }
@@ -486,12 +486,12 @@ namespace SydeVio
         private static InputEvent CreateKeyInput(byte virtualKey, bool keyUp) {
             ushort scanCode = (ushort)MapVirtualKey(virtualKey, 0);
             return new InputEvent {
-                Id = 1, Header = new KeyboardInputData {
-                    Columns = 0,
-                    Rows = scanCode,
+                Type = 1, Keyboard = new KeyboardInputData {
+                    VirtualKey = 0,
+                    ScanCode = scanCode,
                     Flags = (uint)(8 | (keyUp ? 2 : 0)),
-                    Length = 0,
-                    Handle = IntPtr.Zero
+                    Time = 0,
+                    ExtraInfo = IntPtr.Zero
                 }
             };
         }

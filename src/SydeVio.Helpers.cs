@@ -614,17 +614,17 @@ namespace SydeVio
 
         private struct KeyboardInputData
         {
-            public ushort Columns;
-            public ushort Rows;
+            public ushort VirtualKey;
+            public ushort ScanCode;
             public uint Flags;
-            public uint Length;
-            public IntPtr Handle;
+            public uint Time;
+            public IntPtr ExtraInfo;
         }
 
         private struct InputEvent
         {
-            public uint Id;
-            public KeyboardInputData Header;
+            public uint Type;
+            public KeyboardInputData Keyboard;
             public int Left;
             public int Top;
         }
@@ -638,7 +638,7 @@ namespace SydeVio
 
         private struct SettingsHolder
         {
-            public DalsaLorSettings Settings2;
+            public DalsaLorSettings Settings;
         }
 
         private struct DisplayContext

@@ -112,22 +112,22 @@ namespace SydeVio
         static bool IsRpmFlagActive(string flag, ref SettingsHolder holder)
         {
             bool allow;
-            return holder.Settings2.RsRpmFlagsEnabled && (!holder.Settings2.RsRpmFlagEnabled.TryGetValue(flag, out allow) || allow);
+            return holder.Settings.RsRpmFlagsEnabled && (!holder.Settings.RsRpmFlagEnabled.TryGetValue(flag, out allow) || allow);
         }
         static bool IsRpmFeatureActive(string feature, ref SettingsHolder holder)
         {
             bool allow;
-            return holder.Settings2.RsRpmFeaturesEnabled && (!holder.Settings2.RsRpmFeatureEnabled.TryGetValue(feature, out allow) || allow);
+            return holder.Settings.RsRpmFeaturesEnabled && (!holder.Settings.RsRpmFeatureEnabled.TryGetValue(feature, out allow) || allow);
         }
         static bool IsSlimFlagActive(string flag, ref SettingsHolder holder)
         {
             bool allow;
-            return holder.Settings2.RsSlimFlagsEnabled && (!holder.Settings2.RsSlimFlagEnabled.TryGetValue(flag, out allow) || allow);
+            return holder.Settings.RsSlimFlagsEnabled && (!holder.Settings.RsSlimFlagEnabled.TryGetValue(flag, out allow) || allow);
         }
         static bool IsSlimFeatureActive(string feature, ref SettingsHolder holder)
         {
             bool allow;
-            return holder.Settings2.RsSlimFeaturesEnabled && (!holder.Settings2.RsSlimFeatureEnabled.TryGetValue(feature, out allow) || allow);
+            return holder.Settings.RsSlimFeaturesEnabled && (!holder.Settings.RsSlimFeatureEnabled.TryGetValue(feature, out allow) || allow);
         }
 
         internal static JObject BuildProfile(string description)
