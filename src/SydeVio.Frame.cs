@@ -181,9 +181,9 @@ namespace SydeVio
             return IsTruthy(TryGetProperty(pluginManager, StringCache.GetString884() + name)) || IsTruthy(TryGetProperty(pluginManager, StringCache.GetString885() + name));
         }
 
-        private void UpdateFlagState(PluginManager pluginManager, StatusDataBase nuevosdatos, long now)
+        private void UpdateFlagState(PluginManager pluginManager, StatusDataBase newData, long now)
         {
-            string active = ResolveFlagColour(pluginManager, nuevosdatos);
+            string active = ResolveFlagColour(pluginManager, newData);
             if (active != lastDashMode)
             {
                 lastDashMode = active;
@@ -379,10 +379,10 @@ namespace SydeVio
             return StringCache.GetText3();
         }
 
-        private void UpdatePitSignals(PluginManager pluginManager, StatusDataBase nuevosdatos)
+        private void UpdatePitSignals(PluginManager pluginManager, StatusDataBase newData)
         {
-            bool? left = GetNullableBool(nuevosdatos, StringCache.GetString473());
-            bool? right = GetNullableBool(nuevosdatos, StringCache.GetString474());
+            bool? left = GetNullableBool(newData, StringCache.GetString473());
+            bool? right = GetNullableBool(newData, StringCache.GetString474());
             bool leftOn;
             bool rightOn;
             if (left.HasValue || right.HasValue)
@@ -392,13 +392,13 @@ namespace SydeVio
             }
             else
             {
-                (bool, bool) states = GetCarsAlongside(nuevosdatos);
+                (bool, bool) states = GetCarsAlongside(newData);
                 leftOn = states.Item1;
                 rightOn = states.Item2;
             }
 
             dashboard.LapNumber = 0;
-            string mode = ToUpperText(GetPropertyValue(nuevosdatos, StringCache.GetString942())).Replace(StringCache.GetString888(), StringCache.GetText62()).Replace(StringCache.GetString943(), StringCache.GetText62());
+            string mode = ToUpperText(GetPropertyValue(newData, StringCache.GetString942())).Replace(StringCache.GetString888(), StringCache.GetText62()).Replace(StringCache.GetString943(), StringCache.GetText62());
             if (int.TryParse(mode, out int modeIndex))
             {
                 mode = modeIndex == 6 ? StringCache.GetString944() : (modeIndex == 5 ? StringCache.GetString945() : StringCache.GetText62());
@@ -423,20 +423,20 @@ namespace SydeVio
             return ToUpperText(TryGetProperty(pluginManager, StringCache.GetString948())).Contains(StringCache.GetString949());
         }
 
-        private void UpdatePitLimiter(StatusDataBase nuevosdatos)
+        private void UpdatePitLimiter(StatusDataBase newData)
         {
-            dashboard.IsPitOpen = nuevosdatos.PitLimiterOn > 0;
-            string pitSpeedLimit = GetSpeedUnit(nuevosdatos);
-            dashboard.SessionTypeText = (dashboard.IsPitOpen ? Math.Round(nuevosdatos.SpeedLocal).ToString(Culture) : StringCache.GetText62());
-            double? limiterSpeed = nuevosdatos.PitLimiterSpeed;
+            dashboard.IsPitOpen = newData.PitLimiterOn > 0;
+            string pitSpeedLimit = GetSpeedUnit(newData);
+            dashboard.SessionTypeText = (dashboard.IsPitOpen ? Math.Round(newData.SpeedLocal).ToString(Culture) : StringCache.GetText62());
+            double? limiterSpeed = newData.PitLimiterSpeed;
             dashboard.TrackNameText = (dashboard.IsPitOpen && limiterSpeed.HasValue && limiterSpeed.Value > 0.0) ? (StringCache.GetString950() + Math.Round(limiterSpeed.Value).ToString(Culture) + StringCache.GetString951() + pitSpeedLimit) : StringCache.GetText62();
             dashboard.SessionTimeText = pitSpeedLimit;
         }
 
-        private void UpdateTimingDisplay(PluginManager pluginManager, StatusDataBase nuevosdatos, long now)
+        private void UpdateTimingDisplay(PluginManager pluginManager, StatusDataBase newData, long now)
         {
             MessageFactory factory = new MessageFactory();
-            factory.Status = nuevosdatos;
+            factory.Status = newData;
             if (firstFrameTick < 0)
             {
                 firstFrameTick = now;
@@ -511,19 +511,19 @@ namespace SydeVio
             nextReportTicks = now + (long)(notice.DurationSeconds * 1000.0);
         }
 
-        private void UpdateEngineDisplay(PluginManager pluginManager, StatusDataBase nuevosdatos, long now)
+        private void UpdateEngineDisplay(PluginManager pluginManager, StatusDataBase newData, long now)
         {
-            int num = ReadGear(nuevosdatos);
+            int num = ReadGear(newData);
             string arg = ((num < 0) ? StringCache.GetText238() : ((num == 0) ? StringCache.GetText237() : num.ToString(Culture)));
-            bool flag = IsAtRedLine(nuevosdatos);
+            bool flag = IsAtRedLine(newData);
             bool flag2 = now / 120 % 2 == 0;
             dashboard.PositionText = arg;
             dashboard.FlagLabel = (flag ? (flag2 ? StringCache.GetString967() : StringCache.GetString966()) : ((arg == StringCache.GetText237()) ? StringCache.GetString965() : ((arg == StringCache.GetText238()) ? StringCache.GetString964() : StringCache.GetString963())));
             dashboard.IsRaceOver = flag && flag2;
-            double currentDisplayedRPMPercent = nuevosdatos.CarSettings_CurrentDisplayedRPMPercent;
-            if (currentDisplayedRPMPercent <= 0.0 && nuevosdatos.CarSettings_RedLineRPM > 0.0)
+            double currentDisplayedRPMPercent = newData.CarSettings_CurrentDisplayedRPMPercent;
+            if (currentDisplayedRPMPercent <= 0.0 && newData.CarSettings_RedLineRPM > 0.0)
             {
-                currentDisplayedRPMPercent = nuevosdatos.Rpms / nuevosdatos.CarSettings_RedLineRPM * 100.0;
+                currentDisplayedRPMPercent = newData.Rpms / newData.CarSettings_RedLineRPM * 100.0;
             }
 
             for (int i = 0; i < 15; i++)
@@ -532,18 +532,18 @@ namespace SydeVio
                 dashboard.SectorTexts[i] = flag ? (flag2 ? StringCache.GetString969() : StringCache.GetString968()) : ((currentDisplayedRPMPercent >= num2) ? shiftLightColours[i] : StringCache.GetString968());
             }
 
-            dashboard.LapText = Math.Round(nuevosdatos.Rpms).ToString(Culture) + StringCache.GetString970();
-            dashboard.PitText = Math.Round(nuevosdatos.SpeedLocal).ToString(Culture);
-            dashboard.PitLimitText = GetSpeedUnit(nuevosdatos);
-            dashboard.IsLeaderPresent = nuevosdatos.TCActive > 0;
-            dashboard.IsSpotterActive = nuevosdatos.ABSActive > 0;
-            dashboard.PositionNumber = (nuevosdatos.DRSEnabled > 0) ? 2 : ((nuevosdatos.DRSAvailable > 0) ? 1 : 0);
-            dashboard.PitBoxText = ((nuevosdatos.Position > 0) ? (StringCache.GetString971() + nuevosdatos.Position.ToString(Culture)) : StringCache.GetString482());
+            dashboard.LapText = Math.Round(newData.Rpms).ToString(Culture) + StringCache.GetString970();
+            dashboard.PitText = Math.Round(newData.SpeedLocal).ToString(Culture);
+            dashboard.PitLimitText = GetSpeedUnit(newData);
+            dashboard.IsLeaderPresent = newData.TCActive > 0;
+            dashboard.IsSpotterActive = newData.ABSActive > 0;
+            dashboard.PositionNumber = (newData.DRSEnabled > 0) ? 2 : ((newData.DRSAvailable > 0) ? 1 : 0);
+            dashboard.PitBoxText = ((newData.Position > 0) ? (StringCache.GetString971() + newData.Position.ToString(Culture)) : StringCache.GetString482());
         }
 
-        private void UpdateLapDisplay(PluginManager pluginManager, StatusDataBase nuevosdatos, long now)
+        private void UpdateLapDisplay(PluginManager pluginManager, StatusDataBase newData, long now)
         {
-            double totalSeconds = nuevosdatos.BestLapTime.TotalSeconds;
+            double totalSeconds = newData.BestLapTime.TotalSeconds;
             object value = ((totalSeconds > 0.0) ? TryGetProperty(pluginManager, StringCache.GetString972()) : null);
             bool hasDelta = value != null && IsNumeric(value);
             double delta = (hasDelta ? ToNumberOrZero(value) : 0.0);
@@ -571,12 +571,12 @@ namespace SydeVio
                 dashboard.EngineText = StringCache.GetText62();
             }
 
-            dashboard.TrackText = FormatLapTime(nuevosdatos.CurrentLapTime.TotalSeconds);
-            dashboard.RaceText = FormatLapTime(nuevosdatos.LastLapTime.TotalSeconds);
+            dashboard.TrackText = FormatLapTime(newData.CurrentLapTime.TotalSeconds);
+            dashboard.RaceText = FormatLapTime(newData.LastLapTime.TotalSeconds);
             dashboard.FuelText = FormatLapTime(totalSeconds);
-            TimeSpan?[] array = new TimeSpan?[3] { nuevosdatos.Sector1LastLapTime, nuevosdatos.Sector2LastLapTime, nuevosdatos.Sector3LastLapTime };
-            TimeSpan?[] array2 = new TimeSpan?[3] { nuevosdatos.Sector1BestLapTime, nuevosdatos.Sector2BestLapTime, nuevosdatos.Sector3BestLapTime };
-            TimeSpan?[] array3 = new TimeSpan?[3] { nuevosdatos.Sector1BestTime, nuevosdatos.Sector2BestTime, nuevosdatos.Sector3BestTime };
+            TimeSpan?[] array = new TimeSpan?[3] { newData.Sector1LastLapTime, newData.Sector2LastLapTime, newData.Sector3LastLapTime };
+            TimeSpan?[] array2 = new TimeSpan?[3] { newData.Sector1BestLapTime, newData.Sector2BestLapTime, newData.Sector3BestLapTime };
+            TimeSpan?[] array3 = new TimeSpan?[3] { newData.Sector1BestTime, newData.Sector2BestTime, newData.Sector3BestTime };
             for (int i = 0; i < 3; i++)
             {
                 double num3 = (array[i].HasValue ? array[i].Value.TotalSeconds : 0.0);
@@ -585,15 +585,15 @@ namespace SydeVio
                 dashboard.LineTexts[i] = ((num3 > 0.0) ? num3.ToString(StringCache.GetString671(), Culture) : StringCache.GetString973());
                 dashboard.ColumnTexts[i] = ((num3 > 0.0 && num4 > 0.0) ? FormatSigned(num3 - num4, 3) : StringCache.GetText62());
                 dashboard.DefaultSectorTexts[i] = ((!(num3 > 0.0)) ? StringCache.GetString982() : ((num5 > 0.0 && num3 <= num5 + 0.0005) ? StringCache.GetString981() : ((num4 > 0.0 && num3 <= num4 + 0.0005) ? StringCache.GetString980() : StringCache.GetString979())));
-                dashboard.ActiveFlags[i] = nuevosdatos.CurrentSectorIndex == i + 1;
+                dashboard.ActiveFlags[i] = newData.CurrentSectorIndex == i + 1;
             }
 
-            int opponentsCount = nuevosdatos.OpponentsCount;
-            dashboard.OilText = ((nuevosdatos.Position > 0) ? (StringCache.GetString971() + nuevosdatos.Position + ((opponentsCount > 0) ? (StringCache.GetString983() + opponentsCount) : StringCache.GetText62())) : StringCache.GetString482());
-            int totalLaps = nuevosdatos.TotalLaps;
-            bool flag = totalLaps > 0 && totalLaps < 1000 && totalLaps >= nuevosdatos.CurrentLap;
-            dashboard.WaterText = ((nuevosdatos.CurrentLap > 0) ? (nuevosdatos.CurrentLap + (flag ? (StringCache.GetString983() + totalLaps) : StringCache.GetText62())) : StringCache.GetString482());
-            double totalSeconds2 = nuevosdatos.SessionTimeLeft.TotalSeconds;
+            int opponentsCount = newData.OpponentsCount;
+            dashboard.OilText = ((newData.Position > 0) ? (StringCache.GetString971() + newData.Position + ((opponentsCount > 0) ? (StringCache.GetString983() + opponentsCount) : StringCache.GetText62())) : StringCache.GetString482());
+            int totalLaps = newData.TotalLaps;
+            bool flag = totalLaps > 0 && totalLaps < 1000 && totalLaps >= newData.CurrentLap;
+            dashboard.WaterText = ((newData.CurrentLap > 0) ? (newData.CurrentLap + (flag ? (StringCache.GetString983() + totalLaps) : StringCache.GetText62())) : StringCache.GetString482());
+            double totalSeconds2 = newData.SessionTimeLeft.TotalSeconds;
             if (totalSeconds2 > 0.0)
             {
                 int hours = (int)(totalSeconds2 / 3600.0);
@@ -606,15 +606,15 @@ namespace SydeVio
             dashboard.BoostText = StringCache.GetString668();
         }
 
-        private void UpdateOpponents(StatusDataBase nuevosdatos)
+        private void UpdateOpponents(StatusDataBase newData)
         {
-            List<Opponent> opponents = nuevosdatos.Opponents;
-            bool isRace = (nuevosdatos.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant().Contains(StringCache.GetString957());
-            dashboard.Label1 = (nuevosdatos.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant();
-            dashboard.Label2 = FormatLapTime(nuevosdatos.BestLapTime.TotalSeconds);
+            List<Opponent> opponents = newData.Opponents;
+            bool isRace = (newData.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant().Contains(StringCache.GetString957());
+            dashboard.Label1 = (newData.SessionTypeName ?? StringCache.GetText62()).ToUpperInvariant();
+            dashboard.Label2 = FormatLapTime(newData.BestLapTime.TotalSeconds);
             List<Opponent> opponentsInGapOrder = ((opponents == null) ? new List<Opponent>() : opponents.Where(new Func<Opponent, bool>(DelegateCache.Instance.IsOpponentValid)).OrderBy(new Func<Opponent, int>(DelegateCache.Instance.GetOpponentPosition)).ToList());
             int opponentCount = opponentsInGapOrder.Count;
-            int playerPosition = nuevosdatos.Position;
+            int playerPosition = newData.Position;
             int num = Math.Max(1, Math.Min(playerPosition - 4, opponentCount - 8));
             for (int i = 0; i < 9; i++)
             {
@@ -723,20 +723,20 @@ namespace SydeVio
             }
         }
 
-        private void UpdateStatusData(PluginManager pluginManager, StatusDataBase nuevosdatos)
+        private void UpdateStatusData(PluginManager pluginManager, StatusDataBase newData)
         {
             VolumeConverter converter = new VolumeConverter();
-            string unit = (nuevosdatos.FuelUnit ?? StringCache.GetText62()).ToUpperInvariant();
+            string unit = (newData.FuelUnit ?? StringCache.GetText62()).ToUpperInvariant();
             converter.UseUsGallons = unit.StartsWith(StringCache.GetString1732());
-            double fuel = nuevosdatos.Fuel;
+            double fuel = newData.Fuel;
             double perLap = converter.ConvertToGallons(ToNumberOrZero(TryGetProperty(pluginManager, StringCache.GetString1016())));
             double lapsLeft = ToNumberOrZero(TryGetProperty(pluginManager, StringCache.GetString959()));
-            double last = nuevosdatos.LastLapTime.TotalSeconds;
-            double best = nuevosdatos.BestLapTime.TotalSeconds;
+            double last = newData.LastLapTime.TotalSeconds;
+            double best = newData.BestLapTime.TotalSeconds;
             double lapTime = (last > 0.0) ? last : best;
-            int totalLaps = nuevosdatos.TotalLaps;
-            double timeLeft = nuevosdatos.SessionTimeLeft.TotalSeconds;
-            double lapsToGo = (totalLaps > 0 && totalLaps < 1000 && totalLaps >= nuevosdatos.CurrentLap) ? (totalLaps - nuevosdatos.CurrentLap + 1) : ((timeLeft > 0.0 && lapTime > 0.0) ? Math.Ceiling(timeLeft / lapTime) : double.NaN);
+            int totalLaps = newData.TotalLaps;
+            double timeLeft = newData.SessionTimeLeft.TotalSeconds;
+            double lapsToGo = (totalLaps > 0 && totalLaps < 1000 && totalLaps >= newData.CurrentLap) ? (totalLaps - newData.CurrentLap + 1) : ((timeLeft > 0.0 && lapTime > 0.0) ? Math.Ceiling(timeLeft / lapTime) : double.NaN);
             double toFinish = (perLap > 0.0) ? (lapsToGo * perLap) : double.NaN;
             dashboardOutput.IsVisible = true;
             dashboardOutput.IsActive = !double.IsNaN(toFinish);
@@ -748,14 +748,14 @@ namespace SydeVio
             dashboardOutput.WarningBody = FormatValue((lapsLeft > 0.0) ? lapsLeft : (double?)null);
             dashboardOutput.ErrorText = FormatValue((perLap > 0.0) ? perLap : (double?)null);
             dashboardOutput.ExtraText = (dashboardOutput.Threshold > 0.05 && lapsLeft > 0.0 && lapsLeft < 2.0) ? StringCache.GetString962() : StringCache.GetText62();
-            dashboardOutput.InfoText = FormatShortTime(nuevosdatos.SessionTimeLeft);
-            dashboardOutput.StatusText = FormatLongTime(nuevosdatos.CurrentLapTime);
+            dashboardOutput.InfoText = FormatShortTime(newData.SessionTimeLeft);
+            dashboardOutput.StatusText = FormatLongTime(newData.CurrentLapTime);
             dashboardOutput.CaptionText = double.IsNaN(dashboardOutput.Threshold) ? StringCache.GetString963() : ((dashboardOutput.Threshold > 0.05) ? StringCache.GetString1017() : StringCache.GetString975());
             dashboardOutput.LabelText = FormatValue(dashboardOutput.IsActive ? Math.Max(0.0, dashboardOutput.Threshold) : (double?)null);
             dashboardOutput.UnitText = unit;
-            double s1 = nuevosdatos.Sector1BestTime.GetValueOrDefault().TotalSeconds;
-            double s2 = nuevosdatos.Sector2BestTime.GetValueOrDefault().TotalSeconds;
-            double s3 = nuevosdatos.Sector3BestTime.GetValueOrDefault().TotalSeconds;
+            double s1 = newData.Sector1BestTime.GetValueOrDefault().TotalSeconds;
+            double s2 = newData.Sector2BestTime.GetValueOrDefault().TotalSeconds;
+            double s3 = newData.Sector3BestTime.GetValueOrDefault().TotalSeconds;
             double optimal = (s1 > 0.0 && s2 > 0.0 && s3 > 0.0) ? (s1 + s2 + s3) : 0.0;
             double[] laps = new double[3] { last, best, optimal };
             for (int i = 0; i < 3; i++)
